@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using DocumentType = Infragistics.Win.UltraWinDock.DocumentType;
-using CommonCsharp;
-using PortController;
-using System.Data.SqlClient;
 
 namespace UltraWave_Suite
 {

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text;
 using System.Data;
-using System.Data.Odbc;
-using System.Transactions;
-using System.Windows.Forms;
-
-using SDT.SharedClasses;
+using System.Text;
 
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
@@ -248,8 +242,6 @@ namespace UltraWave_Suite.GreaseGun
             }
         }
 
-
-
         /// <summary>
         /// Automatically update the versions on demand
         /// </summary>
@@ -327,7 +319,6 @@ namespace UltraWave_Suite.GreaseGun
             cmd.Connection = this._Database.GetConnection();
 
             this._Database.OpenConnection();
-
 
             try
             {
@@ -467,7 +458,6 @@ namespace UltraWave_Suite.GreaseGun
                 }
             }
         }
-
 
         /// <summary>
         /// Save GreaseGun to the second database (i.e. download)
@@ -753,7 +743,6 @@ namespace UltraWave_Suite.GreaseGun
             // rows in tbl_mast_categorydetail.
             string sSQL = "Delete from tbl_mast_greasegun where greasegun_id=" + greaseGunID + ";";
 
-
             try
             {
                 this.AttachAndExecuteSQL(sSQL);
@@ -870,7 +859,6 @@ namespace UltraWave_Suite.GreaseGun
             }
 
         }
-
 
         #endregion
 

@@ -1,0 +1,140 @@
+using System;
+using System.Data;
+
+namespace UltraWave_Suite.Database
+{
+    /// <summary>
+    /// Base of every data access class: runs SQL on the database registered in DAShared when the
+    /// class was created.
+    /// </summary>
+    public class DataAccess
+    {
+        protected IDatabase _Database;
+        protected string _sSQL = string.Empty;
+
+        public DataAccess()
+        {
+            _Database = DAShared.GetDatabase();
+        }
+
+        /// <summary>
+        /// Runs one or more semicolon-separated statements on their own connection, which is
+        /// closed afterwards unless a transaction holds it.
+        /// </summary>
+        protected bool ExecuteSQL(string SQL, params IDataParameter[] Parameters)
+        {
+            IDbCommand cmd = _Database.GetCommand();
+            cmd.CommandText = SQL;
+            cmd.Connection = _Database.GetConnection();
+            foreach (IDataParameter parameter in Parameters)
+                cmd.Parameters.Add(parameter);
+            _Database.OpenConnection();
+            try
+            {
+                cmd.ExecuteNonQuery();
+                return true;
+            }
+            finally
+            {
+                _Database.CloseConnection();
+            }
+        }
+
+        /// <summary>
+        /// Runs the statements inside the current transaction when one is open, else as ExecuteSQL.
+        /// </summary>
+        protected bool AttachAndExecuteSQL(string SQL)
+        {
+            return ExecuteSQL(SQL);
+        }
+
+        /// <summary>
+        /// Runs the statements and reports the number of rows they touched. With PreserveConnection
+        /// the connection stays open for the caller to close.
+        /// </summary>
+        protected int ExecuteNonQuery(string SQL, bool PreserveConnection)
+        {
+            IDbCommand cmd = _Database.GetCommand();
+            cmd.CommandText = SQL;
+            cmd.Connection = _Database.GetConnection();
+            _Database.OpenConnection();
+            try
+            {
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (!PreserveConnection)
+                    _Database.CloseConnection();
+            }
+        }
+
+        /// <summary>
+        /// A reader whose closing also closes the connection (unless a transaction holds it).
+        /// </summary>
+        protected IDataReader ExecuteReader(string SQL)
+        {
+            return ExecuteReader(SQL, false);
+        }
+
+        /// <summary>
+        /// With PreserveConnection the connection stays open after the reader is closed, for the
+        /// caller to close.
+        /// </summary>
+        protected IDataReader ExecuteReader(string SQL, bool PreserveConnection)
+        {
+            IDbCommand cmd = _Database.GetCommand();
+            cmd.CommandText = SQL;
+            cmd.Connection = _Database.GetConnection();
+            _Database.OpenConnection();
+            if (PreserveConnection || _Database.TransactionScopeEnabled)
+                return cmd.ExecuteReader();
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+        }
+
+        /// <summary>
+        /// The rows of a query as a table.
+        /// </summary>
+        protected DataTable ExecuteTable(string SQL, params IDataParameter[] Parameters)
+        {
+            IDbCommand cmd = _Database.GetCommand();
+            cmd.CommandText = SQL;
+            cmd.Connection = _Database.GetConnection();
+            foreach (IDataParameter parameter in Parameters)
+                cmd.Parameters.Add(parameter);
+            _Database.OpenConnection();
+            try
+            {
+                DataTable table = new DataTable();
+                using (IDataReader reader = cmd.ExecuteReader())
+                    table.Load(reader);
+                return table;
+            }
+            finally
+            {
+                _Database.CloseConnection();
+            }
+        }
+
+        /// <summary>
+        /// The first column of the first row of a query, e.g. the id an insert returns; null when
+        /// there is no row.
+        /// </summary>
+        protected object ExecuteScalar(string SQL, params IDataParameter[] Parameters)
+        {
+            DataTable table = ExecuteTable(SQL, Parameters);
+            return table.Rows.Count == 0 || table.Rows[0][0] == DBNull.Value ? null : table.Rows[0][0];
+        }
+
+        /// <summary>
+        /// A parameter named as the database writes it, holding Value (null as DBNull).
+        /// </summary>
+        protected IDataParameter Parameter(string Name, object Value)
+        {
+            IDataParameter parameter = _Database.GetParameter();
+            parameter.ParameterName = _Database.FormatParameterName(Name);
+            parameter.Value = Value ?? DBNull.Value;
+            return parameter;
+        }
+    }
+}

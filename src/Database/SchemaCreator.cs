@@ -1,0 +1,33 @@
+using System.IO;
+using System.Reflection;
+using UltraWave_Suite.Base_Classes;
+
+namespace UltraWave_Suite.Database
+{
+    /// <summary>
+    /// Creates the PC database in the session schema at the first start: the tables of
+    /// Schema.sql with their seed rows, then the modules' own tables and update steps.
+    /// </summary>
+    public class SchemaCreator : DataAccess
+    {
+        /// <summary>
+        /// True when the schema was missing and has been created.
+        /// </summary>
+        public bool CreateSchemaIfMissing()
+        {
+            ExecuteSQL("CREATE SCHEMA IF NOT EXISTS \"" + DAShared.SessionSchema.Replace("\"", "\"\"") + "\";");
+            if (ExecuteScalar("select table_name from information_schema.tables where table_schema=@schema and table_name='tbl_mast_nodes';",
+                Parameter("schema", DAShared.SessionSchema)) != null)
+                return false;
+
+            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("UltraWave_Suite.Database.Schema.sql"))
+            using (StreamReader reader = new StreamReader(stream))
+                ExecuteSQL(reader.ReadToEnd());
+
+            new GreaseGun.GreaseGunDataAccess().CreateDatabaseObjects();
+            foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
+                new GreaseGun.GreaseGunDataAccess().VersionUpdate(version);
+            return true;
+        }
+    }
+}

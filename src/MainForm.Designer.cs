@@ -1,0 +1,263 @@
+namespace UltraWave_Suite
+{
+    partial class MainForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup ultraExplorerBarGroup1 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem1 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem2 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem3 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem4 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem5 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem6 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem7 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem8 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem9 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem10 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem11 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem12 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem13 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem14 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            this.splitMain = new System.Windows.Forms.SplitContainer();
+            this.splitTrees = new System.Windows.Forms.SplitContainer();
+            this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
+            this.tabSurveyLists = new System.Windows.Forms.TabControl();
+            this.tpSDT270 = new System.Windows.Forms.TabPage();
+            this.utSDT270 = new Infragistics.Win.UltraWinTree.UltraTree();
+            this.tpIXVILIO = new System.Windows.Forms.TabPage();
+            this.utIXVILIO = new Infragistics.Win.UltraWinTree.UltraTree();
+            this.ugMeasurementList = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.pDavFilter = new System.Windows.Forms.Panel();
+            this.txtDavFilter = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.lblDavFilter = new System.Windows.Forms.Label();
+            this.ueBottomPaneGroup = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar();
+            this.splitMain.Panel1.SuspendLayout();
+            this.splitMain.Panel2.SuspendLayout();
+            this.splitMain.SuspendLayout();
+            this.splitTrees.Panel1.SuspendLayout();
+            this.splitTrees.Panel2.SuspendLayout();
+            this.splitTrees.SuspendLayout();
+            this.tabSurveyLists.SuspendLayout();
+            this.tpSDT270.SuspendLayout();
+            this.tpIXVILIO.SuspendLayout();
+            this.pDavFilter.SuspendLayout();
+            this.SuspendLayout();
+            //
+            // splitMain
+            //
+            this.splitMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitMain.Location = new System.Drawing.Point(0, 0);
+            this.splitMain.Name = "splitMain";
+            this.splitMain.Panel1.Controls.Add(this.splitTrees);
+            this.splitMain.Panel2.Controls.Add(this.ugMeasurementList);
+            this.splitMain.Panel2.Controls.Add(this.pDavFilter);
+            this.splitMain.Panel2.Controls.Add(this.ueBottomPaneGroup);
+            this.splitMain.Size = new System.Drawing.Size(1000, 650);
+            this.splitMain.SplitterDistance = 300;
+            this.splitMain.TabIndex = 0;
+            //
+            // splitTrees
+            //
+            this.splitTrees.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitTrees.Location = new System.Drawing.Point(0, 0);
+            this.splitTrees.Name = "splitTrees";
+            this.splitTrees.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.splitTrees.Panel1.Controls.Add(this.utMainTree);
+            this.splitTrees.Panel2.Controls.Add(this.tabSurveyLists);
+            this.splitTrees.Size = new System.Drawing.Size(300, 650);
+            this.splitTrees.SplitterDistance = 420;
+            this.splitTrees.TabIndex = 0;
+            //
+            // utMainTree
+            //
+            this.utMainTree.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.utMainTree.Location = new System.Drawing.Point(0, 0);
+            this.utMainTree.Name = "utMainTree";
+            this.utMainTree.Size = new System.Drawing.Size(300, 420);
+            this.utMainTree.TabIndex = 0;
+            this.utMainTree.AfterSelect += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.utMainTree_AfterSelect);
+            //
+            // tabSurveyLists
+            //
+            this.tabSurveyLists.Controls.Add(this.tpSDT270);
+            this.tabSurveyLists.Controls.Add(this.tpIXVILIO);
+            this.tabSurveyLists.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabSurveyLists.Location = new System.Drawing.Point(0, 0);
+            this.tabSurveyLists.Name = "tabSurveyLists";
+            this.tabSurveyLists.SelectedIndex = 0;
+            this.tabSurveyLists.Size = new System.Drawing.Size(300, 226);
+            this.tabSurveyLists.TabIndex = 0;
+            //
+            // tpSDT270
+            //
+            this.tpSDT270.Controls.Add(this.utSDT270);
+            this.tpSDT270.Location = new System.Drawing.Point(4, 22);
+            this.tpSDT270.Name = "tpSDT270";
+            this.tpSDT270.Size = new System.Drawing.Size(292, 200);
+            this.tpSDT270.TabIndex = 0;
+            this.tpSDT270.Text = "SDT270 lists";
+            //
+            // utSDT270
+            //
+            this.utSDT270.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.utSDT270.Location = new System.Drawing.Point(0, 0);
+            this.utSDT270.Name = "utSDT270";
+            this.utSDT270.Size = new System.Drawing.Size(292, 200);
+            this.utSDT270.TabIndex = 0;
+            //
+            // tpIXVILIO
+            //
+            this.tpIXVILIO.Controls.Add(this.utIXVILIO);
+            this.tpIXVILIO.Location = new System.Drawing.Point(4, 22);
+            this.tpIXVILIO.Name = "tpIXVILIO";
+            this.tpIXVILIO.Size = new System.Drawing.Size(292, 200);
+            this.tpIXVILIO.TabIndex = 1;
+            this.tpIXVILIO.Text = "IXVILIO lists";
+            //
+            // utIXVILIO
+            //
+            this.utIXVILIO.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.utIXVILIO.Location = new System.Drawing.Point(0, 0);
+            this.utIXVILIO.Name = "utIXVILIO";
+            this.utIXVILIO.Size = new System.Drawing.Size(292, 200);
+            this.utIXVILIO.TabIndex = 0;
+            //
+            // ugMeasurementList
+            //
+            this.ugMeasurementList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ugMeasurementList.Location = new System.Drawing.Point(0, 30);
+            this.ugMeasurementList.Name = "ugMeasurementList";
+            this.ugMeasurementList.Size = new System.Drawing.Size(696, 520);
+            this.ugMeasurementList.TabIndex = 1;
+            //
+            // pDavFilter
+            //
+            this.pDavFilter.Controls.Add(this.txtDavFilter);
+            this.pDavFilter.Controls.Add(this.lblDavFilter);
+            this.pDavFilter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pDavFilter.Location = new System.Drawing.Point(0, 0);
+            this.pDavFilter.Name = "pDavFilter";
+            this.pDavFilter.Size = new System.Drawing.Size(696, 30);
+            this.pDavFilter.TabIndex = 0;
+            this.pDavFilter.Visible = false;
+            //
+            // lblDavFilter
+            //
+            this.lblDavFilter.Location = new System.Drawing.Point(6, 8);
+            this.lblDavFilter.Name = "lblDavFilter";
+            this.lblDavFilter.Size = new System.Drawing.Size(60, 16);
+            this.lblDavFilter.TabIndex = 0;
+            this.lblDavFilter.Text = "Filter:";
+            //
+            // txtDavFilter
+            //
+            this.txtDavFilter.Location = new System.Drawing.Point(70, 5);
+            this.txtDavFilter.Name = "txtDavFilter";
+            this.txtDavFilter.Size = new System.Drawing.Size(300, 21);
+            this.txtDavFilter.TabIndex = 1;
+            //
+            // ueBottomPaneGroup
+            //
+            ultraExplorerBarItem1.Key = "kFilter";
+            ultraExplorerBarItem1.Text = "Filter";
+            ultraExplorerBarItem2.Key = "kParameters";
+            ultraExplorerBarItem2.Text = "Measurement parameters";
+            ultraExplorerBarItem3.Key = "kPointsonAlarm";
+            ultraExplorerBarItem3.Text = "Points on alarm";
+            ultraExplorerBarItem4.Key = "kAttachwithExisting";
+            ultraExplorerBarItem4.Text = "Attach existing alarm";
+            ultraExplorerBarItem5.Key = "kAttachwithNew";
+            ultraExplorerBarItem5.Text = "Attach new alarm";
+            ultraExplorerBarItem6.Key = "kDetachAll";
+            ultraExplorerBarItem6.Text = "Detach all alarms";
+            ultraExplorerBarItem7.Key = "kAttachwithExistingList";
+            ultraExplorerBarItem7.Text = "Add to SDT270 list";
+            ultraExplorerBarItem8.Key = "k170AddExistingSurvey";
+            ultraExplorerBarItem8.Text = "Add to IXVILIO list";
+            ultraExplorerBarItem9.Key = "kAttachwithNewList";
+            ultraExplorerBarItem9.Text = "Add to new SDT270 list";
+            ultraExplorerBarItem10.Key = "k170AddtoNewSurvey";
+            ultraExplorerBarItem10.Text = "Add to new IXVILIO list";
+            ultraExplorerBarItem11.Key = "kSetInterval";
+            ultraExplorerBarItem11.Text = "Set interval";
+            ultraExplorerBarItem12.Key = "kBasicTrending";
+            ultraExplorerBarItem12.Text = "Basic trending";
+            ultraExplorerBarItem13.Key = "kTimeDomain";
+            ultraExplorerBarItem13.Text = "Time domain";
+            ultraExplorerBarItem14.Key = "kFrequencyDomain";
+            ultraExplorerBarItem14.Text = "Frequency domain";
+            ultraExplorerBarGroup1.Items.AddRange(new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem[] {
+            ultraExplorerBarItem1, ultraExplorerBarItem2, ultraExplorerBarItem3, ultraExplorerBarItem4, ultraExplorerBarItem5, ultraExplorerBarItem6, ultraExplorerBarItem7, ultraExplorerBarItem8, ultraExplorerBarItem9, ultraExplorerBarItem10, ultraExplorerBarItem11, ultraExplorerBarItem12, ultraExplorerBarItem13, ultraExplorerBarItem14});
+            ultraExplorerBarGroup1.Text = "Measurements";
+            this.ueBottomPaneGroup.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ueBottomPaneGroup.Groups.AddRange(new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup[] {
+            ultraExplorerBarGroup1});
+            this.ueBottomPaneGroup.Location = new System.Drawing.Point(0, 550);
+            this.ueBottomPaneGroup.Name = "ueBottomPaneGroup";
+            this.ueBottomPaneGroup.Size = new System.Drawing.Size(696, 100);
+            this.ueBottomPaneGroup.TabIndex = 2;
+            //
+            // MainForm
+            //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1000, 650);
+            this.Controls.Add(this.splitMain);
+            this.Name = "MainForm";
+            this.Text = "UltraWave Suite";
+            this.splitMain.Panel1.ResumeLayout(false);
+            this.splitMain.Panel2.ResumeLayout(false);
+            this.splitMain.ResumeLayout(false);
+            this.splitTrees.Panel1.ResumeLayout(false);
+            this.splitTrees.Panel2.ResumeLayout(false);
+            this.splitTrees.ResumeLayout(false);
+            this.tabSurveyLists.ResumeLayout(false);
+            this.tpSDT270.ResumeLayout(false);
+            this.tpIXVILIO.ResumeLayout(false);
+            this.pDavFilter.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.SplitContainer splitMain;
+        private System.Windows.Forms.SplitContainer splitTrees;
+        private Infragistics.Win.UltraWinTree.UltraTree utMainTree;
+        private System.Windows.Forms.TabControl tabSurveyLists;
+        private System.Windows.Forms.TabPage tpSDT270;
+        private Infragistics.Win.UltraWinTree.UltraTree utSDT270;
+        private System.Windows.Forms.TabPage tpIXVILIO;
+        private Infragistics.Win.UltraWinTree.UltraTree utIXVILIO;
+        private Infragistics.Win.UltraWinGrid.UltraGrid ugMeasurementList;
+        private System.Windows.Forms.Panel pDavFilter;
+        private System.Windows.Forms.Label lblDavFilter;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtDavFilter;
+        private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar ueBottomPaneGroup;
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using UltraWave_Suite.Sensor;
+
+namespace UltraWave_Suite.Node
+{
+    /// <summary>
+    /// A measurement point of the tree (a node of tbl_mast_nodes with its CategoryDetail).
+    /// </summary>
+    public class MeasurementNode
+    {
+        public int? NodeID { get; set; }
+        public string NodeName { get; set; }
+        public int? ParentID { get; set; }
+        public int? NodeOrder { get; set; }
+        public CategoryDetail CategoryDetail { get; set; }
+
+        private SensorBusinessLogic.SensorGroups SensorGroup
+        {
+            get { return CategoryDetail.CategorySensor.SensorGroupType; }
+        }
+
+        public bool IsExtended
+        {
+            get { return CategoryDetail.CategorySensor.IsExtended; }
+        }
+
+        public bool IsUltraSonic
+        {
+            get { return SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic || SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Extended; }
+        }
+
+        public bool IsTemperature
+        {
+            get { return SensorGroup == SensorBusinessLogic.SensorGroups.Tempreture; }
+        }
+
+        /// <summary>
+        /// A static reading of the LubeSense sensor.
+        /// </summary>
+        public bool IsLubeSenseStatic
+        {
+            get { return CategoryDetail.CategorySensor.IsLubeSense && !IsExtended; }
+        }
+
+        public override string ToString()
+        {
+            return NodeName;
+        }
+    }
+
+    /// <summary>
+    /// The root of one database of the tree.
+    /// </summary>
+    public class DatabaseNode
+    {
+        public int? NodeID { get; set; }
+        public string NodeName { get; set; }
+        public int? NodeOrder { get; set; }
+
+        public override string ToString()
+        {
+            return NodeName;
+        }
+    }
+}

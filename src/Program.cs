@@ -1,0 +1,46 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.Login;
+using UltraWave_Suite.Node;
+
+namespace UltraWave_Suite
+{
+    public static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            if (!Start())
+            {
+                MessageBox.Show("The user named in the settings could not log in.", "UltraWave Suite", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            Application.Run(new MainForm());
+        }
+
+        /// <summary>
+        /// Opens the PostgreSQL database of the settings, creates its schema and seed rows when
+        /// they are missing, logs in the user of the settings and shows the first database.
+        /// False when the login fails.
+        /// </summary>
+        public static bool Start()
+        {
+            DAShared.RegisterDatabase(DatabaseFactory.GetDatabase("PostgreSQL", DAShared.ConnectionString), false);
+            new SchemaCreator().CreateSchemaIfMissing();
+
+            BLShared.CurrentUser = new LoginUserManager().Login(ConfigurationManager.AppSettings["loginUser"], ConfigurationManager.AppSettings["loginPassword"]);
+            if (BLShared.CurrentUser == null)
+                return false;
+            BLShared.CurrentDatabaseID = new NodeBusinessLogic().RetrieveDatabases()[0].NodeID;
+            return true;
+        }
+    }
+}
