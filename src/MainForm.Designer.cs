@@ -43,6 +43,8 @@ namespace UltraWave_Suite
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem12 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem13 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem14 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
+            this.msMain = new System.Windows.Forms.MenuStrip();
+            this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -66,7 +68,23 @@ namespace UltraWave_Suite
             this.tpSDT270.SuspendLayout();
             this.tpIXVILIO.SuspendLayout();
             this.pDavFilter.SuspendLayout();
+            this.msMain.SuspendLayout();
             this.SuspendLayout();
+            //
+            // msMain
+            //
+            this.msMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiTools});
+            this.msMain.Location = new System.Drawing.Point(0, 0);
+            this.msMain.Name = "msMain";
+            this.msMain.Size = new System.Drawing.Size(1000, 24);
+            this.msMain.TabIndex = 1;
+            //
+            // tsmiTools
+            //
+            this.tsmiTools.Name = "tsmiTools";
+            this.tsmiTools.Size = new System.Drawing.Size(46, 20);
+            this.tsmiTools.Text = "Tools";
             //
             // splitMain
             //
@@ -228,6 +246,8 @@ namespace UltraWave_Suite
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.splitMain);
+            this.Controls.Add(this.msMain);
+            this.MainMenuStrip = this.msMain;
             this.Name = "MainForm";
             this.Text = "UltraWave Suite";
             this.splitMain.Panel1.ResumeLayout(false);
@@ -240,12 +260,17 @@ namespace UltraWave_Suite
             this.tpSDT270.ResumeLayout(false);
             this.tpIXVILIO.ResumeLayout(false);
             this.pDavFilter.ResumeLayout(false);
+            this.msMain.ResumeLayout(false);
+            this.msMain.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
         #endregion
 
+        private System.Windows.Forms.MenuStrip msMain;
+        private System.Windows.Forms.ToolStripMenuItem tsmiTools;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

@@ -9,7 +9,7 @@ namespace UltraWave_Suite.Base_Classes
     /// State and helpers shared by the whole program: the logged-in user, the database shown,
     /// cultures, versions, the connected handheld and the common enums of the UI.
     /// </summary>
-    public static class BLShared
+    public static partial class BLShared
     {
         #region Enums
 

@@ -7,7 +7,7 @@ namespace UltraWave_Suite.Login
     /// <summary>
     /// Logs users in against tbl_mast_users and checks what they may do.
     /// </summary>
-    public class LoginUserManager : DataAccess
+    public partial class LoginUserManager : DataAccess
     {
         /// <summary>
         /// Rights as flags: a user with Write may also read.

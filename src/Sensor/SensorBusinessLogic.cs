@@ -8,7 +8,7 @@ namespace UltraWave_Suite.Sensor
     /// <summary>
     /// Sensors and sensor groups (tbl_mast_sensors, tbl_mast_sensortypes), read once and cached.
     /// </summary>
-    public class SensorBusinessLogic : DataAccess
+    public partial class SensorBusinessLogic : DataAccess
     {
         /// <summary>
         /// The group of a sensor; the value is st_key in tbl_mast_sensortypes.

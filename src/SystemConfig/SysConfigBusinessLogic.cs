@@ -9,7 +9,7 @@ namespace UltraWave_Suite.SystemConfig
     /// The program's settings in tbl_mast_sysconfig, grouped by SysConfigTypes; the seeded rows
     /// hold the defaults.
     /// </summary>
-    public class SysConfigBusinessLogic : DataAccess
+    public partial class SysConfigBusinessLogic : DataAccess
     {
         public enum SysConfigTypes
         {
