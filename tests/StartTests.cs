@@ -11,7 +11,7 @@ namespace UltraWave_Suite.Tests
     [Collection("Database")]
     public class StartTests
     {
-        public static T Field<T>(object Form, string Name)
+        internal static T Field<T>(object Form, string Name)
         {
             return (T)Form.GetType().GetField(Name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Form);
         }
@@ -19,7 +19,7 @@ namespace UltraWave_Suite.Tests
         /// <summary>
         /// A click on a tree node: it becomes the active and the selected node.
         /// </summary>
-        public static void Click(UltraTree Tree, UltraTreeNode Node)
+        internal static void Click(UltraTree Tree, UltraTreeNode Node)
         {
             Tree.ActiveNode = Node;
             Node.Selected = true;
