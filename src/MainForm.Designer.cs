@@ -45,6 +45,9 @@ namespace UltraWave_Suite
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem14 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.cmsMainTree = new System.Windows.Forms.ContextMenuStrip();
+            this.tsmiNewCategory = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiEditCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -119,6 +122,21 @@ namespace UltraWave_Suite
             this.utMainTree.Size = new System.Drawing.Size(300, 420);
             this.utMainTree.TabIndex = 0;
             this.utMainTree.AfterSelect += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.utMainTree_AfterSelect);
+            this.utMainTree.ContextMenuStrip = this.cmsMainTree;
+            //
+            // cmsMainTree: measurement points of the tree node
+            //
+            this.cmsMainTree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiNewCategory,
+            this.tsmiEditCategory});
+            this.cmsMainTree.Name = "cmsMainTree";
+            this.cmsMainTree.Opening += new System.ComponentModel.CancelEventHandler(this.cmsMainTree_Opening);
+            this.tsmiNewCategory.Name = "tsmiNewCategory";
+            this.tsmiNewCategory.Text = "New measurement point";
+            this.tsmiNewCategory.Click += new System.EventHandler(this.tsmiNewCategory_Click);
+            this.tsmiEditCategory.Name = "tsmiEditCategory";
+            this.tsmiEditCategory.Text = "Edit measurement point";
+            this.tsmiEditCategory.Click += new System.EventHandler(this.tsmiEditCategory_Click);
             //
             // tabSurveyLists
             //
@@ -271,6 +289,9 @@ namespace UltraWave_Suite
 
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
+        private System.Windows.Forms.ContextMenuStrip cmsMainTree;
+        private System.Windows.Forms.ToolStripMenuItem tsmiNewCategory;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEditCategory;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

@@ -54,6 +54,22 @@ CREATE TABLE tbl_mast_grease (
     grease_type varchar(12) NOT NULL,
     grease_order integer);
 
+-- Measurement points: the images of a node, the sensors a user owns.
+CREATE TABLE tbl_mast_sysimages (
+    img_id serial PRIMARY KEY,
+    img_type integer NOT NULL,
+    img_data bytea);
+
+CREATE TABLE tbl_mast_nodeimages (
+    node_id integer NOT NULL,
+    img_id integer NOT NULL);
+
+CREATE TABLE tbl_mast_userownedsensors (
+    user_id integer NOT NULL,
+    soft_id varchar(6) NOT NULL,
+    is_extended boolean NOT NULL,
+    sensor_order integer NOT NULL);
+
 CREATE TABLE tbl_mast_operators (
     op_id serial PRIMARY KEY,
     op_name varchar(30));

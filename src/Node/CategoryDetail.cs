@@ -8,6 +8,11 @@ namespace UltraWave_Suite.Node
     /// </summary>
     public class CategoryDetail
     {
+        /// <summary>
+        /// The LubeSense settings copied last in the point dialog, for pasting into another point.
+        /// </summary>
+        public static CategoryDetail CategoryDetailCopy;
+
         public int? DetailID { get; set; }
         public int? CategoryID { get; set; }
         public Sensor.Sensor CategorySensor { get; set; }

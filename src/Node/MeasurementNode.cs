@@ -15,6 +15,11 @@ namespace UltraWave_Suite.Node
         public int? NodeOrder { get; set; }
         public CategoryDetail CategoryDetail { get; set; }
 
+        /// <summary>
+        /// The point's identity for the dialog that edits it.
+        /// </summary>
+        public Guid m_guid = Guid.NewGuid();
+
         private SensorBusinessLogic.SensorGroups SensorGroup
         {
             get { return CategoryDetail.CategorySensor.SensorGroupType; }

@@ -3,19 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Base_Classes;
-using Infragistics.Win.UltraWinTabControl;
-using UltraWave_Suite.Outputs.OB;
-using NodeBusinessLogic;
-using Infragistics.Win.UltraWinDock;
-using UltraWave_Suite.Main;
-using UltraWave_Suite.Controllers.Channel;
-using UltraWave_Suite.Views.Channel;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinListView;
-using System.Xml.Serialization;
-using System.Resources;
 using UltraWave_Suite.Views.Sensor;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Filters;
@@ -624,7 +613,7 @@ namespace UltraWave_Suite.Node
             }
             else
             {
-                return _NodeManager.UpdateCategory(_uid, Convert.ToInt32(txtCategoryName.Tag.ToString()), txtCategoryName.Text, Convert.ToInt32(_ParentNodeID), GetSoftID(), Convert.ToInt32(txtIntervel.Value.ToString()), (CategoryIntervels)cmbIntervelType.Value, Convert.ToInt32(_CategoryOrder), _sampleRate, _bandFilter, null, _emissivity, _extendTimeRMS, null, null, _greaseType, _bearing, _bearingRotatingSpeed, _bearingReplenishment, _bearingGreaseQty, _bearingGreaseNbShot, _bearingNbShotStep1, _bearingNbShotStep2, _bearingNbShotOtherStep, _bearingChurningTime, _bearingGreaseGunType);
+                return _NodeManager.UpdateCategory(_uid, Convert.ToInt32(txtCategoryName.Tag.ToString()), txtCategoryName.Text, Convert.ToInt32(_ParentNodeID), GetSoftID(), Convert.ToInt32(txtIntervel.Value.ToString()), (NodeBusinessLogic.CategoryIntervels)cmbIntervelType.Value, Convert.ToInt32(_CategoryOrder), _sampleRate, _bandFilter, null, _emissivity, _extendTimeRMS, null, null, _greaseType, _bearing, _bearingRotatingSpeed, _bearingReplenishment, _bearingGreaseQty, _bearingGreaseNbShot, _bearingNbShotStep1, _bearingNbShotStep2, _bearingNbShotOtherStep, _bearingChurningTime, _bearingGreaseGunType);
             }
         }
     }

@@ -34,9 +34,9 @@ namespace UltraWave_Suite.Node
                     return;
                 }
 
-                // These extra checks apply only to the lubrication sensor with SoftID 0x0222. Its
-                // 0x0322 and 0x0422 variants, which share its picture, are not checked here.
-                if (GetSoftID() == "0x0222")
+                // These extra checks apply to the lubrication sensor, SoftID 0x0222, and its 0x0322
+                // and 0x0422 variants, whose save reads the same choices.
+                if (GetSoftID() == "0x0222" || GetSoftID() == "0x0322" || GetSoftID() == "0x0422")
                 {
                     if (cmbGreaseType.Value == null)
                     {
@@ -302,7 +302,7 @@ namespace UltraWave_Suite.Node
                 radRaw.Checked = false;
                 radRaw.Enabled = false;
                 radHet.Enabled = true;
-                if ((MeasurementMode)ucMode.Value == MeasurementMode.Basic)
+                if ((MeasurementMode)ucMode.Value == MeasurementMode.Static)
                 {
                     _Ext = "(ST-Ht)";
                 }
@@ -336,7 +336,7 @@ namespace UltraWave_Suite.Node
                 radHet.Checked = false;
                 radHet.Enabled = false;
                 radRaw.Enabled = true;
-                if ((MeasurementMode)ucMode.Value == MeasurementMode.Basic)
+                if ((MeasurementMode)ucMode.Value == MeasurementMode.Static)
                 {
                     _Ext = "(ST-Rw)";
                 }
@@ -366,7 +366,7 @@ namespace UltraWave_Suite.Node
         private void ucMode_ValueChanged(object sender, EventArgs e)
         {
             
-            if ((MeasurementMode)ucMode.Value == MeasurementMode.Basic)
+            if ((MeasurementMode)ucMode.Value == MeasurementMode.Static)
             {
                 txtTimeRMS.MinValue = 1;
                 _Sensor = _SensorManager.RetrieveSensor(GetSoftID());

@@ -13,7 +13,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Resources;
 using UltraWave_Suite.Sensor;
 
 #endregion
@@ -370,18 +369,6 @@ namespace UltraWave_Suite.Node
             {
                 cmbBearing.DropDown();
             }
-        }
-
-        /// <summary>
-        /// Item type for the acquisition-time combo; Value is what gets written to
-        /// txtAcquisitionTime, DisplayName is what is drawn.
-        /// </summary>
-        [Serializable]
-        private class AcquisitionTime
-        {
-            public String DisplayName;
-            public int ID;
-            public int Value;
         }
 
         /// <summary>

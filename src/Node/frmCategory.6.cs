@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinTabControl;
-using GARRALIA.XMLParser;
 
 namespace UltraWave_Suite.Node
 {

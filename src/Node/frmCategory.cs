@@ -7,13 +7,11 @@ namespace UltraWave_Suite.Node
     using System.Windows.Forms;
     using UltraWave_Suite.Bearing;
     using UltraWave_Suite.Base_Classes;
-    using UltraWave_Suite.Base_Classes.Device;
     using UltraWave_Suite.Base_Classes.License;
     using UltraWave_Suite.Grease;
     using UltraWave_Suite.GreaseGun;
     using UltraWave_Suite.Measurement;
     using UltraWave_Suite.Sensor;
-    using SDT;
 
     public partial class frmCategory : Form
     {

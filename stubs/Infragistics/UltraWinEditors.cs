@@ -106,6 +106,8 @@ namespace Infragistics.Win.UltraWinEditors
         protected virtual void OnEditorButtonClick(EditorButton button) { EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(button)); }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); }
         protected override void OnLeave(EventArgs e) { base.OnLeave(e); AfterExitEditMode?.Invoke(this, EventArgs.Empty); }
+        // Mono validates every child of a form that closes, shown or not; an editor the user can't see isn't validated.
+        protected override void OnValidating(CancelEventArgs e) { if (Visible) base.OnValidating(e); }
 
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
@@ -195,6 +197,13 @@ namespace Infragistics.Win.UltraWinEditors
         public new object DataSource { get { return _DataSource; } set { _DataSource = value; Rebind(); } }
         public new string DisplayMember { get { return _DisplayMember; } set { _DisplayMember = value ?? string.Empty; Rebind(); } }
         public new string ValueMember { get { return _ValueMember; } set { _ValueMember = value ?? string.Empty; Rebind(); } }
+
+        // An index past the list (e.g. 0 on a list still empty) selects nothing new, as the editor does.
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { if (value >= -1 && value < base.Items.Count) base.SelectedIndex = value; }
+        }
 
         public new ValueListItem SelectedItem
         {

@@ -22,6 +22,6 @@ namespace UltraWave_Suite.Views.TreeView
     /// </summary>
     public class CategoryView : NodeView
     {
-        public Sensor.Sensor CategorySensor { get; set; }
+        public UltraWave_Suite.Sensor.Sensor CategorySensor { get; set; }
     }
 }
