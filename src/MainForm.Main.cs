@@ -23,6 +23,7 @@ namespace UltraWave_Suite
         public MainForm()
         {
             InitializeComponent();
+            this.Load += new System.EventHandler(this.MainForm_Update_Load);
             if (BLShared.CurrentDatabaseID.HasValue)
                 DisplayDefaultDatabaseTree(BLShared.CurrentDatabaseID.Value);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Base_Classes.License;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Node;
@@ -40,6 +41,7 @@ namespace UltraWave_Suite
             if (BLShared.CurrentUser == null)
                 return false;
             BLShared.CurrentDatabaseID = new NodeBusinessLogic().RetrieveDatabases()[0].NodeID;
+            new LicenseLogic("");
             return true;
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.IO;
 using WebserviceInterface;
 using UltraWave_Suite.Base_Classes.License;
 using SDT.SharedClasses;
@@ -102,7 +101,7 @@ namespace UltraWave_Suite.Base_Classes
 
             XMLLicenseInfo xmlLicenseInfo = new XMLLicenseInfo();
             LicenseLogic licenseLogic = new LicenseLogic(m_CustomLicenseFilePath);
-
+            xmlLicenseInfo.OpenDocument();
 
             hardwareUpdateRequest.environment = _environment;
             hardwareUpdateRequest.forceUpdate = _forceUpdate;

@@ -1,8 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.IO;
-
-using UltraWave_Suite.Base_Classes.License;
 
 namespace UltraWave_Suite.Base_Classes.XML
 {

@@ -1,8 +1,5 @@
 using System;
-using System.Windows.Forms;
-using System.IO;
 using System.Xml;
-using System.Security.Cryptography;
 
 using UltraWave_Suite.Base_Classes.License;
 

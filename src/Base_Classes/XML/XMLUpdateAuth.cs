@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using System.Xml;
-using System.Security.Cryptography;
 
 using UltraWave_Suite.Base_Classes.License;
 
