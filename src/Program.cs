@@ -36,6 +36,7 @@ namespace UltraWave_Suite
         {
             DAShared.RegisterDatabase(DatabaseFactory.GetDatabase("PostgreSQL", DAShared.ConnectionString), false);
             new SchemaCreator().CreateSchemaIfMissing();
+            Bearing.BearingBusinessLogic.RefreshBearingListCache();
 
             BLShared.CurrentUser = new LoginUserManager().Login(ConfigurationManager.AppSettings["loginUser"], ConfigurationManager.AppSettings["loginPassword"]);
             if (BLShared.CurrentUser == null)

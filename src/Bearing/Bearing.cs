@@ -1,7 +1,5 @@
 using System;
-using MySql.Data.MySqlClient;
 
-using UltraWave_Suite.Base_Classes;
 namespace UltraWave_Suite.Bearing
 {
     public class Bearing

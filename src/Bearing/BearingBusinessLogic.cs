@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using starksoft.aspen;
 using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Bearing

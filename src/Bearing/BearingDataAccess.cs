@@ -238,7 +238,7 @@ namespace UltraWave_Suite.Bearing
         this._Database.FormatParameterName("bearing_width") + ", " +
         this._Database.FormatParameterName("bearing_description") + ", " +
         this._Database.FormatParameterName("bearing_status") + ");" +
-        this._Database.LastInsertID("seq_greasegun");
+        this._Database.LastInsertID("seq_bearing");
       cmdExecute.Connection = this._Database.GetConnection();
       this._Database.OpenConnection();
       try
@@ -643,9 +643,11 @@ namespace UltraWave_Suite.Bearing
           bearing.BearingID = Convert.ToInt32(Result["bearing_id"].ToString());
           if (Result["bearing_name"].ToString() != string.Empty)
             bearing.BearingName = Result["bearing_name"].ToString();
-          // Unlike GetBearingList, a null order, diameter or width reaches Convert as an empty
-          // string and throws FormatException, which is rethrown wrapped in an Exception.
-          bearing.BearingOrder = Convert.ToInt32(Result["bearing_order"].ToString());
+          // A null order is read as no order. Unlike GetBearingList, a null diameter or width
+          // reaches Convert as an empty string and throws FormatException, which is rethrown
+          // wrapped in an Exception.
+          if (Result["bearing_order"].ToString() != string.Empty)
+            bearing.BearingOrder = Convert.ToInt32(Result["bearing_order"].ToString());
           bearing.BearingOuterDiameter = Convert.ToDouble(Result["bearing_outer_diameter"].ToString());
           bearing.BearingInnerDiameter = Convert.ToDouble(Result["bearing_inner_diameter"].ToString());
           bearing.BearingWidth = Convert.ToDouble(Result["bearing_width"].ToString());
@@ -695,7 +697,8 @@ namespace UltraWave_Suite.Bearing
           bearing.BearingID = Convert.ToInt32(Result["bearing_id"].ToString());
           if (Result["bearing_name"].ToString() != string.Empty)
             bearing.BearingName = Result["bearing_name"].ToString();
-          bearing.BearingOrder = Convert.ToInt32(Result["bearing_order"].ToString());
+          if (Result["bearing_order"].ToString() != string.Empty)
+            bearing.BearingOrder = Convert.ToInt32(Result["bearing_order"].ToString());
           bearing.BearingOuterDiameter = Convert.ToDouble(Result["bearing_outer_diameter"].ToString());
           bearing.BearingInnerDiameter = Convert.ToDouble(Result["bearing_inner_diameter"].ToString());
           bearing.BearingWidth = Convert.ToDouble(Result["bearing_width"].ToString());

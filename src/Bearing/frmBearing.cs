@@ -1,12 +1,7 @@
 using System;
-using System.Drawing;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
-using Infragistics.Win;
 using Infragistics.Win.UltraWinListView;
-using System.Resources;
-using System.Reflection;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Base_Classes;
 
@@ -54,14 +49,27 @@ namespace UltraWave_Suite.Bearing
       listViewBearings.SubItemColumns[1].Text = listViewBearings.SubItemColumns[1].Text + " (" + SensorBusinessLogic.BearingMeasureUnit() + ")";
       listViewBearings.SubItemColumns[2].Text = listViewBearings.SubItemColumns[2].Text + " (" + SensorBusinessLogic.BearingMeasureUnit() + ")";
 
-      // The list is filled once from BearingList. Later adds, edits and deletes change both the
-      // rows here and the database through _BearingManager.
+      LoadBearingList();
+      // selectBtn carries DialogResult OK, so a double click closes this dialog with OK, the same
+      // as pressing the button.
+      this.listViewBearings.ItemDoubleClick += new ItemDoubleClickEventHandler(this.ListViewBearings_ItemDoubleClick);
+      //--------------------------------------------------------------------------
+      //--------------------------------------------------------------------------
+		}
+    //---------------------------------------------------------------------------
+    //----- fill the list from the cached bearings
+    //---------------------------------------------------------------------------
+    private void LoadBearingList()
+    {
+      // The list is filled from BearingList, and again after an import. Adds, edits and deletes
+      // change both the rows here and the database through _BearingManager.
+      listViewBearings.Items.Clear();
       List<Bearing> bearings = BearingBusinessLogic.BearingList;
       for (int i = 0; i < bearings.Count; i++)
       {
         // Sub-item order must match the column order: outer diameter, inner diameter, width,
         // description. The edit handler writes them back by the same indexes.
-        UltraListViewItem item = new UltraListViewItem(bearings[i].BearingName, new string[] {  bearings[i].BearingOuterDiameterToShow,
+        UltraListViewItem item = new UltraListViewItem(bearings[i].BearingName, new object[] {  bearings[i].BearingOuterDiameterToShow,
           bearings[i].BearingInnerDiameterToShow, bearings[i].BearingWidthToShow, bearings[i].BearingDescription });
         // Every item must carry a Bearing in Tag. SelectBearing and the search filter cast Tag
         // with "as" and dereference it without a null check.
@@ -71,12 +79,7 @@ namespace UltraWave_Suite.Bearing
       //----- first List entry is selected
       if (bearings.Count > 0)
         listViewBearings.SelectedItems.Add(listViewBearings.Items[0]);
-      // selectBtn carries DialogResult OK, so a double click closes this dialog with OK, the same
-      // as pressing the button.
-      this.listViewBearings.ItemDoubleClick += new ItemDoubleClickEventHandler(this.ListViewBearings_ItemDoubleClick);
-      //--------------------------------------------------------------------------
-      //--------------------------------------------------------------------------
-		}
+    }
 		//--------------------------------------------------------------------------
     //--------------------------------------------------------------------------
     private void frmBearing_Load(object sender, System.EventArgs e)
@@ -157,7 +160,7 @@ namespace UltraWave_Suite.Bearing
           return;
         }
         // add to list
-        UltraListViewItem item = new UltraListViewItem(bearing.BearingName, new string[] {  bearing.BearingOuterDiameterToShow,
+        UltraListViewItem item = new UltraListViewItem(bearing.BearingName, new object[] {  bearing.BearingOuterDiameterToShow,
           bearing.BearingInnerDiameterToShow, bearing.BearingWidthToShow, bearing.BearingDescription});
         item.Tag = bearing;
         this.listViewBearings.Items.Add(item);
@@ -199,7 +202,7 @@ namespace UltraWave_Suite.Bearing
                 System.Windows.Forms.MessageBox.Show(_ResManager.GetString("String13", BLShared.CurrentUICulture), _ResManager.GetString("String11", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
               }
-              if (bRef.BearingStatus == BearingStatusEnum.Factory)
+              if (bRef.BearingStatus == Bearing.BearingStatusEnum.bsInternal)
               {
                 //factory bearing cannot be deleted
                 //tell the user
@@ -324,6 +327,7 @@ namespace UltraWave_Suite.Bearing
         // parsed content.
         frm.ImportFromFile(openFileDialog.FileName);
         frm.ShowDialog();
+        LoadBearingList();
       }
     }
     //---------------------------------------------------------------------------
@@ -335,6 +339,7 @@ namespace UltraWave_Suite.Bearing
       frmBearingImport frm = new frmBearingImport(_BearingManager);
       frm.ImportFromClipboard();
       frm.ShowDialog();
+      LoadBearingList();
     }
     //---------------------------------------------------------------------------
     //---------------------------------------------------------------------------

@@ -1,17 +1,7 @@
 using System;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
-using UltraWave_Suite.Bearing;
-using UltraWave_Suite.Database_Table_Metadata;
-using UltraWave_Suite.Shared;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Sensor;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Properties;
 #endregion
 namespace UltraWave_Suite.Bearing
@@ -300,7 +299,7 @@ namespace UltraWave_Suite.Bearing
                 // integer values.
                 if (Convert.ToInt32 (cmbBearingUnits.Value) == 1)//we are using inch
                 {
-                    bearingValue_mm = bearingValue_mm / BLShared.InchesPerSec;
+                    bearingValue_mm = bearingValue_mm / UltraWave_Suite.Measurement.MeasurementBusinessLogic.BearingUnitConvertFactor(Convert.ToInt32 (cmbBearingUnits.Value));
                 }
                 return bearingValue_mm;
             }

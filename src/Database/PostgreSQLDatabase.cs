@@ -46,7 +46,20 @@ namespace UltraWave_Suite.Database
 
         public IDataParameter GetParameter()
         {
-            return new NpgsqlParameter();
+            return new NullableParameter();
+        }
+
+        /// <summary>
+        /// A parameter that sends a null value as SQL NULL (Npgsql refuses a parameter left null),
+        /// as the data access classes set nullable values straight from their entities.
+        /// </summary>
+        private class NullableParameter : NpgsqlParameter
+        {
+            public override object Value
+            {
+                get { return base.Value; }
+                set { base.Value = value ?? System.DBNull.Value; }
+            }
         }
 
         public string FormatParameterName(string Name)

@@ -27,6 +27,9 @@ namespace UltraWave_Suite.Database
             new GreaseGun.GreaseGunDataAccess().CreateDatabaseObjects();
             foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
                 new GreaseGun.GreaseGunDataAccess().VersionUpdate(version);
+            new Bearing.BearingBusinessLogic().InitializeBearing();
+            foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
+                Bearing.BearingBusinessLogic.VersionUpdate(version);
             return true;
         }
     }
