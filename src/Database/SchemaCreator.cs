@@ -18,7 +18,13 @@ namespace UltraWave_Suite.Database
             ExecuteSQL("CREATE SCHEMA IF NOT EXISTS \"" + DAShared.SessionSchema.Replace("\"", "\"\"") + "\";");
             if (ExecuteScalar("select table_name from information_schema.tables where table_schema=@schema and table_name='tbl_mast_nodes';",
                 Parameter("schema", DAShared.SessionSchema)) != null)
+            {
+                // A database made before the bearing module: its update step creates and seeds the
+                // bearing table when missing, and leaves an existing one as it is.
+                foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
+                    Bearing.BearingBusinessLogic.VersionUpdate(version);
                 return false;
+            }
 
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("UltraWave_Suite.Database.Schema.sql"))
             using (StreamReader reader = new StreamReader(stream))
