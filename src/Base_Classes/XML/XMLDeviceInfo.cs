@@ -39,7 +39,7 @@ namespace UltraWave_Suite.Base_Classes.XML
 		/// UAS, ending in device.xml.
 		/// </summary>
 		public XMLDeviceInfo() 
-			: base(m_MyDocFolder + "\\Documents\\" + _CompanyLabel + "\\UAS\\" + "device.xml", "DeviceInformation")
+			: base(System.IO.Path.Combine(m_MyDocFolder, "Documents", _CompanyLabel, "UAS", "device.xml"), "DeviceInformation")
 		{
 
 		}

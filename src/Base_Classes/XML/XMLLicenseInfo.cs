@@ -32,7 +32,7 @@ namespace UltraWave_Suite.Base_Classes.XML
 		/// The default path must stay the same as the literal path in DeleteDocument, or deletion
 		/// will miss the file.
 		/// </summary>
-		public XMLLicenseInfo() : base(m_AllUsersPublicFolder + "\\Documents\\" + _CompanyLabel + "\\UAS\\license_uas2.xml")
+		public XMLLicenseInfo() : base(System.IO.Path.Combine(m_AllUsersPublicFolder, "Documents", _CompanyLabel, "UAS", "license_uas2.xml"))
 		{
 			m_additionalNote = "Licence information";
 		}
@@ -48,11 +48,11 @@ namespace UltraWave_Suite.Base_Classes.XML
 		/// </summary>
 		public void DeleteDocument()
 		{
-			if (System.IO.File.Exists(m_AllUsersPublicFolder + "\\Documents\\" + _CompanyLabel + "\\UAS\\license_uas2.xml"))
+			if (System.IO.File.Exists(System.IO.Path.Combine(m_AllUsersPublicFolder, "Documents", _CompanyLabel, "UAS", "license_uas2.xml")))
 			{
 				try
 				{
-					System.IO.File.Delete(m_AllUsersPublicFolder + "\\Documents\\" + _CompanyLabel + "\\UAS\\license_uas2.xml");
+					System.IO.File.Delete(System.IO.Path.Combine(m_AllUsersPublicFolder, "Documents", _CompanyLabel, "UAS", "license_uas2.xml"));
 				}
 				catch (System.Exception e)
 				{
