@@ -136,7 +136,7 @@ namespace UltraWave_Suite
         }
 
         /// <summary>
-        /// The measurement points below the node, one row each.
+        /// The measurement points below the node, one row each, with the alarm level of each.
         /// </summary>
         private static DataTable CategoryTable(NodeView Node)
         {
@@ -144,11 +144,12 @@ namespace UltraWave_Suite
             table.Columns.Add("CategoryID", typeof(int));
             table.Columns.Add("Point", typeof(string));
             table.Columns.Add("Sensor", typeof(string));
+            table.Columns.Add("AlarmLevel", typeof(string));
             foreach (NodeView node in NodeBusinessLogic.TreeNodes.Values)
             {
                 CategoryView category = node as CategoryView;
                 if (category != null && IsBelow(category, Node))
-                    table.Rows.Add(category.NodeID, category.NodeName, category.CategorySensor);
+                    table.Rows.Add(category.NodeID, category.NodeName, category.CategorySensor, NodeBusinessLogic.RetrieveAlarmCategory(category.NodeID).AlarmLevel);
             }
             return table;
         }

@@ -205,3 +205,47 @@ INSERT INTO tbl_mast_sensors (st_id, sen_name, soft_id, hard_id) VALUES
 (9, 'Accelerometer 0x0C02', '0x0C02', '0C02'),
 (10, 'Accelerometer dynamic 0x0E01', '0x0E01', '0E01'),
 (10, 'Accelerometer dynamic 0x0E02', '0x0E02', '0E02');
+
+-- Alarms (issue 6), as the handheld's schema (DeviceDataAccess.CreateExportObjects) names them;
+-- tbl_mast_referencevalues holds the reference value of a relative alarm (refval_id).
+CREATE TABLE tbl_mast_alarmheader (
+    ah_id serial PRIMARY KEY,
+    ah_name varchar(50) NOT NULL,
+    trigger_on smallint NOT NULL,
+    soft_id varchar(6) NOT NULL);
+CREATE TABLE tbl_mast_absolutealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    level_id integer NOT NULL,
+    th_value float NOT NULL,
+    valid_on smallint NOT NULL);
+CREATE TABLE tbl_mast_relativealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    is_refvalue smallint NOT NULL,
+    refval_id integer);
+CREATE TABLE tbl_mast_relativelevels (
+    rl_id serial PRIMARY KEY,
+    det_id integer NOT NULL,
+    rl_type smallint NOT NULL,
+    warning_value float,
+    danger_value float);
+CREATE TABLE tbl_mast_safealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    lower_limit float NOT NULL,
+    upper_limit float NOT NULL,
+    has_lowlimit smallint NOT NULL,
+    has_uplimit smallint NOT NULL);
+CREATE TABLE tbl_mast_relative_values (
+    rv_id serial PRIMARY KEY,
+    node_id integer NOT NULL,
+    latest_value float NOT NULL,
+    ah_id integer NOT NULL);
+CREATE TABLE tbl_mast_referencevalues (
+    refval_id serial PRIMARY KEY,
+    ref_value float NOT NULL);
+CREATE TABLE tbl_mast_alarminnode (
+    an_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    node_id integer NOT NULL);

@@ -2,34 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using GARRALIA.SharedClasses;
-using starksoft.aspen.trendserver;
-using starksoft.aspen.trendserver.dac;
-using starksoft.aspen.trendserver.advanced;
-using UltraWave_Suite.Audio;
-using UltraWave_Suite.AuditTrail;
-using UltraWave_Suite.Categories;
-using UltraWave_Suite.Configuration;
-using UltraWave_Suite.CropServerService;
-using UltraWave_Suite.DataAccessLevel;
-using UltraWave_Suite.DataBases.AcousticBaseData;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.ReadingsMatrix._SupportClasses;
-using UltraWave_Suite.Routes;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Automation;
-using UltraWave_Suite.Alarm;
-using UltraWave_Suite.DataPoints;
-using UltraWave_Suite.Analysis;
 using UltraWave_Suite.ReadingsMatrix.Model;
-using UltraWave_Suite.DataAccessLevel.UserRights;
-using UltraWave_Suite.AE;
-using UltraWave_Suite.AE.SensorTypeAnalysis;
-using UltraWave_Suite.MeasureStatistics;
-using UltraWave_Suite.ANOVA;
-using UltraWave_Suite.Spectrum;
-using UltraWave_Suite.Favorite;
-using UltraWave_Suite.Node.UoE;
 
 namespace UltraWave_Suite.Measurement
 {
@@ -69,26 +44,26 @@ namespace UltraWave_Suite.Measurement
                 {
                     // The newest-first order does not change the maximum; it only matters for
                     // callers that reuse this ordering.
-                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.MeasurementNodeId == MeasureNodeID).OrderByDescending(mb => mb.TimeStamp))
+                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == MeasureNodeID).OrderByDescending(mb => mb.MeasuredDateTime))
                         SelectedMeasurements.Add(Meas);
                 }
                 // if it's 0, then return the last record 
                 else if (RecordCount == 0)
                 {
-                    foreach (MeasurementBase Meas in _Measurements.Where(mb => mb.MeasurementNodeId == MeasureNodeID).OrderBy(mb => mb.TimeStamp).Take(1))
+                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == MeasureNodeID).OrderBy(mb => mb.MeasuredDateTime).Take(1))
                         SelectedMeasurements.Add(Meas);
                 }
                 // Else, it's the specified count
                 else
                 {
-                    foreach (MeasurementBase Meas in _Measurements.Where(mb => mb.MeasurementNodeId == MeasureNodeID).OrderByDescending(mb => mb.TimeStamp).Take(RecordCount.Value))
+                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == MeasureNodeID).OrderByDescending(mb => mb.MeasuredDateTime).Take(RecordCount.Value))
                         SelectedMeasurements.Add(Meas);
                 }
 
 
-                // Unknown is handled exactly like Acoustic_Basic, so an unclassified sensor is
+                // Unknown and Ultrasound_Basic are handled exactly like Acoustic_Basic, so an unclassified sensor is
                 // read as a basic acoustic measurement.
-                if(SensorGroup == SensorBusinessLogic.SensorGroups.Unknown || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
+                if(SensorGroup == SensorBusinessLogic.SensorGroups.Unknown || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic || SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
 
                     List<BasicMeasurement> SelectedBasicMeasurements = new List<BasicMeasurement>();
@@ -205,24 +180,24 @@ namespace UltraWave_Suite.Measurement
                 {
                     // Newest-first order here sets the row order of the returned matrix, one row
                     // per stored reading.
-                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.MeasurementNodeId == Measurement.NodeDetail.NodeId).OrderByDescending(mb => mb.TimeStamp))
+                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == Measurement.NodeID).OrderByDescending(mb => mb.MeasuredDateTime))
                         SelectedMeasurements.Add(Meas);
                 }
                 // if it's 0, then return the last record 
                 else if (RecordCount == 0)
                 {
-                    foreach (MeasurementBase Meas in _Measurements.Where(mb => mb.MeasurementNodeId == Measurement.NodeDetail.NodeId).OrderBy(mb => mb.TimeStamp).Take(1))
+                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == Measurement.NodeID).OrderBy(mb => mb.MeasuredDateTime).Take(1))
                         SelectedMeasurements.Add(Meas);
                 }
                 // Else, it's the specified count
                 else
                 {
-                    foreach (MeasurementBase Meas in _Measurements.Where(mb => mb.MeasurementNodeId == Measurement.NodeDetail.NodeId).OrderByDescending(mb => mb.TimeStamp).Take(RecordCount.Value))
+                    foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == Measurement.NodeID).OrderByDescending(mb => mb.MeasuredDateTime).Take(RecordCount.Value))
                         SelectedMeasurements.Add(Meas);
                 }
 
 
-                if (SensorGroup == SensorBusinessLogic.SensorGroups.Unknown || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
+                if (SensorGroup == SensorBusinessLogic.SensorGroups.Unknown || SensorGroup == SensorBusinessLogic.SensorGroups.Acoustic_Basic || SensorGroup == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
                     foreach (MeasurementBase SelectedMeasurement in SelectedMeasurements)
                     {
@@ -270,7 +245,7 @@ namespace UltraWave_Suite.Measurement
 
                         // Indicator5 is only filled for lube-sense static sensors. For every other
                         // sensor it keeps whatever the MatrixLine constructor gives it.
-                        if (Measurement.CategoryDetail.CategorySensor.IsLubeSenseStatic)
+                        if (Measurement.IsLubeSenseStatic)
                         {
                             MatLn.Indicator5 = new IndicatorMatrix();
                             MatLn.Indicator5.IndicatorTriggerField = Alarm.AlarmBusinessLogic.FieldsOnTrigger.GreaseQty;

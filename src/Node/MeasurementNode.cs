@@ -15,6 +15,27 @@ namespace UltraWave_Suite.Node
         public int? NodeOrder { get; set; }
         public CategoryDetail CategoryDetail { get; set; }
 
+        private List<Alarm.Alarm> _AttachedAlarms;
+
+        /// <summary>
+        /// The alarms attached to the point, read from the database when first asked for.
+        /// </summary>
+        public List<Alarm.Alarm> AttachedAlarms
+        {
+            get
+            {
+                if (_AttachedAlarms == null)
+                    _AttachedAlarms = NodeID.HasValue ? new Alarm.AlarmBusinessLogic().RetrieveAttachedAlarms(NodeID.Value) : new List<Alarm.Alarm>();
+                return _AttachedAlarms;
+            }
+            set { _AttachedAlarms = value; }
+        }
+
+        /// <summary>
+        /// The level of the point's newest reading against its alarms; null when not graded.
+        /// </summary>
+        public Alarm.AlarmLevel AlarmLevel { get; set; }
+
         private SensorBusinessLogic.SensorGroups SensorGroup
         {
             get { return CategoryDetail.CategorySensor.SensorGroupType; }

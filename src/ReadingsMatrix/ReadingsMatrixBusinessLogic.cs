@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
-using UltraWave_Suite.AlarmLevels;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.ReadingsMatrix.Model;
 using UltraWave_Suite.Alarm;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Resources;
 using System.Windows.Forms;
 
-using UltraWave_Suite.AlarmLevels;
 using UltraWave_Suite.ReadingsMatrix;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Alarm;

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace UltraWave_Suite.Node
+{
+    public partial class NodeDataAccess
+    {
+        /// <summary>
+        /// The node ids of every measurement point.
+        /// </summary>
+        public List<int> RetrieveAllCategoryIDs()
+        {
+            List<int> ids = new List<int>();
+            foreach (DataRow row in ExecuteTable("select node_id from tbl_mast_categorydetail order by node_id;").Rows)
+                ids.Add(Convert.ToInt32(row["node_id"]));
+            return ids;
+        }
+
+        public string RetrieveCategoryName(int CategoryID)
+        {
+            return Convert.ToString(ExecuteScalar("select node_name from tbl_mast_nodes where node_id=@node_id;", Parameter("node_id", CategoryID)));
+        }
+    }
+}
