@@ -58,6 +58,10 @@ namespace UltraWave_Suite
             this.txtDavFilter = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.lblDavFilter = new System.Windows.Forms.Label();
             this.ueBottomPaneGroup = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar();
+            this.cmsMeasurementList = new System.Windows.Forms.ContextMenuStrip();
+            this.tsmiAddToList = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiAddToSDT270List = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiAddToIXVILIOList = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain.Panel1.SuspendLayout();
             this.splitMain.Panel2.SuspendLayout();
             this.splitMain.SuspendLayout();
@@ -69,6 +73,7 @@ namespace UltraWave_Suite
             this.tpIXVILIO.SuspendLayout();
             this.pDavFilter.SuspendLayout();
             this.msMain.SuspendLayout();
+            this.cmsMeasurementList.SuspendLayout();
             this.SuspendLayout();
             //
             // msMain
@@ -172,6 +177,34 @@ namespace UltraWave_Suite
             this.ugMeasurementList.Name = "ugMeasurementList";
             this.ugMeasurementList.Size = new System.Drawing.Size(696, 520);
             this.ugMeasurementList.TabIndex = 1;
+            this.ugMeasurementList.ContextMenuStrip = this.cmsMeasurementList;
+            //
+            // cmsMeasurementList
+            //
+            this.cmsMeasurementList.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiAddToList});
+            this.cmsMeasurementList.Name = "cmsMeasurementList";
+            this.cmsMeasurementList.Size = new System.Drawing.Size(150, 26);
+            //
+            // tsmiAddToList
+            //
+            this.tsmiAddToList.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiAddToSDT270List, this.tsmiAddToIXVILIOList});
+            this.tsmiAddToList.Name = "tsmiAddToList";
+            this.tsmiAddToList.Size = new System.Drawing.Size(149, 22);
+            this.tsmiAddToList.Text = "Add to list";
+            //
+            // tsmiAddToSDT270List
+            //
+            this.tsmiAddToSDT270List.Name = "tsmiAddToSDT270List";
+            this.tsmiAddToSDT270List.Size = new System.Drawing.Size(149, 22);
+            this.tsmiAddToSDT270List.Text = "SDT270 list";
+            //
+            // tsmiAddToIXVILIOList
+            //
+            this.tsmiAddToIXVILIOList.Name = "tsmiAddToIXVILIOList";
+            this.tsmiAddToIXVILIOList.Size = new System.Drawing.Size(149, 22);
+            this.tsmiAddToIXVILIOList.Text = "IXVILIO list";
             //
             // pDavFilter
             //
@@ -262,6 +295,7 @@ namespace UltraWave_Suite
             this.pDavFilter.ResumeLayout(false);
             this.msMain.ResumeLayout(false);
             this.msMain.PerformLayout();
+            this.cmsMeasurementList.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -284,5 +318,9 @@ namespace UltraWave_Suite
         private System.Windows.Forms.Label lblDavFilter;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor txtDavFilter;
         private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar ueBottomPaneGroup;
+        private System.Windows.Forms.ContextMenuStrip cmsMeasurementList;
+        private System.Windows.Forms.ToolStripMenuItem tsmiAddToList;
+        private System.Windows.Forms.ToolStripMenuItem tsmiAddToSDT270List;
+        private System.Windows.Forms.ToolStripMenuItem tsmiAddToIXVILIOList;
     }
 }

@@ -25,6 +25,9 @@ namespace UltraWave_Suite
             InitializeComponent();
             if (BLShared.CurrentDatabaseID.HasValue)
                 DisplayDefaultDatabaseTree(BLShared.CurrentDatabaseID.Value);
+            FillSurveyList(utSDT270);
+            FillSurveyList(utIXVILIO);
+            LoadAndCreate_AddToListMeanu();
         }
 
         /// <summary>

@@ -100,6 +100,22 @@ CREATE TABLE tbl_trans_wavefiles (
     mes_id integer, node_id integer,
     wave_name varchar(50), sample_rate integer, noof_samples integer, bits_persample integer);
 
+-- Survey lists (issue 7): df_id is the database root the list belongs to, para_one the list
+-- kind (SurveyListBusinessLogic.SurveyListTypes: 0 SDT270, 1 IXVILIO).
+CREATE TABLE tbl_mast_lists (
+    lst_id serial PRIMARY KEY,
+    lst_name varchar(50) NOT NULL,
+    df_id integer NOT NULL,
+    lst_order integer NOT NULL,
+    para_one integer,
+    para_two integer);
+
+CREATE TABLE tbl_mast_listnodes (
+    ln_id serial PRIMARY KEY,
+    lst_id integer NOT NULL,
+    node_id integer NOT NULL,
+    ln_order integer NOT NULL);
+
 -- Seed rows: the administrator with every right (UserRights Read | Write), the default
 -- operator, one database root (node_key 0) and the default settings (SysConfigTypes.Default).
 INSERT INTO tbl_mast_users (user_name, user_password, user_rights) VALUES ('admin', 'admin', 3);

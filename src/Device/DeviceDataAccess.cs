@@ -746,7 +746,7 @@ Log.Level.Warning);
 
                 p_progressString = _ResManager.GetString("String14", BLShared.CurrentUICulture);
                 p_progressValue += 10;
-                surveybo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+                surveybo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
                 surveys = surveybo.RetriveEntireSurveyList();
                 // Survey names are validated before anything is written.
                 surveybo.ValidateSurveyName(surveys);
@@ -787,7 +787,7 @@ Log.Level.Warning);
                     for (int j = 0; j < groups[i].Sensors.Count; j++)
                     { SensorCounter++; }
                 }
-                surveybo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+                surveybo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
                 //export data
                 p_progressString = _ResManager.GetString("String15", BLShared.CurrentUICulture);
                 p_progressValue += 10;
@@ -1021,7 +1021,7 @@ Log.Level.Warning);
                 
                 p_progressString = _ResManager.GetString("String14", BLShared.CurrentUICulture);
                 p_progressValue += 10;
-                SurveyListBusinessLogic slbo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+                SurveyListBusinessLogic slbo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
                 Log.Instance.LogMsg("Reading surveys from GARRALIA270 database", Log.Level.Verbose);
                 surveys = slbo.RetriveEntireSurveyList(Convert.ToInt32(RootDevice.NodeID));
 
@@ -1713,7 +1713,7 @@ Log.Level.Warning);
                         }
                     }
                 }
-                SurveyListBusinessLogic slbo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+                SurveyListBusinessLogic slbo = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_SDT270);
                 slbo.RestoreSurveyLists(Surveys, Trans, Counter, false);
                 return true;
             }
