@@ -26,6 +26,9 @@ namespace UltraWave_Suite
             this.Load += new System.EventHandler(this.MainForm_Update_Load);
             if (BLShared.CurrentDatabaseID.HasValue)
                 DisplayDefaultDatabaseTree(BLShared.CurrentDatabaseID.Value);
+            FillSurveyList(utSDT270);
+            FillSurveyList(utIXVILIO);
+            LoadAndCreate_AddToListMeanu();
         }
 
         /// <summary>
