@@ -246,7 +246,7 @@ namespace UltraWave_Suite.Alarm
                 {
                     if (attached.RelativeModeAlarm == null || !Alarms.Exists(a => a.AlarmID == attached.AlarmID))
                         continue;
-                    double? reference = ReferenceValue(attached, categoryID);
+                    double? reference = RetrieveReferenceValue(attached, categoryID);
                     if (reference.HasValue)
                         values.Add(new RelativeValues { NodeID = categoryID, LatestValue = reference.Value, AlarmID = attached.AlarmID });
                 }
@@ -258,7 +258,7 @@ namespace UltraWave_Suite.Alarm
         /// The value the relative part of the alarm measures from on the point, as the readings
         /// matrix takes it.
         /// </summary>
-        private static double? ReferenceValue(Alarm Alarm, int CategoryID)
+        public static double? RetrieveReferenceValue(Alarm Alarm, int CategoryID)
         {
             switch (Alarm.RelativeModeAlarm.Mode)
             {

@@ -265,3 +265,15 @@ CREATE TABLE tbl_mast_alarminnode (
     an_id serial PRIMARY KEY,
     ah_id integer NOT NULL,
     node_id integer NOT NULL);
+
+-- Static trending settings (issue 8): SysConfigTypes StaticTrending_Defaults (1), MainGraph (2),
+-- OverlayOne..Three (3..5); keys as SysConfigBusinessLogic.StaticTrending* name them. All
+-- readings are shown, with alarms and events.
+INSERT INTO tbl_mast_sysconfig (cfg_type, cfg_key, cfg_value) VALUES
+    (1, 1, 'White'), (1, 2, '1'), (1, 6, '1'), (1, 7, '1'), (1, 8, '1'), (1, 9, '1'), (1, 10, '0'),
+    (2, 1, 'Purple'), (2, 2, 'Orange'), (2, 3, 'Blue'), (2, 4, 'Red'), (2, 5, 'Orange'), (2, 6, 'Purple'), (2, 7, 'Brown'),
+    (2, 8, 'Blue'), (2, 9, 'Green'), (2, 10, 'Orange'), (2, 11, 'Purple'), (2, 12, 'Red'), (2, 13, 'Blue'),
+    (2, 14, 'Red'), (2, 15, 'Green'), (2, 16, 'Blue'), (2, 17, '1'), (2, 18, '1'),
+    (3, 1, 'DarkCyan'), (3, 2, 'DarkRed'), (3, 3, 'DarkOrange'), (3, 4, 'DarkViolet'), (3, 5, 'DarkCyan'), (3, 6, 'DarkRed'), (3, 7, 'DarkOrange'), (3, 8, 'DarkViolet'), (3, 9, 'SaddleBrown'),
+    (4, 1, 'Teal'), (4, 2, 'Maroon'), (4, 3, 'Goldenrod'), (4, 4, 'Indigo'), (4, 5, 'Teal'), (4, 6, 'Maroon'), (4, 7, 'Goldenrod'), (4, 8, 'Indigo'), (4, 9, 'Sienna'),
+    (5, 1, 'SteelBlue'), (5, 2, 'Crimson'), (5, 3, 'Olive'), (5, 4, 'MediumOrchid'), (5, 5, 'SteelBlue'), (5, 6, 'Crimson'), (5, 7, 'Olive'), (5, 8, 'MediumOrchid'), (5, 9, 'Peru');

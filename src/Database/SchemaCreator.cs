@@ -36,6 +36,9 @@ namespace UltraWave_Suite.Database
             new Bearing.BearingBusinessLogic().InitializeBearing();
             foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
                 Bearing.BearingBusinessLogic.VersionUpdate(version);
+            new Event.EventBusinessLogic().InitializeEvent();
+            foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
+                Event.EventBusinessLogic.VersionUpdate(version);
             return true;
         }
     }

@@ -215,6 +215,8 @@ namespace UltraWave_Suite.Event
                     // With InsertOnly, existing events are left untouched.
                     if (!InsertOnly)
                     {
+                        // The matched event is updated under its own id, not the backup's.
+                        Events[i].EventID = _DataAccess.GetEvents(NodeID).Find(e => e.EventDateTime == Events[i].EventDateTime).EventID;
                         UpdateEvent(Events[i], Trans);
                     }
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
-using SDT.SharedClasses;
 
 namespace UltraWave_Suite.Event
 {

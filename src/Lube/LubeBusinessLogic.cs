@@ -8,8 +8,6 @@ using System.Resources;
 
 using UltraWave_Suite.SystemImage;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.UltraWaveData;
-using UltraWave_Suite.ModalDialog;
 using UltraWave_Suite.Properties;
 using Npgsql;
 

@@ -28,7 +28,10 @@ namespace UltraWave_Suite.Node
             category.CategoryDetail.CategoryID = CategoryID;
             NodeDataAccess dataAccess = new NodeDataAccess();
             category.CategoryDetail.CategorySensor = new SensorBusinessLogic().RetrieveSensor(dataAccess.RetrieveCategorySoftID(CategoryID).ToString());
-            category.NodeName = dataAccess.RetrieveCategoryName(CategoryID);
+            Views.TreeView.NodeView node = new NodeBusinessLogic().RetrieveNode(CategoryID);
+            category.NodeName = node.NodeName;
+            category.ParentID = node.ParentID;
+            category.NodeOrder = node.NodeOrder;
             _AlarmCategories[CategoryID] = category;
             Measurement.MeasurementBusinessLogic.RefreshAlarmLevel(CategoryID);
             return category;

@@ -16,10 +16,5 @@ namespace UltraWave_Suite.Node
                 ids.Add(Convert.ToInt32(row["node_id"]));
             return ids;
         }
-
-        public string RetrieveCategoryName(int CategoryID)
-        {
-            return Convert.ToString(ExecuteScalar("select node_name from tbl_mast_nodes where node_id=@node_id;", Parameter("node_id", CategoryID)));
-        }
     }
 }

@@ -227,10 +227,8 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             {
                 if (LayerData.Rows.Count > 0)
                 {
-                    // These bounds are computed into locals only and never reach _MaxDate or
-                    // _MinDate.
-                    DateTime MaxDate = Convert.ToDateTime(LayerData.Compute("Max(MeasureDate)", ""));
-                    DateTime MinDate = Convert.ToDateTime(LayerData.Compute("Min(MeasureDate)", ""));
+                    _MaxDate = Convert.ToDateTime(LayerData.Compute("Max(MeasureDate)", ""));
+                    _MinDate = Convert.ToDateTime(LayerData.Compute("Min(MeasureDate)", ""));
                 }
             }
 
@@ -571,9 +569,8 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
 
         public DateTime MaximumDateTime
         {
-            // The round trip through dd/MM/yyyy text drops milliseconds and relies on the current
-            // culture reading day-first dates.
-            get { return Convert.ToDateTime(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss")); }
+            // The round trip through dd/MM/yyyy text drops milliseconds.
+            get { return DateTime.ParseExact(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
         }
 
         public DateTime MinimumDateTime

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Shaft;
-using UltraWave_Suite.Collector;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Lube;
@@ -41,17 +40,17 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
                 case UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.MeasurementLimits.Date_Range:
                     // Throws if the value has no comma or either half does not match the exact
                     // format.
-                    DateTime tmpFrom = DateTime.ParseExact(LimitValue.Substring(0, LimitValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", null);
-                    DateTime tmpTo = DateTime.ParseExact(LimitValue.Substring(LimitValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", null);
+                    DateTime tmpFrom = DateTime.ParseExact(LimitValue.Substring(0, LimitValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                    DateTime tmpTo = DateTime.ParseExact(LimitValue.Substring(LimitValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                     // Only the date part is compared, so both end days are included in full.
-                    strSQL = "and date(mes_datetime) >='" + tmpFrom.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + tmpTo.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    strSQL = "and date(mes_datetime) >='" + tmpFrom.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + tmpTo.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 case UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.MeasurementLimits.From_Event:
                     EventBusinessLogic EventManager = new EventBusinessLogic();
                     Event.Event vEvent = EventManager.RetrieveEvent(Convert.ToInt32(LimitValue));
                     // Strictly after the event's day, so readings on the event day itself are
                     // excluded.
-                    strSQL = "and date(mes_datetime) >'" + vEvent.EventDateTime.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    strSQL = "and date(mes_datetime) >'" + vEvent.EventDateTime.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 default:
                     strSQL = "order by mes_datetime";
@@ -60,6 +59,8 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             }//switch
 
             LayerData = new DataTable();
+            // The dates are written into the table as invariant text.
+            LayerData.Locale = CultureInfo.InvariantCulture;
             _MeasureManager = new MeasurementBusinessLogic(CategoryID);
 
             // Each call creates a new table and a new measurement manager for the given node.
@@ -84,7 +85,7 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
             {
                 DataRow NewRows = LayerData.NewRow();
                 
-                NewRows[LubeBaseLineTrendBusinessLogic.LayerDataColumns.MeasureDate.ToString()] = MeasureBasicList[i].MeasuredDateTime.ToString("dd/MMM/yyyy HH:mm:ss");
+                NewRows[LubeBaseLineTrendBusinessLogic.LayerDataColumns.MeasureDate.ToString()] = MeasureBasicList[i].MeasuredDateTime.ToString("dd/MMM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                 if (MeasureBasicList[i].MeasuredPrimeValue != null)
                 {
                     int? vLubeAlarmStatus = MeasureBasicList[i].LubeAlarmStatus;

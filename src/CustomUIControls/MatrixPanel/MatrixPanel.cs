@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.ReadingsMatrix.Model;
@@ -51,6 +52,7 @@ namespace UltraWave_Suite.CustomUIControls.MatrixPanel
 
         public void Refresh(List<MatrixLine> MatrixLineList)
         {
+            m_MatrixLineList = MatrixLineList;
             DataSet Myds = GetGridData(MatrixLineList);
             // The table name must match the one created in GetGridData. Columns come from the
             // bound table, so styling has to follow this assignment.

@@ -8,60 +8,18 @@ using System.Drawing;
 using System.Resources;
 using System.Net.NetworkInformation;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.CustomRenderer;
-using UltraWave_Suite.CustomGridControl;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.StatusReport;
-using UltraWave_Suite.Daily_Report;
 using Infragistics.Win.UltraWinTree;
-using UltraWave_Suite.Iotacom;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.Channel;
 using UltraWave_Suite.User;
-using UltraWave_Suite.Asset_Tree;
-using UltraWave_Suite.Unit;
-using UltraWave_Suite.Machine;
-using UltraWave_Suite.Product;
-using UltraWave_Suite.CategoryDetail;
-using UltraWave_Suite.ChartComparison;
-using UltraWave_Suite.Sensor.Analog;
-using UltraWave_Suite.Transducer;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.TrendSet;
-using CustomTextBox.NumericTextbox;
 using UltraWave_Suite.CustomUIControls;
-using UltraWave_Suite.CategoryRangeSetting;
-using UltraWave_Suite.EventLog;
-using UltraWave_Suite.AlarmEmail;
-using UltraWave_Suite.PostCommText;
-using UltraWave_Suite.PostTestSetup;
-using UltraWave_Suite.BenchmarkReading;
-using UltraWave_Suite.LubesenseEventLog;
-using UltraWave_Suite.Trigger;
-using UltraWave_Suite.WaveformStatus;
-using UltraWave_Suite.Channel_Warning_Log;
-using UltraWave_Suite.SpectrumAnalyzer;
-using UltraWave_Suite.MachineHealthReport;
 
 
-using UltraWave_Suite.Analysis.FaultFrequencies;
-using UltraWave_Suite.Analysis.FaultFrequencies.FaultCalculations;
-using UltraWave_Suite.Analysis.FaultFrequencies.FaultSpectrum;
 
 using NAudio.Wave;
-using starksoft.Net.Ftp;
-using UltraWave_Suite.Machine_Location;
 
-using UltraWave_Suite.Base_Station;
-using UltraWave_Suite.UserGroup;
-using UltraWave_Suite.LayoutSpecifics.TaskPane;
-using UltraWave_Suite.LayoutSpecifics.Notes;
-using UltraWave_Suite.LayoutSpecifics;
-using UltraWave_Suite.SensorDriver;
-using UltraWave_Suite.ChannelDescription;
-using UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendPanelControl;
-using USDriveFaultCalc;
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 {
     public partial class StaticTrendBusinessLogic

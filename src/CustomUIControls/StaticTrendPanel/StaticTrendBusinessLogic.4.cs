@@ -5,15 +5,10 @@ using System.Data;
 using System.Drawing;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.CustomUIControls.ProEss;
-using UltraWave_Suite.Report;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.ColorScheme;
 using System.Resources;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Language;
-using UltraWave_Suite.DataImport;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 {
@@ -700,7 +695,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
         {
             get
             {
-                return (Convert.ToDateTime(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss")));
+                return (DateTime.ParseExact(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             }
         }
 
