@@ -146,6 +146,9 @@ namespace Gigasoft.ProEssentials
     public class LineAnnotations
     {
         public PeArray<double> XAxis { get; } = new PeArray<double>();
+        public PeArray<Color> XAxisColor { get; } = new PeArray<Color>();
+        public PeArray<double> YAxis { get; } = new PeArray<double>();
+        public PeArray<Color> YAxisColor { get; } = new PeArray<Color>();
         public PeArray<AnnotationZoomWindow> XAxisZoomWindow { get; } = new PeArray<AnnotationZoomWindow>();
     }
 
