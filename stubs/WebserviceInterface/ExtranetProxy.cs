@@ -2,7 +2,8 @@
 // can't be reached here). Update requests are answered from a local folder of update images, named
 // by the setting "extranetUpdateFolder" (relative to the program's folder): a file named
 // <kind>_<version>.<ext> is an image of that kind (a SoftwareCode for a program, an UpdateImageType
-// for a handheld part) and version. Every licence authorization is refused.
+// for a handheld part) and version; each image is fetched from that folder (its file:// address
+// as the image's FTP host). Every licence authorization is refused.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -119,10 +120,10 @@ namespace WebserviceInterface
                 image.imageTypeDisplayName = kind;
                 image.imageDescription = kind + " " + version;
                 image.version = version;
-                image.ftpHost = string.Empty;
+                image.ftpHost = new Uri(folder + Path.DirectorySeparatorChar).AbsoluteUri;
                 image.ftpUserName = m_UserName;
                 image.ftpPassword = m_Password;
-                image.filePath = folder;
+                image.filePath = string.Empty;
                 image.fileName = name;
                 image.targetFilePath = "/home/";
                 image.targetFileName = kind + Path.GetExtension(name);
