@@ -100,6 +100,22 @@ CREATE TABLE tbl_trans_wavefiles (
     mes_id integer, node_id integer,
     wave_name varchar(50), sample_rate integer, noof_samples integer, bits_persample integer);
 
+-- Survey lists (issue 7): df_id is the database root the list belongs to, para_one the list
+-- kind (SurveyListBusinessLogic.SurveyListTypes: 0 SDT270, 1 IXVILIO).
+CREATE TABLE tbl_mast_lists (
+    lst_id serial PRIMARY KEY,
+    lst_name varchar(50) NOT NULL,
+    df_id integer NOT NULL,
+    lst_order integer NOT NULL,
+    para_one integer,
+    para_two integer);
+
+CREATE TABLE tbl_mast_listnodes (
+    ln_id serial PRIMARY KEY,
+    lst_id integer NOT NULL,
+    node_id integer NOT NULL,
+    ln_order integer NOT NULL);
+
 -- Seed rows: the administrator with every right (UserRights Read | Write), the default
 -- operator, one database root (node_key 0) and the default settings (SysConfigTypes.Default).
 INSERT INTO tbl_mast_users (user_name, user_password, user_rights) VALUES ('admin', 'admin', 3);
@@ -205,3 +221,47 @@ INSERT INTO tbl_mast_sensors (st_id, sen_name, soft_id, hard_id) VALUES
 (9, 'Accelerometer 0x0C02', '0x0C02', '0C02'),
 (10, 'Accelerometer dynamic 0x0E01', '0x0E01', '0E01'),
 (10, 'Accelerometer dynamic 0x0E02', '0x0E02', '0E02');
+
+-- Alarms (issue 6), as the handheld's schema (DeviceDataAccess.CreateExportObjects) names them;
+-- tbl_mast_referencevalues holds the reference value of a relative alarm (refval_id).
+CREATE TABLE tbl_mast_alarmheader (
+    ah_id serial PRIMARY KEY,
+    ah_name varchar(50) NOT NULL,
+    trigger_on smallint NOT NULL,
+    soft_id varchar(6) NOT NULL);
+CREATE TABLE tbl_mast_absolutealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    level_id integer NOT NULL,
+    th_value float NOT NULL,
+    valid_on smallint NOT NULL);
+CREATE TABLE tbl_mast_relativealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    is_refvalue smallint NOT NULL,
+    refval_id integer);
+CREATE TABLE tbl_mast_relativelevels (
+    rl_id serial PRIMARY KEY,
+    det_id integer NOT NULL,
+    rl_type smallint NOT NULL,
+    warning_value float,
+    danger_value float);
+CREATE TABLE tbl_mast_safealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    lower_limit float NOT NULL,
+    upper_limit float NOT NULL,
+    has_lowlimit smallint NOT NULL,
+    has_uplimit smallint NOT NULL);
+CREATE TABLE tbl_mast_relative_values (
+    rv_id serial PRIMARY KEY,
+    node_id integer NOT NULL,
+    latest_value float NOT NULL,
+    ah_id integer NOT NULL);
+CREATE TABLE tbl_mast_referencevalues (
+    refval_id serial PRIMARY KEY,
+    ref_value float NOT NULL);
+CREATE TABLE tbl_mast_alarminnode (
+    an_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    node_id integer NOT NULL);
