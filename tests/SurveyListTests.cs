@@ -123,6 +123,18 @@ namespace UltraWave_Suite.Tests
             Assert.Equal(new[] { 41, 42 }, back[0].SurveyListItems.Select(i => i.TreeNodeID));
             Assert.Empty(new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO).RetriveEntireSurveyList(root));
 
+            // Restoring from a handheld: a list the root has by name takes the entries it brings
+            // (unless InsertOnly), any other list is added and counted.
+            Statistics counter = new Statistics();
+            SurveyList.SurveyList changed = new SurveyList.SurveyList { ListName = "Handheld", RootID = root };
+            changed.SurveyListItems.Add(new SurveyListItem { TreeNodeID = 43, ItemOrder = 1 });
+            SurveyList.SurveyList added = new SurveyList.SurveyList { ListName = "Handheld 2", RootID = root };
+            Assert.True(bl.RestoreSurveyLists(new List<SurveyList.SurveyList> { changed }, null, counter, true));
+            Assert.Equal(new[] { 41, 42 }, bl.RetriveEntireSurveyList(root)[0].SurveyListItems.Select(i => i.TreeNodeID));
+            bl.RestoreSurveyLists(new List<SurveyList.SurveyList> { changed, added }, null, counter, false);
+            Assert.Equal(new[] { "Handheld:43", "Handheld 2:" }, bl.RetriveEntireSurveyList(root).Select(l => l.ListName + ":" + string.Join(",", l.SurveyListItems.Select(i => i.TreeNodeID))));
+            Assert.Equal(1, counter.NewSurveys);
+
             bl.ValidateSurveyName(back);
             back.Add(new SurveyList.SurveyList { ListName = "Handheld" });
             Assert.Throws<SDTException>(() => bl.ValidateSurveyName(back));
