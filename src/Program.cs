@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Base_Classes.License;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Node;
@@ -35,11 +36,13 @@ namespace UltraWave_Suite
         {
             DAShared.RegisterDatabase(DatabaseFactory.GetDatabase("PostgreSQL", DAShared.ConnectionString), false);
             new SchemaCreator().CreateSchemaIfMissing();
+            Bearing.BearingBusinessLogic.RefreshBearingListCache();
 
             BLShared.CurrentUser = new LoginUserManager().Login(ConfigurationManager.AppSettings["loginUser"], ConfigurationManager.AppSettings["loginPassword"]);
             if (BLShared.CurrentUser == null)
                 return false;
             BLShared.CurrentDatabaseID = new NodeBusinessLogic().RetrieveDatabases()[0].NodeID;
+            new LicenseLogic("");
             // The point dialog and the default settings read the greases and guns from these caches.
             Grease.GreaseBusinessLogic.RefreshGreaseListCache();
             GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();

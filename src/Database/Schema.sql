@@ -116,6 +116,22 @@ CREATE TABLE tbl_trans_wavefiles (
     mes_id integer, node_id integer,
     wave_name varchar(50), sample_rate integer, noof_samples integer, bits_persample integer);
 
+-- Survey lists (issue 7): df_id is the database root the list belongs to, para_one the list
+-- kind (SurveyListBusinessLogic.SurveyListTypes: 0 SDT270, 1 IXVILIO).
+CREATE TABLE tbl_mast_lists (
+    lst_id serial PRIMARY KEY,
+    lst_name varchar(50) NOT NULL,
+    df_id integer NOT NULL,
+    lst_order integer NOT NULL,
+    para_one integer,
+    para_two integer);
+
+CREATE TABLE tbl_mast_listnodes (
+    ln_id serial PRIMARY KEY,
+    lst_id integer NOT NULL,
+    node_id integer NOT NULL,
+    ln_order integer NOT NULL);
+
 -- Seed rows: the administrator with every right (UserRights Read | Write), the default
 -- operator, one database root (node_key 0) and the default settings (SysConfigTypes.Default).
 INSERT INTO tbl_mast_users (user_name, user_password, user_rights) VALUES ('admin', 'admin', 3);
@@ -221,3 +237,59 @@ INSERT INTO tbl_mast_sensors (st_id, sen_name, soft_id, hard_id) VALUES
 (9, 'Accelerometer 0x0C02', '0x0C02', '0C02'),
 (10, 'Accelerometer dynamic 0x0E01', '0x0E01', '0E01'),
 (10, 'Accelerometer dynamic 0x0E02', '0x0E02', '0E02');
+
+-- Alarms (issue 6), as the handheld's schema (DeviceDataAccess.CreateExportObjects) names them;
+-- tbl_mast_referencevalues holds the reference value of a relative alarm (refval_id).
+CREATE TABLE tbl_mast_alarmheader (
+    ah_id serial PRIMARY KEY,
+    ah_name varchar(50) NOT NULL,
+    trigger_on smallint NOT NULL,
+    soft_id varchar(6) NOT NULL);
+CREATE TABLE tbl_mast_absolutealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    level_id integer NOT NULL,
+    th_value float NOT NULL,
+    valid_on smallint NOT NULL);
+CREATE TABLE tbl_mast_relativealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    is_refvalue smallint NOT NULL,
+    refval_id integer);
+CREATE TABLE tbl_mast_relativelevels (
+    rl_id serial PRIMARY KEY,
+    det_id integer NOT NULL,
+    rl_type smallint NOT NULL,
+    warning_value float,
+    danger_value float);
+CREATE TABLE tbl_mast_safealarm (
+    det_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    lower_limit float NOT NULL,
+    upper_limit float NOT NULL,
+    has_lowlimit smallint NOT NULL,
+    has_uplimit smallint NOT NULL);
+CREATE TABLE tbl_mast_relative_values (
+    rv_id serial PRIMARY KEY,
+    node_id integer NOT NULL,
+    latest_value float NOT NULL,
+    ah_id integer NOT NULL);
+CREATE TABLE tbl_mast_referencevalues (
+    refval_id serial PRIMARY KEY,
+    ref_value float NOT NULL);
+CREATE TABLE tbl_mast_alarminnode (
+    an_id serial PRIMARY KEY,
+    ah_id integer NOT NULL,
+    node_id integer NOT NULL);
+
+-- Static trending settings (issue 8): SysConfigTypes StaticTrending_Defaults (1), MainGraph (2),
+-- OverlayOne..Three (3..5); keys as SysConfigBusinessLogic.StaticTrending* name them. All
+-- readings are shown, with alarms and events.
+INSERT INTO tbl_mast_sysconfig (cfg_type, cfg_key, cfg_value) VALUES
+    (1, 1, 'White'), (1, 2, '1'), (1, 6, '1'), (1, 7, '1'), (1, 8, '1'), (1, 9, '1'), (1, 10, '0'),
+    (2, 1, 'Purple'), (2, 2, 'Orange'), (2, 3, 'Blue'), (2, 4, 'Red'), (2, 5, 'Orange'), (2, 6, 'Purple'), (2, 7, 'Brown'),
+    (2, 8, 'Blue'), (2, 9, 'Green'), (2, 10, 'Orange'), (2, 11, 'Purple'), (2, 12, 'Red'), (2, 13, 'Blue'),
+    (2, 14, 'Red'), (2, 15, 'Green'), (2, 16, 'Blue'), (2, 17, '1'), (2, 18, '1'),
+    (3, 1, 'DarkCyan'), (3, 2, 'DarkRed'), (3, 3, 'DarkOrange'), (3, 4, 'DarkViolet'), (3, 5, 'DarkCyan'), (3, 6, 'DarkRed'), (3, 7, 'DarkOrange'), (3, 8, 'DarkViolet'), (3, 9, 'SaddleBrown'),
+    (4, 1, 'Teal'), (4, 2, 'Maroon'), (4, 3, 'Goldenrod'), (4, 4, 'Indigo'), (4, 5, 'Teal'), (4, 6, 'Maroon'), (4, 7, 'Goldenrod'), (4, 8, 'Indigo'), (4, 9, 'Sienna'),
+    (5, 1, 'SteelBlue'), (5, 2, 'Crimson'), (5, 3, 'Olive'), (5, 4, 'MediumOrchid'), (5, 5, 'SteelBlue'), (5, 6, 'Crimson'), (5, 7, 'Olive'), (5, 8, 'MediumOrchid'), (5, 9, 'Peru');

@@ -365,7 +365,11 @@ namespace UltraWave_Suite.Node
         /// </summary>
         private void ucMode_ValueChanged(object sender, EventArgs e)
         {
-            
+            // With no sensor chosen (every row disabled or hidden) there is nothing to lay out;
+            // Save refuses that state with its own message.
+            if (ucSensorList.Value == null)
+                return;
+
             if ((MeasurementMode)ucMode.Value == MeasurementMode.Static)
             {
                 txtTimeRMS.MinValue = 1;

@@ -106,8 +106,12 @@ namespace Infragistics.Win.UltraWinEditors
         protected virtual void OnEditorButtonClick(EditorButton button) { EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(button)); }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); }
         protected override void OnLeave(EventArgs e) { base.OnLeave(e); AfterExitEditMode?.Invoke(this, EventArgs.Empty); }
-        // Mono validates every child of a form that closes, shown or not; an editor the user can't see isn't validated.
-        protected override void OnValidating(CancelEventArgs e) { if (Visible) base.OnValidating(e); }
+        // Mono validates every child of a form that closes; as on Windows, only the editor the user is in is validated.
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            Form form = FindForm();
+            if (Visible && (Focused || (form != null && form.ActiveControl == this))) base.OnValidating(e);
+        }
 
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }

@@ -1,8 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.IO;
-
-using UltraWave_Suite.Base_Classes.License;
 
 namespace UltraWave_Suite.Base_Classes.XML
 {
@@ -43,7 +39,7 @@ namespace UltraWave_Suite.Base_Classes.XML
 		/// UAS, ending in device.xml.
 		/// </summary>
 		public XMLDeviceInfo() 
-			: base(m_MyDocFolder + "\\Documents\\" + _CompanyLabel + "\\UAS\\" + "device.xml", "DeviceInformation")
+			: base(System.IO.Path.Combine(m_MyDocFolder, "Documents", _CompanyLabel, "UAS", "device.xml"), "DeviceInformation")
 		{
 
 		}
