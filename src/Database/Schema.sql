@@ -70,6 +70,13 @@ CREATE TABLE tbl_mast_userownedsensors (
     is_extended boolean NOT NULL,
     sensor_order integer NOT NULL);
 
+-- Default settings: the proxy the Extranet is reached through (one row).
+CREATE TABLE tbl_mast_proxysetting (
+    proxy_enabled boolean NOT NULL,
+    address varchar(255), port varchar(10),
+    auth_enabled boolean NOT NULL,
+    user_name varchar(100), password varchar(100), domain varchar(100));
+
 CREATE TABLE tbl_mast_operators (
     op_id serial PRIMARY KEY,
     op_name varchar(30));

@@ -8,9 +8,6 @@ using UltraWave_Suite.Base_Classes;
 using System.Drawing.Printing;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
-using UltraWave_Suite.LUBEsense;
-using UltraWave_Suite.Soft;
-using UltraWave_Suite.Loop;
 using UltraWave_Suite.Login;
 
 namespace UltraWave_Suite.SystemConfig
