@@ -46,6 +46,7 @@ namespace UltraWave_Suite
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
             this.cmsMainTree = new System.Windows.Forms.ContextMenuStrip();
+            this.tsmiDefaultSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiNewCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiEditCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
@@ -93,6 +94,10 @@ namespace UltraWave_Suite
             this.tsmiTools.Name = "tsmiTools";
             this.tsmiTools.Size = new System.Drawing.Size(46, 20);
             this.tsmiTools.Text = "Tools";
+            this.tsmiTools.DropDownItems.Add(this.tsmiDefaultSettings);
+            this.tsmiDefaultSettings.Name = "tsmiDefaultSettings";
+            this.tsmiDefaultSettings.Text = "Default settings";
+            this.tsmiDefaultSettings.Click += new System.EventHandler(this.tsmiDefaultSettings_Click);
             //
             // splitMain
             //
@@ -324,6 +329,7 @@ namespace UltraWave_Suite
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
         private System.Windows.Forms.ContextMenuStrip cmsMainTree;
+        private System.Windows.Forms.ToolStripMenuItem tsmiDefaultSettings;
         private System.Windows.Forms.ToolStripMenuItem tsmiNewCategory;
         private System.Windows.Forms.ToolStripMenuItem tsmiEditCategory;
         private System.Windows.Forms.SplitContainer splitMain;

@@ -77,6 +77,12 @@ CREATE TABLE tbl_mast_proxysetting (
     auth_enabled boolean NOT NULL,
     user_name varchar(100), password varchar(100), domain varchar(100));
 
+-- Default settings: the FFT sizes (lines = points / 2.56) and window functions to choose from.
+CREATE TABLE tbl_sys_fftpoints (point_number integer PRIMARY KEY, point_lines varchar(20) NOT NULL);
+INSERT INTO tbl_sys_fftpoints VALUES (256, '100 lines'), (512, '200 lines'), (1024, '400 lines'), (2048, '800 lines'), (4096, '1600 lines'), (8192, '3200 lines');
+CREATE TABLE tbl_sys_windowtypes (window_code integer PRIMARY KEY, window_name varchar(30) NOT NULL);
+INSERT INTO tbl_sys_windowtypes VALUES (0, 'Hanning'), (1, 'Hamming'), (2, 'Rectangular'), (3, 'Flat top'), (4, 'Blackman');
+
 CREATE TABLE tbl_mast_operators (
     op_id serial PRIMARY KEY,
     op_name varchar(30));

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using System.Resources;
 using UltraWave_Suite.Base_Classes;
+using LayoutConfig = UltraWave_Suite.Base_Classes.LayoutConfig;
 using System.Drawing.Printing;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;

@@ -575,13 +575,13 @@ namespace UltraWave_Suite.SystemConfig
                     }
                 }
 
-                // now check, if the grease gun is already in the list of grease guns to add or to update. If so, it must be re-added to the list of grease guns to update
-                // so that the database will be updated directly with this changed value.
+                // now check, if the grease gun is already in the list of grease guns to add or to update. If so, it is re-added to that list
+                // (a gun added in this session has no id yet: it is saved, not updated) so that the database gets this changed value.
                 // if not, it is added to the list of grease guns to update.
                 if (listGreaseGunToAdd.Contains(grease))
                 {
-                    listGreaseGunToUpdate.Remove(grease);
-                    listGreaseGunToUpdate.Add(listViewGreaseGun.SelectedItems[0]);
+                    listGreaseGunToAdd.Remove(grease);
+                    listGreaseGunToAdd.Add(listViewGreaseGun.SelectedItems[0]);
                 }
                 else if (listGreaseGunToUpdate.Contains(grease))
                 {

@@ -530,6 +530,8 @@ namespace UltraWave_Suite.SystemConfig
         public frmDefaultSettings()
         {
             InitializeComponent();
+            // Every setting of this dialog belongs to the Default group.
+            this._CofigType = SysConfigBusinessLogic.SysConfigTypes.Default;
         }
 
         private SysConfigBusinessLogic.SysConfigTypes _CofigType;

@@ -15,5 +15,10 @@ namespace UltraWave_Suite.Base_Classes.LayoutConfig
     public class LayoutSettings
     {
         public TreeViewDashboardType? TreeviewDashboardType { get; set; }
+
+        /// <summary>
+        /// How the main tree draws the lines between its nodes.
+        /// </summary>
+        public Infragistics.Win.UltraWinTree.NodeConnectorStyle ConnectorStyle { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace UltraWave_Suite.Views.TreeView
         public string NodeName { get; set; }
         public int? ParentID { get; set; }
         public int NodeOrder { get; set; }
-        public Node.NodeBusinessLogic.NodeTypes NodeType { get; set; }
+        public UltraWave_Suite.Node.NodeBusinessLogic.NodeTypes NodeType { get; set; }
 
         public override string ToString()
         {
