@@ -31,6 +31,27 @@ namespace UltraWave_Suite.Tests
             }
             Assert.Null(failure);
             Assert.Equal("1", new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.VelocityUnit));
+            // Reopened, the dialog shows what was kept; the grid shows velocities in inch/s.
+            int point = TestDatabase.AddPoint("Accelero DE", Base_Classes.BLShared.CurrentDatabaseID.Value, "0x0C01");
+            TestDatabase.Sql("insert into tbl_tran_measur_accelerobasic (node_id, mes_softid, mes_rms, mes_speed, mes_datetime) values (@p0, '0x0C01', 1.5, 25.4, '2026-03-01 10:00');", point);
+            using (MainForm main = new MainForm())
+            {
+                BearingTests.Answering(() => CategoryTests.Call(main, "tsmiDefaultSettings_Click", main, EventArgs.Empty),
+                    dialog => dialog.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            Assert.Equal(1, Convert.ToInt32(StartTests.Field<UltraComboEditor>(dialog, "cmbVelocityUnits").Value));
+                            Assert.Equal(2048, Convert.ToInt32(StartTests.Field<UltraCombo>(dialog, "cmbNoOfSamples").Value));
+                        }
+                        catch (Exception ex) { failure = ex; }
+                        dialog.Close();
+                    })));
+                Assert.Null(failure);
+                Infragistics.Win.UltraWinTree.UltraTree tree = StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(main, "utMainTree");
+                StartTests.Click(tree, tree.GetNodeByKey(point.ToString()));
+                Assert.Equal(1.0, Convert.ToDouble(StartTests.Field<UltraGrid>(main, "ugMeasurementList").Rows[0].Cells["Velocity"].Value), 6);
+            }
             Assert.Equal("2048", new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.FFTSampleNumber));
             TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value='0' where cfg_type=0 and cfg_key=8; update tbl_mast_sysconfig set cfg_value='1024' where cfg_type=0 and cfg_key=4; delete from tbl_mast_userownedsensors;");
         }
