@@ -10,3 +10,16 @@ namespace UltraWave_Suite
     /// </summary>
     public delegate void StaticMeasurementSelectedDelegate(Node.MeasurementNode StaticMeasurementNode);
 }
+
+namespace UltraWave_Suite
+{
+    /// <summary>
+    /// The dashboard's wave file was chosen: the time-domain panel loads it.
+    /// </summary>
+    public delegate void WavFileSelectedDelegate(Measurement.WaveFile WaveFile, Node.MeasurementNode DynamicMeasurementNode);
+
+    /// <summary>
+    /// The dashboard's wave file was chosen: the FFT panel loads its own copy of the samples.
+    /// </summary>
+    public delegate void WavFileCopySelectedDelegate(System.IO.Stream WaveFileStream, Node.MeasurementNode DynamicMeasurementNode, int MeasurementID, int NumberOfSamples, CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel.SpecialFFTFunction SpecialFFTFunction);
+}

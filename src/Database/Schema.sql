@@ -277,3 +277,21 @@ INSERT INTO tbl_mast_sysconfig (cfg_type, cfg_key, cfg_value) VALUES
     (3, 1, 'DarkCyan'), (3, 2, 'DarkRed'), (3, 3, 'DarkOrange'), (3, 4, 'DarkViolet'), (3, 5, 'DarkCyan'), (3, 6, 'DarkRed'), (3, 7, 'DarkOrange'), (3, 8, 'DarkViolet'), (3, 9, 'SaddleBrown'),
     (4, 1, 'Teal'), (4, 2, 'Maroon'), (4, 3, 'Goldenrod'), (4, 4, 'Indigo'), (4, 5, 'Teal'), (4, 6, 'Maroon'), (4, 7, 'Goldenrod'), (4, 8, 'Indigo'), (4, 9, 'Sienna'),
     (5, 1, 'SteelBlue'), (5, 2, 'Crimson'), (5, 3, 'Olive'), (5, 4, 'MediumOrchid'), (5, 5, 'SteelBlue'), (5, 6, 'Crimson'), (5, 7, 'Olive'), (5, 8, 'MediumOrchid'), (5, 9, 'Peru');
+
+-- Cursors saved on a reading's waveform and comments saved on the peaks of its spectrum (issue 9).
+CREATE TABLE tbl_trans_cursorpositions (
+    cursor_id serial PRIMARY KEY,
+    node_id integer NOT NULL,
+    mes_id integer NOT NULL,
+    cursor_type smallint NOT NULL,
+    cursor_time float,
+    cursor_comment varchar(255));
+CREATE TABLE tbl_trans_peakcomments (
+    comment_id serial PRIMARY KEY,
+    wave_id integer NOT NULL,
+    special_fft smallint NOT NULL,
+    peak_x float NOT NULL,
+    peak_y float NOT NULL,
+    comment_x float NOT NULL,
+    comment_y float NOT NULL,
+    comment_text varchar(255));

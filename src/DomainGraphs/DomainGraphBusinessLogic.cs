@@ -3,7 +3,7 @@ namespace UltraWave_Suite.DomainGraphs
     /// <summary>
     /// The graphs of a dynamic measurement and the kinds of cursor saved on them.
     /// </summary>
-    public class DomainGraphBusinessLogic
+    public partial class DomainGraphBusinessLogic
     {
         /// <summary>
         /// The graph to open; None opens the trend dashboard.

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.LayoutConfig;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
-using UltraWave_Suite.CustomUIControls.GraphPanel;
 using UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel;
 using UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel;
 using UltraWave_Suite.CustomUIControls.MatrixPanel;

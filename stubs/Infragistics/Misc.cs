@@ -55,8 +55,10 @@ namespace Infragistics.Win.Misc
                 _Expanded = value;
                 foreach (Control c in Controls) c.Visible = value;
                 Height = value ? _ExpandedSize.Height : Font.Height + 6;
+                if (ExpandedStateChanged != null) ExpandedStateChanged(this, EventArgs.Empty);
             }
         }
+        public event EventHandler ExpandedStateChanged;
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

@@ -13,53 +13,11 @@ using System.Resources;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Measurement;
-using Ultraline_Axon4Net;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {
 	public partial class FrequencyDomainPanel : UserControl
 	{
-		#region Fields
-
-		// Public
-		public int chunkLength;
-		public int channel;
-		public int samplerate;
-		public double bitspersample;
-		public double length;
-		public double avgbytes;
-		public double secs;
-		public double pointsec;
-        
-		// Private
-		private int m_vertLinesCounter = 0;
-        private int m_highestPeakIndex = 0;
-        double m_maxY;
-		private SpecialFFTFunction m_SpecialFFTFunction;
-		private int m_measurementId;
-		private int m_numberOfSamples;
-		private double? m_amplification;
-        private bool m_isManual = false;
-        private MeasurementNode m_dynamicMeasurementNode;
-        private double[] fWindow;
-        private List<float> MyXData;
-        private List<float> MyYData;
-        private Stream fs;
-        private BinaryReader r;
-        private DateTime m_timeSpend;
-        private Gigasoft.ProEssentials.Pesgo pesgo1;
-		private System.Windows.Forms.RadioButton radbtn_OrderByFrequency;
-		
-	    private ResourceManager _ResManager;
-		PointF[] m_highestPeaksInAllSamplesArray ;
-		
-		double m_cpgCoef;
-		private string m_FrequencyUnitType;
-		private string m_FrequencyUnitValue;
-		private int m_FrequencyUnitCoef;
-
-        #endregion
-		
 		#region Functions
 		
 		private void CreateSimpleSGraph()
@@ -330,14 +288,14 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             		if(m_SpecialFFTFunction==SpecialFFTFunction.VibrationVelocity)
             		{
             			if(uVelocityType!=string.Empty && Convert.ToInt32(uVelocityType)==1)
-            				temp=UltraWave_Suite.Base_Classes.BLShared.InchesPerSec;
+            				temp=MeasurementBusinessLogic.VelocityUnitConvertFactor(Convert.ToInt32(uVelocityType));
             		}
             		else
             		{
             			if(uAccelerationType!=string.Empty && (SensorBusinessLogic.AccelerationUnits)Convert.ToInt32(uAccelerationType)==SensorBusinessLogic.AccelerationUnits.MillimeterPerSecSquared)
-            				temp=UltraWave_Suite.Base_Classes.BLShared.MillimeterPerSecSquared;
+            				temp=MeasurementBusinessLogic.AcceleratonUnitConvertFactor(Convert.ToInt32(uAccelerationType));
             			else if(uAccelerationType!=string.Empty && (SensorBusinessLogic.AccelerationUnits)Convert.ToInt32(uAccelerationType)==SensorBusinessLogic.AccelerationUnits.InchPerSecSquared)
-            				temp=UltraWave_Suite.Base_Classes.BLShared.InchPerSecSquared;
+            				temp=MeasurementBusinessLogic.AcceleratonUnitConvertFactor(Convert.ToInt32(uAccelerationType));
             		}
             	}
 

@@ -9,13 +9,11 @@ using System.Drawing.Printing;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Sensor.Base_Classes;
 
 using Infragistics.Win.UltraWinEditors;
 using Microsoft.Win32;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
-using UltraWave_Suite.Tools;
 using Infragistics.Win.Misc;
 using System.Threading;
 using UltraWave_Suite.LiveTileView;

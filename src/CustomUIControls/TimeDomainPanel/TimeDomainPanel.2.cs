@@ -14,40 +14,18 @@ using System.Security.Permissions;
 using System.Security.Principal;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using PortController.Net;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 using System.Data;
 using System.Linq.Expressions;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.System_Operation;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTree;
-using UltraWave_Suite.Controls;
-using UltraWave_Suite.CustomUIControls.ConversionPanelToTimeDomainPanel;
-using UltraWave_Suite.CustomUIControls.FFTPanel.CATEGORY;
-using UltraWave_Suite.CustomUIControls.Forms.CATEGORY;
-using UltraWave_Suite.CustomUIControls.GroupedListPanel;
-using UltraWave_Suite.CustomUIControls.ImportMeasurementPanel;
-using UltraWave_Suite.CustomUIControls.LocationPanel;
-using UltraWave_Suite.CustomUIControls.Measurement_Upload;
-using UltraWave_Suite.CustomUIControls.MultipleMeasurementUploadPanel;
-using UltraWave_Suite.CustomUIControls.ProjectPanel;
-using UltraWave_Suite.CustomUIControls.ReportPanel;
-using UltraWave_Suite.CustomUIControls.SensorPanel;
-using UltraWave_Suite.CustomUIControls.TextEditor;
-using UltraWave_Suite.CustomUIControls.TimeDomainPanel_Operations;
-using UltraWave_Suite.GUI;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using SDT.SharedClasses.Server;
-using SDT.SharedClasses.General;
-using UltraWave_Suite.Global_Declaration;
-using UltraWave_Suite.Resources;
 using System.Xml.Linq;
 using System.Management;
-using UltraWave_Suite.Audio;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {
@@ -202,10 +180,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     m_isManual = true;
                 }
                 int count = 0;
-                // The loop reads one Int16 per pass while at least two bytes remain. It does not
-                // check count against length, so extra trailing bytes beyond the computed length
-                // overrun MyXData.
-                while (s.Position <= s.Length - 2)
+                // The loop reads one Int16 per pass while at least two bytes remain, up to the
+                // end of the arrays.
+                while (s.Position <= s.Length - 2 && count < MyYData.Length)
                 {
                     // X is one-based in time: the first sample sits at pointsec, not at zero.
                     MyXData[count] = pointsec * count + pointsec;

@@ -1,5 +1,6 @@
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
+using AudioOutput;
 using NAudio.Wave;
 using System;
 using System.Drawing;
@@ -182,8 +183,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 				'F',
 				'F'
 			});
-			// The RIFF chunk size is the data length plus 44, which is the whole file length.
-			binaryWriter2.Write(array.Length + 44);
+			// The RIFF chunk size is the data length plus the 36 header bytes that follow the size.
+			binaryWriter2.Write(array.Length + 36);
 			binaryWriter2.Write(new char[8]
 			{
 				'W',
@@ -587,10 +588,10 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 			{
 				// Acceleration and velocity values are converted for display without the unit,
 				// because the unit labels show it separately.
-				ultraLabel_indicator1_value.Text = UltraWave_Suite.Measurement.MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).MeasuredPrimeValue), includeUnit: false).ToString("0.##");
-				ultraLabel_indicator2_value.Text = UltraWave_Suite.Measurement.MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).RealPeakValue), includeUnit: false).ToString("0.##");
+				ultraLabel_indicator1_value.Text = UltraWave_Suite.Measurement.MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).MeasuredPrimeValue), false).ToString("0.##");
+				ultraLabel_indicator2_value.Text = UltraWave_Suite.Measurement.MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).RealPeakValue), false).ToString("0.##");
 				ultraLabel_indicator3_value.Text = Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).CrestFactor).ToString("0.##");
-				ultraLabel_indicator4_value.Text = UltraWave_Suite.Measurement.MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).Speed), includeUnit: false).ToString("0.##");
+				ultraLabel_indicator4_value.Text = UltraWave_Suite.Measurement.MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(((AcceleroDynamicMeasurement)measurementBase).Speed), false).ToString("0.##");
 				ultraLabel_indicator1_value.Visible = true;
 				ultraLabel_indicator2_value.Visible = true;
 				ultraLabel_indicator3_value.Visible = true;

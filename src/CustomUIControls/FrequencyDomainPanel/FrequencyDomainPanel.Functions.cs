@@ -1,0 +1,417 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Gigasoft.ProEssentials.Enums;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.DomainGraphs;
+using UltraWave_Suite.FFT;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SystemConfig;
+
+namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
+{
+    /// <summary>
+    /// The spectrum's computation (window, coherent gain, FFT), its highest peaks, the peak
+    /// comments, the switches between the views and the export of the wave file.
+    /// </summary>
+    public partial class FrequencyDomainPanel
+    {
+        #region Window functions and FFT
+
+        /// <summary>
+        /// The window types of the default settings (WindowFuntionType).
+        /// </summary>
+        public enum WindowTypes
+        {
+            Rectangular = 0,
+            Hanning = 1,
+            Hamming = 2,
+            Blackman = 3,
+            FlatTop = 4
+        }
+
+        /// <summary>
+        /// Fills fWindow with the coefficients of the window of the default settings.
+        /// </summary>
+        private void Make_Window_Wave(int Length)
+        {
+            if (sWindowType == string.Empty)
+                sWindowType = new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.WindowFuntionType);
+            WindowTypes window = sWindowType == string.Empty ? WindowTypes.Rectangular : (WindowTypes)Convert.ToInt32(sWindowType);
+            for (int k = 0; k < Length; k++)
+            {
+                double a = 2 * Math.PI * k / Length;
+                switch (window)
+                {
+                    case WindowTypes.Hanning: fWindow[k] = 0.5 - 0.5 * Math.Cos(a); break;
+                    case WindowTypes.Hamming: fWindow[k] = 0.54 - 0.46 * Math.Cos(a); break;
+                    case WindowTypes.Blackman: fWindow[k] = 0.42 - 0.5 * Math.Cos(a) + 0.08 * Math.Cos(2 * a); break;
+                    case WindowTypes.FlatTop: fWindow[k] = 0.21557895 - 0.41663158 * Math.Cos(a) + 0.277263158 * Math.Cos(2 * a) - 0.083578947 * Math.Cos(3 * a) + 0.006947368 * Math.Cos(4 * a); break;
+                    default: fWindow[k] = 1; break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The coherent power gain correction (the inverse of the window's mean, so that a sine's
+        /// peak keeps its amplitude whatever the window) and the equivalent noise bandwidth.
+        /// </summary>
+        private void Make_CPG_and_ENBW_Coef()
+        {
+            double sum = 0, sumSquares = 0;
+            foreach (double w in fWindow)
+            {
+                sum += w;
+                sumSquares += w * w;
+            }
+            m_cpgCoef = fWindow.Length == 0 || sum == 0 ? 1 : fWindow.Length / sum;
+            m_enbwCoef = sum == 0 ? 1 : fWindow.Length * sumSquares / (sum * sum);
+        }
+
+        /// <summary>
+        /// The amplitudes of the positive half-spectrum of the samples (zero-padded to a power of
+        /// two): bin k of N/2 is at k * sample rate / N, its value 2|X(k)|/n for the n samples given
+        /// (|X(0)|/n for the mean). Forward false gives the inverse transform's amplitudes.
+        /// </summary>
+        public static double[] FftC2C(double[] Samples, bool Forward)
+        {
+            int n = 1;
+            while (n < Samples.Length) n <<= 1;
+            double[] re = new double[n], im = new double[n];
+            Array.Copy(Samples, re, Samples.Length);
+            for (int i = 1, j = 0; i < n; i++)
+            {
+                int bit = n >> 1;
+                for (; (j & bit) != 0; bit >>= 1) j ^= bit;
+                j ^= bit;
+                if (i < j)
+                {
+                    double t = re[i]; re[i] = re[j]; re[j] = t;
+                    t = im[i]; im[i] = im[j]; im[j] = t;
+                }
+            }
+            for (int len = 2; len <= n; len <<= 1)
+            {
+                double angle = (Forward ? -2 : 2) * Math.PI / len;
+                for (int i = 0; i < n; i += len)
+                    for (int k = 0; k < len / 2; k++)
+                    {
+                        double wr = Math.Cos(angle * k), wi = Math.Sin(angle * k);
+                        double ur = re[i + k], ui = im[i + k];
+                        double vr = re[i + k + len / 2] * wr - im[i + k + len / 2] * wi;
+                        double vi = re[i + k + len / 2] * wi + im[i + k + len / 2] * wr;
+                        re[i + k] = ur + vr; im[i + k] = ui + vi;
+                        re[i + k + len / 2] = ur - vr; im[i + k + len / 2] = ui - vi;
+                    }
+            }
+            double[] magnitudes = new double[n / 2];
+            for (int k = 0; k < n / 2; k++)
+                magnitudes[k] = Math.Sqrt(re[k] * re[k] + im[k] * im[k]) * (k == 0 ? 1 : 2) / Math.Max(1, Samples.Length);
+            return magnitudes;
+        }
+
+        #endregion
+
+        #region Highest peaks
+
+        /// <summary>
+        /// The highest peaks (frequency and value) in their labels, in the order of the array.
+        /// </summary>
+        private void ShowHighestPeakValues()
+        {
+            Control[] xLabels = { label_highPeak1_valueX, label_highPeak2_valueX, label_highPeak3_valueX, label_highPeak4_valueX, label_highPeak5_valueX, label_highPeak6_valueX, label_highPeak7_valueX, label_highPeak8_valueX, label_highPeak9_valueX, label_highPeak10_valueX };
+            Control[] yLabels = { label_highPeak1_valueY, label_highPeak2_valueY, label_highPeak3_valueY, label_highPeak4_valueY, label_highPeak5_valueY, label_highPeak6_valueY, label_highPeak7_valueY, label_highPeak8_valueY, label_highPeak9_valueY, label_highPeak10_valueY };
+            if (InvokeRequired && IsHandleCreated)
+            {
+                Invoke(new MethodInvoker(ShowHighestPeakValues));
+                return;
+            }
+            for (int i = 0; i < xLabels.Length && i < m_highestPeaksInAllSamplesArray.Length; i++)
+            {
+                xLabels[i].Text = m_highestPeaksInAllSamplesArray[i].X.ToString("0.##");
+                yLabels[i].Text = m_highestPeaksInAllSamplesArray[i].Y.ToString("0.###");
+            }
+        }
+
+        /// <summary>
+        /// The peak's number above it on the chart, as the graph annotation of the given index.
+        /// </summary>
+        private void DrawHighPeakAnnotation(string Text, float X, float Y, int Index)
+        {
+            pesgo1.PeAnnotation.Graph.X[Index] = X;
+            pesgo1.PeAnnotation.Graph.Y[Index] = Y;
+            pesgo1.PeAnnotation.Graph.Text[Index] = Text;
+            pesgo1.PeAnnotation.Graph.Color[Index] = Color.DarkRed;
+        }
+
+        /// <summary>
+        /// The highest peaks of the spectrum shown, highest first (or by frequency).
+        /// </summary>
+        public PointF[] HighestPeaks
+        {
+            get { return m_highestPeaksInAllSamplesArray; }
+        }
+
+        /// <summary>
+        /// The spectrum shown: frequencies and values.
+        /// </summary>
+        public List<float> SpectrumX
+        {
+            get { return MyXData; }
+        }
+
+        public List<float> SpectrumY
+        {
+            get { return MyYData; }
+        }
+
+        #endregion
+
+        #region Peak comments
+
+        private List<PeakComment> m_peakComments = new List<PeakComment>();
+
+        public List<PeakComment> PeakComments
+        {
+            get { return m_peakComments; }
+        }
+
+        /// <summary>
+        /// Comments a point of the spectrum; it is drawn after the peaks' annotations and kept until
+        /// saved (tsSavePointComments).
+        /// </summary>
+        public void AddPointComment(double PeakX, double PeakY, string Comment)
+        {
+            PeakComment peakComment = new PeakComment();
+            peakComment.PeakXCordinate = PeakX;
+            peakComment.PeakYCordinate = PeakY;
+            peakComment.CommentXCordinate = PeakX;
+            peakComment.CommentYCordinate = PeakY;
+            peakComment.CommentText = Comment;
+            peakComment.SpecialFFTFunction = (int)m_SpecialFFTFunction;
+            m_peakComments.Add(peakComment);
+            DrawPointComment(peakComment);
+        }
+
+        private void DrawPointComment(PeakComment Comment)
+        {
+            int index = m_vertLinesCounter + m_commentCounter;
+            pesgo1.PeAnnotation.Graph.X[index] = Comment.CommentXCordinate.Value;
+            pesgo1.PeAnnotation.Graph.Y[index] = Comment.CommentYCordinate.Value;
+            pesgo1.PeAnnotation.Graph.Text[index] = Comment.CommentText;
+            pesgo1.PeAnnotation.Graph.Color[index] = Color.Black;
+            m_commentCounter++;
+        }
+
+        /// <summary>
+        /// The comments saved on the measurement's wave file for this spectrum (acceleration or
+        /// velocity), drawn again.
+        /// </summary>
+        private void LoadSavedPointComments(SensorBusinessLogic.SensorGroups SensorGroup)
+        {
+            m_peakComments = new List<PeakComment>();
+            WaveFile waveFile = new MeasurementBusinessLogic(m_dynamicMeasurementNode).RetrieveMeasurementWaveFile(m_measurementId, false);
+            if (waveFile == null)
+                return;
+            foreach (PeakComment comment in new DomainGraphBusinessLogic().RetrievePeakComments(waveFile.WaveFileID.Value, (int)m_SpecialFFTFunction))
+            {
+                m_peakComments.Add(comment);
+                DrawPointComment(comment);
+            }
+        }
+
+        /// <summary>
+        /// Replaces the saved comments of the wave file for this spectrum with those shown.
+        /// </summary>
+        public void SavePointComments()
+        {
+            WaveFile waveFile = new MeasurementBusinessLogic(m_dynamicMeasurementNode).RetrieveMeasurementWaveFile(m_measurementId, false);
+            if (waveFile != null)
+                new DomainGraphBusinessLogic().SavePeakComments(waveFile.WaveFileID.Value, (int)m_SpecialFFTFunction, m_peakComments);
+        }
+
+        #endregion
+
+        #region Views
+
+        /// <summary>
+        /// The tile: the chart alone.
+        /// </summary>
+        public void ShowAsWidget()
+        {
+            m_isShowedAsWidget = true;
+            SetFullControlsVisible(false);
+        }
+
+        /// <summary>
+        /// The full view: the chart with the toolstrip, the indicators, peaks and cursors.
+        /// </summary>
+        public void ShowAsFull()
+        {
+            m_isShowedAsWidget = false;
+            SetFullControlsVisible(true);
+        }
+
+        private void SetFullControlsVisible(bool Visible)
+        {
+            foreach (Control control in Controls)
+                if (control is ToolStrip)
+                    control.Visible = Visible;
+            flowLayoutPanel1.Visible = Visible;
+            tableLayoutPanel1.ColumnStyles[1].Width = Visible ? 240 : 0;
+        }
+
+        /// <summary>
+        /// The measurement's indicators (as the readings matrix shows them) in the indicators group.
+        /// </summary>
+        private void ShowIndicatorValues()
+        {
+            Control[] labels = { ultraLabel_indicator1_label, ultraLabel_indicator2_label, ultraLabel_indicator3_label, ultraLabel_indicator4_label };
+            Control[] values = { ultraLabel_indicator1_value, ultraLabel_indicator2_value, ultraLabel_indicator3_value, ultraLabel_indicator4_value };
+            Control[] units = { ultraLabel_indicator1_unit, ultraLabel_indicator2_unit, ultraLabel_indicator3_unit, ultraLabel_indicator4_unit };
+            ReadingsMatrix.Model.MatrixLine line = MeasurementBusinessLogic.MaximumMeasurementValue(m_dynamicMeasurementNode, m_dynamicMeasurementNode.CategoryDetail.CategorySensor.SensorGroupType, m_dynamicMeasurementNode.CategoryDetail.CategorySensor.SensorGroupID, null)
+                .Find(l => true);
+            ReadingsMatrix.Model.IndicatorMatrix[] indicators = line == null ? new ReadingsMatrix.Model.IndicatorMatrix[4] : new[] { line.Indicator1, line.Indicator2, line.Indicator3, line.Indicator4 };
+            for (int i = 0; i < 4; i++)
+            {
+                labels[i].Text = indicators[i] == null ? string.Empty : indicators[i].IndicatorTriggerField.ToString();
+                values[i].Text = indicators[i] == null ? string.Empty : indicators[i].IndicatorValueFormatted;
+                units[i].Text = indicators[i] == null ? string.Empty : indicators[i].IndicatorUnit;
+            }
+        }
+
+        /// <summary>
+        /// Asks the chart thread to stop and waits for it (the form closes or another load starts).
+        /// </summary>
+        public void StopThread_CreateChart()
+        {
+            if (m_CreateChartThread != null && m_CreateChartThread.IsAlive)
+            {
+                stopThread_CreateChart.Set();
+                if (!m_CreateChartThread.Join(2000))
+                    m_CreateChartThread.Abort();
+                thread_CreateChart_Stopped.Set();
+            }
+        }
+
+        /// <summary>
+        /// The spectrum of the dashboard's wave file as acceleration.
+        /// </summary>
+        public void LoadFrequencyDomainVibAcceleration()
+        {
+            LoadSpecial(SpecialFFTFunction.VibrationAcceleration);
+        }
+
+        /// <summary>
+        /// The spectrum of the dashboard's wave file integrated to velocity.
+        /// </summary>
+        public void LoadFrequencyDomainVibVelocity()
+        {
+            LoadSpecial(SpecialFFTFunction.VibrationVelocity);
+        }
+
+        private void LoadSpecial(SpecialFFTFunction Function)
+        {
+            WaveFile waveFile = m_lifeTileViewForm.WaveFile_P;
+            if (waveFile == null)
+                return;
+            waveFile.WaveFileStream.Position = 0;
+            MemoryStream copy = new MemoryStream();
+            waveFile.WaveFileStream.CopyTo(copy);
+            LoadFrequencyDomain(copy, m_lifeTileViewForm.DynamicMeasurementNode ?? m_dynamicMeasurementNode, Convert.ToInt32(waveFile.MeasurementID), Convert.ToInt32(waveFile.NumberOfSamples), Function);
+        }
+
+        /// <summary>
+        /// The context menu of the chart: the Y limits.
+        /// </summary>
+        private void AddCustomMenu()
+        {
+            if (pesgo1.ContextMenuStrip != null)
+                return;
+            ContextMenuStrip menu = new ContextMenuStrip();
+            menu.Items.Add(_ResManager.GetString("String23", BLShared.CurrentUICulture) ?? "Y axis values", null, tsYAxisValues_Click);
+            if (pesgo1.InvokeRequired)
+                pesgo1.Invoke(new MethodInvoker(() => pesgo1.ContextMenuStrip = menu));
+            else
+                pesgo1.ContextMenuStrip = menu;
+        }
+
+        #endregion
+
+        #region Toolstrip
+
+        private void tsbtn_BackToLiveTileView_Click(object sender, EventArgs e)
+        {
+            m_lifeTileViewForm.BackToLiveTileView();
+        }
+
+        private void tsbtn_TimeDomainFromFreqDomain_Click(object sender, EventArgs e)
+        {
+            m_lifeTileViewForm.SwitchFromFrequencyDomainToTimeDomain();
+        }
+
+        private void tsbtn_FreqDomainAcceleration_Click(object sender, EventArgs e)
+        {
+            m_lifeTileViewForm.SwitchFromTimeDomainToFrequencyDomainVibAcc();
+        }
+
+        private void tsbtn_FreqDomainVelocity_Click(object sender, EventArgs e)
+        {
+            m_lifeTileViewForm.SwitchFromTimeDomainToFrequencyDomainVibVelo();
+        }
+
+        private void tsSavePointComments_Click(object sender, EventArgs e)
+        {
+            SavePointComments();
+        }
+
+        /// <summary>
+        /// Writes the dashboard's wave file, as it is, to the file the user picks.
+        /// </summary>
+        private void tsbtn_ExportWav_Click(object sender, EventArgs e)
+        {
+            WaveFile waveFile = m_lifeTileViewForm.WaveFile_P;
+            if (waveFile == null)
+                return;
+            saveFileDialog1.Filter = "Wave files (*.wav)|*.wav";
+            saveFileDialog1.FileName = waveFile.WaveFileName;
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                ExportWaveFile(saveFileDialog1.FileName);
+        }
+
+        public void ExportWaveFile(string FileName)
+        {
+            Stream stream = m_lifeTileViewForm.WaveFile_P.WaveFileStream;
+            stream.Position = 0;
+            using (FileStream file = File.Create(FileName))
+                stream.CopyTo(file);
+            stream.Position = 0;
+        }
+
+        /// <summary>
+        /// The Y limits of the spectrum from frmYValues.
+        /// </summary>
+        private void tsYAxisValues_Click(object sender, EventArgs e)
+        {
+            using (frmYValues form = new frmYValues(DynamicMode.Spectrum))
+            {
+                form.MinValue = pesgo1.PeGrid.Configure.ManualMinY;
+                form.MaxValue = pesgo1.PeGrid.Configure.ManualMaxY;
+                form.ShowDialog();
+                if (!form.bChanged)
+                    return;
+                pesgo1.PeGrid.Configure.ManualScaleControlY = ManualScaleControl.MinMax;
+                pesgo1.PeGrid.Configure.ManualMinY = form.MinValue;
+                pesgo1.PeGrid.Configure.ManualMaxY = form.MaxValue;
+                pesgo1.PeFunction.ReinitializeResetImage();
+                pesgo1.Invalidate();
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+using UltraWave_Suite.LiveTileView;
+
+namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
+{
+    /// <summary>
+    /// The FFT panel shown in the dashboard's overlay tab (LiveTileViewForm.AddOverlayFFTPanel).
+    /// </summary>
+    public class OverlayFrequencyDomainPanel : FrequencyDomainPanel.FrequencyDomainPanel
+    {
+        public OverlayFrequencyDomainPanel(LiveTileViewForm LiveTileViewForm)
+            : base(LiveTileViewForm)
+        {
+        }
+    }
+}
