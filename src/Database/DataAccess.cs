@@ -23,6 +23,13 @@ namespace UltraWave_Suite.Database
         /// </summary>
         protected bool ExecuteSQL(string SQL, params IDataParameter[] Parameters)
         {
+            // The connection is shared: the graphs' worker threads wait for each other's commands.
+            lock (_Database)
+                return ExecuteSQLOnConnection(SQL, Parameters);
+        }
+
+        private bool ExecuteSQLOnConnection(string SQL, IDataParameter[] Parameters)
+        {
             IDbCommand cmd = _Database.GetCommand();
             cmd.CommandText = SQL;
             cmd.Connection = _Database.GetConnection();
@@ -96,6 +103,12 @@ namespace UltraWave_Suite.Database
         /// The rows of a query as a table.
         /// </summary>
         protected DataTable ExecuteTable(string SQL, params IDataParameter[] Parameters)
+        {
+            lock (_Database)
+                return ExecuteTableOnConnection(SQL, Parameters);
+        }
+
+        private DataTable ExecuteTableOnConnection(string SQL, IDataParameter[] Parameters)
         {
             IDbCommand cmd = _Database.GetCommand();
             cmd.CommandText = SQL;

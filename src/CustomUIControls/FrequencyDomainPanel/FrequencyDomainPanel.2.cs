@@ -221,6 +221,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 					pointsec = pointsec*60; // If RPM selected.
                     m_FrequencyUnitCoef = 60;
 				}
+				else
+				{
+					m_FrequencyUnitCoef = 1;
+				}
 				
 				// The window must have one coefficient per sample, because each sample k is
 				// multiplied by fWindow[k] below. The window therefore has to be built before the
@@ -373,9 +377,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 					}
 					else if (counter == (x.Length - 1) && x.Length > 1)  // Last Point
 					{
-						// Ultrasonic peaks above 2300 are ignored. Note that the last-point check
-						// compares tmp before the RPM factor is applied, while the in-between
-						// check scales the limit by m_FrequencyUnitCoef.
+						// Ultrasonic peaks above 2300 Hz are ignored (tmp is in Hz, before the RPM
+						// factor).
 						if ((m_dynamicMeasurementNode.IsUltraSonic &&  tmp <= 2300)  ||  m_dynamicMeasurementNode.IsUltraSonic == false)
 						{
 							if (MyYData[counter] > 0)
@@ -395,7 +398,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 					{
 						// An interior peak must be above both neighbours, or below both when the
 						// value is zero or negative.
-						if ((m_dynamicMeasurementNode.IsUltraSonic && tmp <= (2300 * m_FrequencyUnitCoef)) || m_dynamicMeasurementNode.IsUltraSonic == false)
+						if ((m_dynamicMeasurementNode.IsUltraSonic && tmp <= 2300) || m_dynamicMeasurementNode.IsUltraSonic == false)
 						{
 	
 								if (MyYData[counter] > 0)

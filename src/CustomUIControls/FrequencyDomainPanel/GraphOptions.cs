@@ -199,9 +199,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 for (int i = 0; i < lstOverlay.CheckedItems.Count; i++)
                 {
                     _OverlayIDs.Add(lstOverlay.CheckedItems[i].Tag.ToString());
+                    m_selectedMeasurementIdList.Add(Convert.ToInt32(lstOverlay.CheckedItems[i].Tag));
                 }
-                // Status is set to Completted only on this path; closing any other way leaves it
-                // None.
+                // Status is set to Completted only on this path (Apply or Enter); closing any
+                // other way leaves it None.
                 this._CurrentStatus = UltraWave_Suite.Base_Classes.BLShared.UIStatus.Completted;
                 this.Close();
 
@@ -216,17 +217,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         {
             try
             {
-                // With nothing checked the list stays empty and the dialog still closes.
-                if (lstOverlay.CheckedItems.Count > 0)
-                {
-                    for (int i = 0; i < lstOverlay.CheckedItems.Count; i++)
-                    {
-                        m_selectedMeasurementIdList.Add(Convert.ToInt32(lstOverlay.CheckedItems[i].Tag));
-                    }
-                }
-
-                this.Close();
-
+                // The same path as Enter.
+                ApplySettings();
             }
             catch (Exception ex)
             {

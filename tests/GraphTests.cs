@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
+using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
+using UltraWave_Suite.DomainGraphs;
+using UltraWave_Suite.Measurement;
+using Xunit;
+
+namespace UltraWave_Suite.Tests
+{
+    [Collection("Database")]
+    public class GraphTests
+    {
+        private const int SampleRate = 8192, Samples = 1024, Frequency = 512, Amplitude = 10000;
+
+        /// <summary>
+        /// A dynamic accelerometer point with one reading (sensitivity 20 dB) whose wave file is a
+        /// 512 Hz sine of 1024 16-bit samples at 8192 Hz; gives the point and the reading.
+        /// </summary>
+        private static int[] SinePoint(string Name, int StoredSamples = Samples)
+        {
+            int point = TestDatabase.AddPoint(Name, TrendTests.Machine(Name + " machine"), "0x0E01");
+            int measurement = Convert.ToInt32(TestDatabase.Sql("insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, '0x0E01', 0.5, 0.7, 3.1, 20, @p1) returning mes_id;", point, new DateTime(2026, 2, 1)));
+            string name = "sine_" + point + ".wav";
+            File.WriteAllBytes(Path.Combine(MeasurementBusinessLogic.WaveFileFolder(), name), SineWave());
+            TestDatabase.Sql("insert into tbl_trans_wavefiles (mes_id, node_id, wave_name, sample_rate, noof_samples, bits_persample) values (@p0, @p1, @p2, @p3, @p4, 16);", measurement, point, name, SampleRate, StoredSamples);
+            return new[] { point, measurement };
+        }
+
+        private static short Count(int k)
+        {
+            return (short)Math.Round(Amplitude * Math.Sin(2 * Math.PI * Frequency * k / SampleRate));
+        }
+
+        private static byte[] SineWave()
+        {
+            MemoryStream stream = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(stream);
+            writer.Write("RIFF".ToCharArray()); writer.Write(36 + Samples * 2); writer.Write("WAVEfmt ".ToCharArray());
+            writer.Write(16); writer.Write((short)1); writer.Write((short)1); writer.Write(SampleRate); writer.Write(SampleRate * 2); writer.Write((short)2); writer.Write((short)16);
+            writer.Write("data".ToCharArray()); writer.Write(Samples * 2);
+            for (int k = 0; k < Samples; k++)
+                writer.Write(Count(k));
+            return stream.ToArray();
+        }
+
+        /// <summary>
+        /// Opens the graph from the main window and waits for both panels to be drawn.
+        /// </summary>
+        private static LiveTileView.LiveTileViewForm Open(MainForm Main, int[] Point, DomainGraphBusinessLogic.DomainGraphs Graph)
+        {
+            Main.LoadGraph(Point[0], Point[1], Graph, frmDynamicTrending.SpecialFFTFunction.None);
+            LiveTileView.LiveTileViewForm dashboard = Main.LiveTileViewForm;
+            foreach (Control panel in new Control[] { StartTests.Field<TimeDomainPanel>(dashboard, "timeDomainPanel"), StartTests.Field<FrequencyDomainPanel>(dashboard, "frequencyDomainPanel") })
+            {
+                Thread thread = StartTests.Field<Thread>(panel, "m_CreateChartThread");
+                while (thread != null && thread.IsAlive)
+                    Application.DoEvents();
+            }
+            Application.DoEvents();
+            return dashboard;
+        }
+
+        private static void Invoke(object Target, string Method, params object[] Arguments)
+        {
+            Target.GetType().GetMethod(Method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Target, Arguments);
+        }
+
+        [Fact]
+        public void TimeDomainShowsScaledSamplesAndKeepsSavedCursors()
+        {
+            int[] point = SinePoint("Spindle");
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                TimeDomainPanel time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
+                // counts / 65535 * 5 V, the 20 dB gain undone, over 0.1 V per unit.
+                Assert.Equal(Enumerable.Range(0, Samples).Select(k => (float)(Count(k) / 65535.0 * 5 / 10 / 0.1)), time.WaveformY);
+                Assert.Equal(1.0 / SampleRate, time.WaveformX[0], 9);
+                Assert.Equal(Samples * 1.0 / SampleRate, time.WaveformX[Samples - 1], 9);
+                Assert.Equal((float)(Amplitude / 65535.0 * 5), Math.Abs(time.HighestPeaks[0].Y), 3);
+
+                TextBox marker = StartTests.Field<TextBox>(time, "textBox_marker1_valueX");
+                marker.Text = "0.0100";
+                Invoke(time, "textBox_marker1_value_Leave", marker, EventArgs.Empty);
+                // Put on the nearest sample: the 82nd, at 82/8192 s.
+                Assert.Equal(82.0 / SampleRate, time.CursorTimes["M1"], 9);
+                main.LiveTileViewForm.Close();
+
+                time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
+                Assert.Equal(82.0 / SampleRate, time.CursorTimes["M1"], 9);
+                main.LiveTileViewForm.Close();
+
+                // A data chunk one frame longer than the stored sample count stops at the array's end.
+                time = StartTests.Field<TimeDomainPanel>(Open(main, SinePoint("Spindle 2", Samples - 1), DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
+                Assert.Equal(Enumerable.Range(0, Samples - 1).Select(k => (float)(Count(k) / 65535.0 * 5 / 10 / 0.1)), time.WaveformY);
+                Assert.Equal((float)(Amplitude / 65535.0 * 5), Math.Abs(time.HighestPeaks[0].Y), 3);
+                main.LiveTileViewForm.Close();
+            }
+        }
+
+        [Fact]
+        public void FftPeakAtTheSineForEachWindowAndCommentsAndExportKept()
+        {
+            int[] point = SinePoint("Shaft");
+            // The peak's RMS value: the amplitude in units times sqrt(2)/2, whatever the window.
+            float expected = (float)(Amplitude / 65535.0 * 5 * Math.Sqrt(2) / 2);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                foreach (FrequencyDomainPanel.WindowTypes window in Enum.GetValues(typeof(FrequencyDomainPanel.WindowTypes)))
+                {
+                    TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value=@p0 where cfg_type=0 and cfg_key=5;", ((int)window).ToString());
+                    FrequencyDomainPanel fft = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
+                    Assert.Equal(Frequency, fft.HighestPeaks[0].X);
+                    Assert.True(Math.Abs(fft.HighestPeaks[0].Y - expected) < expected * 1e-3, window + ": " + fft.HighestPeaks[0].Y);
+                    main.LiveTileViewForm.Close();
+                }
+
+                FrequencyDomainPanel panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
+                panel.AddPointComment(Frequency, expected, "Shaft tone");
+                Invoke(panel, "tsSavePointComments_Click", null, EventArgs.Empty);
+                string exported = Path.Combine(Path.GetTempPath(), "export_" + point[0] + ".wav");
+                panel.ExportWaveFile(exported);
+                Assert.Equal(SineWave(), File.ReadAllBytes(exported));
+                main.LiveTileViewForm.Close();
+
+                panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
+                PeakComment comment = panel.PeakComments.Single();
+                Assert.Equal(new object[] { "Shaft tone", (double)Frequency }, new object[] { comment.CommentText, comment.PeakXCordinate });
+                main.LiveTileViewForm.Close();
+            }
+        }
+
+        [Fact]
+        public void PlaybackRunsToTheEndThroughTheOutput()
+        {
+            int[] point = SinePoint("Pulley");
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                TimeDomainPanel time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
+                Invoke(time, "PlayOrStop");
+                Assert.True(time.IsPlaying);
+                Assert.True(time.WaitForPlaybackEnd(10000));
+                Assert.Equal(Samples, time.SamplesPlayed, 3);
+                Assert.False(time.IsPlaying);
+                // The played copy is a whole RIFF file: its size field counts the 36 bytes after it.
+                Stream played = StartTests.Field<Stream>(time, "m_streamProcessed");
+                byte[] header = new byte[8];
+                played.Position = 0;
+                played.Read(header, 0, 8);
+                Assert.Equal(played.Length - 8, BitConverter.ToInt32(header, 4));
+                main.LiveTileViewForm.Close();
+            }
+        }
+    }
+}
