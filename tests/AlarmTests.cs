@@ -8,6 +8,7 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.ReadingsMatrix;
+using UltraWave_Suite.ReadingsMatrix.Model;
 using Xunit;
 
 namespace UltraWave_Suite.Tests
@@ -70,6 +71,10 @@ namespace UltraWave_Suite.Tests
                 DataGridView list = StartTests.Field<DataGridView>(onAlarm, "dgvPointsOnAlarm");
                 Assert.Equal(1, list.Rows.Count);
                 Assert.Equal(new object[] { pointA, "Motor A", "Danger", "95 °C" }, list.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                // A double-click opens the point's dashboard.
+                onAlarm.GetType().GetMethod("dgvPointsOnAlarm_CellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(onAlarm, new object[] { list, new DataGridViewCellEventArgs(1, 0) });
+                Assert.Equal(pointA, StartTests.Field<List<MatrixLine>>(main.LiveTileViewForm, "m_MatrixLineList")[0].Measurement.NodeID);
+                main.LiveTileViewForm.Close();
             }
 
             // The existing alarm of the sensor, attached to the second point; a second time attaches nothing.

@@ -120,7 +120,21 @@ namespace UltraWave_Suite.Tests
                     main.LiveTileViewForm.Close();
                 }
 
-                FrequencyDomainPanel panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
+                // In RPM the frequencies are 60 times the Hz; back in Hz they are Hz again.
+                TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value='1' where cfg_type=0 and cfg_key=12;");
+                LiveTileView.LiveTileViewForm dashboard = Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain);
+                FrequencyDomainPanel panel = StartTests.Field<FrequencyDomainPanel>(dashboard, "frequencyDomainPanel");
+                Assert.Equal(Frequency * 60, panel.HighestPeaks[0].X);
+                TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value='0' where cfg_type=0 and cfg_key=12;");
+                // The velocity spectrum of the 0x0E01 sensor: the acceleration over 2 pi f, in mm/s.
+                dashboard.SwitchFromTimeDomainToFrequencyDomainVibVelo();
+                for (Thread thread = StartTests.Field<Thread>(panel, "m_CreateChartThread"); thread.IsAlive; )
+                    Application.DoEvents();
+                Assert.Equal(Frequency, panel.HighestPeaks[0].X);
+                Assert.Equal(expected * 9806.7 / (2 * Math.PI * Frequency), panel.HighestPeaks[0].Y, 2);
+                main.LiveTileViewForm.Close();
+
+                panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
                 panel.AddPointComment(Frequency, expected, "Shaft tone");
                 Invoke(panel, "tsSavePointComments_Click", null, EventArgs.Empty);
                 string exported = Path.Combine(Path.GetTempPath(), "export_" + point[0] + ".wav");

@@ -31,6 +31,7 @@ namespace UltraWave_Suite.Alarm
             this.dgvPointsOnAlarm.Location = new System.Drawing.Point(12, 12);
             this.dgvPointsOnAlarm.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvPointsOnAlarm.Size = new System.Drawing.Size(520, 300);
+            this.dgvPointsOnAlarm.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPointsOnAlarm_CellDoubleClick);
             this.colCategoryID.Name = "CategoryID";
             this.colCategoryID.Visible = false;
             this.colPoint.Name = "Point";

@@ -78,6 +78,16 @@ namespace UltraWave_Suite.Alarm
             return highest;
         }
 
+        /// <summary>
+        /// A double-click on a point opens its dashboard in the main window.
+        /// </summary>
+        private void dgvPointsOnAlarm_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || _MainForm == null)
+                return;
+            _MainForm.LoadGraph(Convert.ToInt32(dgvPointsOnAlarm.Rows[e.RowIndex].Cells[colCategoryID.Index].Value), DomainGraphs.DomainGraphBusinessLogic.DomainGraphs.None, DomainGraphs.frmDynamicTrending.SpecialFFTFunction.None);
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
