@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
+using UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Node;
 using Xunit;
 
 namespace UltraWave_Suite.Tests
@@ -145,6 +149,36 @@ namespace UltraWave_Suite.Tests
                 panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
                 PeakComment comment = panel.PeakComments.Single();
                 Assert.Equal(new object[] { "Shaft tone", (double)Frequency }, new object[] { comment.CommentText, comment.PeakXCordinate });
+                main.LiveTileViewForm.Close();
+            }
+        }
+
+        [Fact]
+        public void OverlayOfAnotherReadingChosenInGraphOptions()
+        {
+            int[] point = SinePoint("Rotor");
+            int second = Convert.ToInt32(TestDatabase.Sql("insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, '0x0E01', 0.4, 0.6, 2.9, 20, @p1) returning mes_id;", point[0], new DateTime(2026, 3, 1)));
+            TestDatabase.Sql("insert into tbl_trans_wavefiles (mes_id, node_id, wave_name, sample_rate, noof_samples, bits_persample) values (@p0, @p1, @p2, @p3, @p4, 16);", second, point[0], "sine_" + point[0] + ".wav", SampleRate, Samples);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                LiveTileView.LiveTileViewForm dashboard = Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain);
+                GraphOptions options = new GraphOptions(NodeBusinessLogic.RetrieveAlarmCategory(point[0]), point[1]);
+                options.Show();
+                ListView list = StartTests.Field<ListView>(options, "lstOverlay");
+                Assert.Equal(second, list.Items.Cast<ListViewItem>().Single().Tag);
+                list.Items[0].Checked = true;
+                Invoke(options, "cmdApplySetting_Click", null, EventArgs.Empty);
+                Assert.Equal(BLShared.UIStatus.Completted, options.GetCurrentStatus);
+                Assert.Equal(new[] { second }, options.SelectedMeasurementIdList);
+
+                OverlayFrequencyDomainPanel overlay = new OverlayFrequencyDomainPanel(dashboard);
+                dashboard.AddOverlayFFTPanel(overlay);
+                overlay.LoadOverlay(NodeBusinessLogic.RetrieveAlarmCategory(point[0]), new List<int> { point[1], second }, FrequencyDomainPanel.SpecialFFTFunction.None);
+                Gigasoft.ProEssentials.Pesgo chart = (Gigasoft.ProEssentials.Pesgo)typeof(FrequencyDomainPanel).GetField("pesgo1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(overlay);
+                Assert.Equal(2, chart.PeData.Subsets);
+                Assert.Equal(Frequency, chart.PeData.X[1, 64]);
+                Assert.Equal(chart.PeData.Y[0, 64], chart.PeData.Y[1, 64]);
                 main.LiveTileViewForm.Close();
             }
         }

@@ -296,6 +296,12 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             this.removePeriodicCursorToolStripMenuItem.Name = "removePeriodicCursorToolStripMenuItem";
             this.removePeriodicCursorToolStripMenuItem.Text = "removePeriodicCursor";
             this.toolStripSplitButton1.DropDownItems.Add(this.removePeriodicCursorToolStripMenuItem);
+            System.Windows.Forms.ToolStripButton tsbtn_OverlayFFT = new System.Windows.Forms.ToolStripButton();
+            tsbtn_OverlayFFT.Name = "tsbtn_OverlayFFT";
+            tsbtn_OverlayFFT.Text = "Overlay";
+            tsbtn_OverlayFFT.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            tsbtn_OverlayFFT.Click += new System.EventHandler(this.tsbtn_OverlayFFT_Click);
+            toolStrip1.Items.Add(tsbtn_OverlayFFT);
             toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
             this.tsbtn_BackToLiveTileView.Click += new System.EventHandler(this.tsbtn_BackToLiveTileView_Click);
             this.tsbtn_TimeDomainFromFreqDomain.Click += new System.EventHandler(this.tsbtn_TimeDomainFromFreqDomain_Click);

@@ -333,11 +333,82 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             if (pesgo1.ContextMenuStrip != null)
                 return;
             ContextMenuStrip menu = new ContextMenuStrip();
-            menu.Items.Add(_ResManager.GetString("String23", BLShared.CurrentUICulture) ?? "Y axis values", null, tsYAxisValues_Click);
+            menu.Items.Add(_ResManager.GetString("YAxisValues_txt", BLShared.CurrentUICulture), null, tsYAxisValues_Click);
             if (pesgo1.InvokeRequired)
                 pesgo1.Invoke(new MethodInvoker(() => pesgo1.ContextMenuStrip = menu));
             else
                 pesgo1.ContextMenuStrip = menu;
+        }
+
+        #endregion
+
+        #region Overlay
+
+        private static readonly Color[] OverlayColors = { Color.DodgerBlue, Color.OrangeRed, Color.ForestGreen, Color.DarkViolet };
+
+        /// <summary>
+        /// The spectra of the point's readings on one chart, one subset each (labelled with the
+        /// reading's date); readings without a valid wave file are left out.
+        /// </summary>
+        public void LoadOverlay(Node.MeasurementNode DynamicMeasurementNode, List<int> MeasurementIDs, SpecialFFTFunction Function)
+        {
+            this.Init();
+            m_dynamicMeasurementNode = DynamicMeasurementNode;
+            MeasurementBusinessLogic handler = new MeasurementBusinessLogic(DynamicMeasurementNode);
+            SysConfigBusinessLogic settings = new SysConfigBusinessLogic();
+            m_FrequencyUnitType = settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.FrequencyUnit);
+            m_FrequencyUnitValue = SensorBusinessLogic.FrequencyUnit();
+            List<List<float>> xData = new List<List<float>>(), yData = new List<List<float>>();
+            List<string> labels = new List<string>();
+            double maxY = 0;
+            foreach (int measurementID in MeasurementIDs)
+            {
+                WaveFile waveFile = handler.RetrieveMeasurementWaveFile(measurementID, true);
+                if (waveFile == null || !waveFile.IsValid())
+                    continue;
+                m_amplification = handler.RetrieveSensitivity(measurementID);
+                m_isManual = handler.IsManualMeasurement(measurementID);
+                CreateChart(waveFile.WaveFileStream, DynamicMeasurementNode, measurementID, Convert.ToInt32(waveFile.NumberOfSamples),
+                    settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.VelocityUnit), settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.AccelerationUnit),
+                    m_FrequencyUnitType, SensorBusinessLogic.VelocityMeasureUnit(), SensorBusinessLogic.AccelerationMeasureUnit(), Function);
+                xData.Add(MyXData);
+                yData.Add(MyYData);
+                labels.Add(pesgo1.PeString.SubsetLabels[0]);
+                maxY = Math.Max(maxY, m_maxY);
+            }
+            pesgo1.PeData.Subsets = xData.Count;
+            pesgo1.PeData.Points = xData.Count == 0 ? 0 : xData.Max(x => x.Count);
+            for (int subset = 0; subset < xData.Count; subset++)
+            {
+                pesgo1.PeString.SubsetLabels[subset] = labels[subset];
+                pesgo1.PeColor.SubsetColors[subset] = OverlayColors[subset % OverlayColors.Length];
+                for (int point = 0; point < pesgo1.PeData.Points; point++)
+                {
+                    pesgo1.PeData.X[subset, point] = point < xData[subset].Count ? xData[subset][point] : 0;
+                    pesgo1.PeData.Y[subset, point] = point < yData[subset].Count ? yData[subset][point] : 0;
+                }
+            }
+            pesgo1.PeGrid.Configure.ManualMaxY = maxY * 1.15;
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        /// <summary>
+        /// Overlays the spectrum of another reading of the point, chosen in GraphOptions, in the
+        /// dashboard's overlay tab.
+        /// </summary>
+        private void tsbtn_OverlayFFT_Click(object sender, EventArgs e)
+        {
+            using (GraphOptions options = new GraphOptions(m_dynamicMeasurementNode, m_measurementId))
+            {
+                options.ShowDialog();
+                if (options.GetCurrentStatus != BLShared.UIStatus.Completted || options.SelectedMeasurementIdList.Count == 0)
+                    return;
+                List<int> measurementIDs = new List<int> { m_measurementId };
+                measurementIDs.AddRange(options.SelectedMeasurementIdList);
+                OverlayFrequencyDomainPanel.OverlayFrequencyDomainPanel overlay = new OverlayFrequencyDomainPanel.OverlayFrequencyDomainPanel(m_lifeTileViewForm);
+                m_lifeTileViewForm.AddOverlayFFTPanel(overlay);
+                overlay.LoadOverlay(m_dynamicMeasurementNode, measurementIDs, m_SpecialFFTFunction);
+            }
         }
 
         #endregion

@@ -3,7 +3,8 @@ using UltraWave_Suite.LiveTileView;
 namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 {
     /// <summary>
-    /// The FFT panel shown in the dashboard's overlay tab (LiveTileViewForm.AddOverlayFFTPanel).
+    /// The spectra of several readings of a point on one chart (LoadOverlay), in the dashboard's
+    /// overlay tab (LiveTileViewForm.AddOverlayFFTPanel).
     /// </summary>
     public class OverlayFrequencyDomainPanel : FrequencyDomainPanel.FrequencyDomainPanel
     {

@@ -217,7 +217,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             if (pesgo1.ContextMenuStrip != null)
                 return;
             ContextMenuStrip menu = new ContextMenuStrip();
-            menu.Items.Add(_ResManager.GetString("String23", BLShared.CurrentUICulture) ?? "Y axis values", null, (sender, e) =>
+            menu.Items.Add(_ResManager.GetString("YAxisValues_txt", BLShared.CurrentUICulture), null, (sender, e) =>
             {
                 using (frmYValues form = new frmYValues(DynamicMode.Amplitude))
                 {
