@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -139,6 +140,14 @@ namespace UltraWave_Suite.Tests
                 main.LiveTileViewForm.Close();
 
                 panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
+                // A marker on the highest peak, delta cursors on the nearest bins (8 Hz apart), periodic
+                // cursors on the harmonics.
+                Invoke(panel, "tsbtn_AddMarker_Click", null, EventArgs.Empty);
+                Assert.Equal(new PointF(Frequency, panel.HighestPeaks[0].Y), panel.MarkerPoints.Single());
+                panel.SetDeltaCursors(501, 600);
+                Assert.Equal("96", StartTests.Field<TextBox>(panel, "textBox_deltaCursor_deltaF_value").Text);
+                panel.SetPeriodicCursors(128);
+                Assert.Equal(new float[] { 128, 256, 384, 512, 640, 768 }, panel.PeriodicCursorPoints.Select(p => p.X));
                 panel.AddPointComment(Frequency, expected, "Shaft tone");
                 Invoke(panel, "tsSavePointComments_Click", null, EventArgs.Empty);
                 string exported = Path.Combine(Path.GetTempPath(), "export_" + point[0] + ".wav");

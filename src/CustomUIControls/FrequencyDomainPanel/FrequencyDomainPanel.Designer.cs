@@ -302,6 +302,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             tsbtn_OverlayFFT.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             tsbtn_OverlayFFT.Click += new System.EventHandler(this.tsbtn_OverlayFFT_Click);
             toolStrip1.Items.Add(tsbtn_OverlayFFT);
+            this.tsbtn_AddMarker.Click += new System.EventHandler(this.tsbtn_AddMarker_Click);
+            this.tsbtn_AddDeltaCursor.Click += new System.EventHandler(this.tsbtn_AddDeltaCursor_Click);
+            this.tsbtn_AddPeriodicCursor.Click += new System.EventHandler(this.tsbtn_AddPeriodicCursor_Click);
+            this.removeAllCursorsToolStripMenuItem.Click += new System.EventHandler(this.removeAllCursorsToolStripMenuItem_Click);
             toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
             this.tsbtn_BackToLiveTileView.Click += new System.EventHandler(this.tsbtn_BackToLiveTileView_Click);
             this.tsbtn_TimeDomainFromFreqDomain.Click += new System.EventHandler(this.tsbtn_TimeDomainFromFreqDomain_Click);

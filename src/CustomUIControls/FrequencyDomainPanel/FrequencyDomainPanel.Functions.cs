@@ -342,6 +342,135 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         #endregion
 
+        #region Markers and cursors
+
+        /// <summary>
+        /// The bin of the spectrum nearest the frequency.
+        /// </summary>
+        private int NearestBin(double Frequency)
+        {
+            int nearest = 0;
+            for (int i = 1; i < MyXData.Count; i++)
+                if (Math.Abs(MyXData[i] - Frequency) < Math.Abs(MyXData[nearest] - Frequency))
+                    nearest = i;
+            return nearest;
+        }
+
+        /// <summary>
+        /// A vertical line at the bin's frequency; gives its index among the line annotations.
+        /// </summary>
+        private int DrawCursorLine(int Index, int Bin, Color LineColor)
+        {
+            if (Index < 0)
+                Index = pesgo1.PeAnnotation.Line.XAxis.Count;
+            pesgo1.PeAnnotation.Line.XAxis[Index] = MyXData[Bin];
+            pesgo1.PeAnnotation.Line.XAxisColor[Index] = LineColor;
+            return Index;
+        }
+
+        /// <summary>
+        /// Marker 1, then marker 2, on the bin nearest the frequency (the highest peak when none is
+        /// given), with its frequency and value.
+        /// </summary>
+        public void AddMarker(double? Frequency)
+        {
+            if (MyXData == null || MyXData.Count == 0 || (m_markerOneShowed && m_markerTwoShowed))
+                return;
+            int bin = NearestBin(Frequency ?? m_highestPeaksInAllSamplesArray[m_markerCounter % m_highestPeaksInAllSamplesArray.Length].X);
+            if (!m_markerOneShowed)
+            {
+                m_marker1Index = DrawCursorLine(m_marker1Index, bin, Color.Green);
+                textBox_marker1_valueX.Text = MyXData[bin].ToString("0.##");
+                label_marker1_valueY.Text = MyYData[bin].ToString("0.###");
+                m_markerOneShowed = true;
+            }
+            else
+            {
+                m_marker2Index = DrawCursorLine(m_marker2Index, bin, Color.Green);
+                textBox_marker2_valueX.Text = MyXData[bin].ToString("0.##");
+                label_marker2_valueY.Text = MyYData[bin].ToString("0.###");
+                m_markerTwoShowed = true;
+            }
+            m_markersCoord.Add(new PointF(MyXData[bin], MyYData[bin]));
+            m_markerCounter++;
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        /// <summary>
+        /// The two delta cursors on the bins nearest the frequencies, with the frequency between
+        /// them and the RMS of the spectrum between them.
+        /// </summary>
+        public void SetDeltaCursors(double Frequency1, double Frequency2)
+        {
+            if (MyXData == null || MyXData.Count == 0)
+                return;
+            int bin1 = NearestBin(Frequency1), bin2 = NearestBin(Frequency2);
+            m_deltaOneIndex = DrawCursorLine(m_deltaOneIndex, bin1, Color.Blue);
+            DrawCursorLine(m_deltaOneIndex + 1, bin2, Color.Blue);
+            m_deltaCursorsCoord = new List<PointF> { new PointF(MyXData[bin1], MyYData[bin1]), new PointF(MyXData[bin2], MyYData[bin2]) };
+            textBox_delta1_valueX.Text = MyXData[bin1].ToString("0.##");
+            textBox_delta2_valueX.Text = MyXData[bin2].ToString("0.##");
+            textBox_deltaCursor_deltaF_value.Text = Math.Abs(MyXData[bin2] - MyXData[bin1]).ToString("0.##");
+            double energy = 0;
+            for (int i = Math.Min(bin1, bin2); i <= Math.Max(bin1, bin2); i++)
+                energy += MyYData[i] * MyYData[i];
+            ultraLabel_deltaCursor_RMSdeltaF_value.Text = Math.Sqrt(energy).ToString("0.###");
+            m_deltaCursorShowed = true;
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        /// <summary>
+        /// Six periodic cursors at whole multiples of the frequency (a fundamental and its
+        /// harmonics), each on its nearest bin.
+        /// </summary>
+        public void SetPeriodicCursors(double Frequency)
+        {
+            if (MyXData == null || MyXData.Count == 0 || Frequency <= 0)
+                return;
+            Control[] labels = { textBox_periodicCursor1_valueX, label_periodicCursor2_valueX, label_periodicCursor3_valueX, label_periodicCursor4_valueX, label_periodicCursor5_valueX, label_periodicCursor6_valueX };
+            m_periodicCursorsCoord = new List<PointF>();
+            for (int n = 1; n <= 6; n++)
+            {
+                int bin = NearestBin(Frequency * n);
+                int index = DrawCursorLine(m_periodicOneIndex < 0 ? -1 : m_periodicOneIndex + n - 1, bin, Color.Orange);
+                if (n == 1)
+                    m_periodicOneIndex = index;
+                labels[n - 1].Text = MyXData[bin].ToString("0.##");
+                m_periodicCursorsCoord.Add(new PointF(MyXData[bin], MyYData[bin]));
+            }
+            textBox_periodicCursor_deltaF_value.Text = Frequency.ToString("0.##");
+            m_periodicCursorShowed = true;
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        public List<PointF> MarkerPoints
+        {
+            get { return m_markersCoord; }
+        }
+
+        public List<PointF> DeltaCursorPoints
+        {
+            get { return m_deltaCursorsCoord; }
+        }
+
+        public List<PointF> PeriodicCursorPoints
+        {
+            get { return m_periodicCursorsCoord; }
+        }
+
+        /// <summary>
+        /// Removes the markers and cursors.
+        /// </summary>
+        private void removeAllCursorsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            pesgo1.PeAnnotation.Line.XAxis.Clear();
+            pesgo1.PeAnnotation.Line.XAxisColor.Clear();
+            this.Init();
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        #endregion
+
         #region Overlay
 
         private static readonly Color[] OverlayColors = { Color.DodgerBlue, Color.OrangeRed, Color.ForestGreen, Color.DarkViolet };
@@ -414,6 +543,22 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         #endregion
 
         #region Toolstrip
+
+        private void tsbtn_AddMarker_Click(object sender, EventArgs e)
+        {
+            AddMarker(null);
+        }
+
+        private void tsbtn_AddDeltaCursor_Click(object sender, EventArgs e)
+        {
+            if (MyXData != null && MyXData.Count > 0)
+                SetDeltaCursors(m_highestPeaksInAllSamplesArray[0].X, m_highestPeaksInAllSamplesArray[1].X);
+        }
+
+        private void tsbtn_AddPeriodicCursor_Click(object sender, EventArgs e)
+        {
+            SetPeriodicCursors(m_highestPeaksInAllSamplesArray[0].X);
+        }
 
         private void tsbtn_BackToLiveTileView_Click(object sender, EventArgs e)
         {
