@@ -45,6 +45,7 @@ namespace UltraWave_Suite
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem14 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -85,6 +86,14 @@ namespace UltraWave_Suite
             this.tsmiTools.Name = "tsmiTools";
             this.tsmiTools.Size = new System.Drawing.Size(46, 20);
             this.tsmiTools.Text = "Tools";
+            this.tsmiTools.DropDownItems.Add(this.tsmiImportDMData);
+            //
+            // tsmiImportDMData
+            //
+            this.tsmiImportDMData.Name = "tsmiImportDMData";
+            this.tsmiImportDMData.Size = new System.Drawing.Size(220, 22);
+            this.tsmiImportDMData.Text = "Import data-manager file...";
+            this.tsmiImportDMData.Click += new System.EventHandler(this.tsmiImportDMData_Click);
             //
             // splitMain
             //
@@ -271,6 +280,7 @@ namespace UltraWave_Suite
 
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
+        private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

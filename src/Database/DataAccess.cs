@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace UltraWave_Suite.Database
 {
@@ -107,7 +108,24 @@ namespace UltraWave_Suite.Database
             {
                 DataTable table = new DataTable();
                 using (IDataReader reader = cmd.ExecuteReader())
-                    table.Load(reader);
+                {
+                    // Npgsql reads a bit(1) column as bool while naming BitArray as its type, which
+                    // Load refuses: such a column is filled as it is read.
+                    DataTable schema = reader.GetSchemaTable();
+                    if (schema == null || !schema.Rows.Cast<DataRow>().Any(r => r["DataType"] == (object)typeof(System.Collections.BitArray)))
+                        table.Load(reader);
+                    else
+                    {
+                        for (int i = 0; i < reader.FieldCount; i++)
+                            table.Columns.Add(reader.GetName(i), reader.GetFieldType(i) == typeof(System.Collections.BitArray) ? typeof(object) : reader.GetFieldType(i));
+                        object[] values = new object[reader.FieldCount];
+                        while (reader.Read())
+                        {
+                            reader.GetValues(values);
+                            table.Rows.Add(values);
+                        }
+                    }
+                }
                 return table;
             }
             finally

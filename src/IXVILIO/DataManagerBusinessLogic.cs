@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Reflection;
@@ -115,9 +114,7 @@ namespace UltraWave_Suite.IXVILIO
                     {
                         iLoad = iLoad + buffer.Length;
                         pos = buffer.IndexOf("Route\t");
-                        // pos > 0 means "Route\t" must follow some leading text; a header starting
-                        // exactly at column 0 is not skipped and is treated as data.
-                        if (pos > 0)
+                        if (pos == 0)
                         {
                             // Skip header
                             buffer = Reader.ReadLine();
@@ -185,9 +182,8 @@ namespace UltraWave_Suite.IXVILIO
                     }
                     // Import file content
                     string sValRead = "";
-                    // Peek() is checked before the current line is processed, so the last line of
-                    // the file is never imported. A blank line also ends the import without error.
-                    while (bret && m_form.p_result && (Reader.Peek() >= 0) && (buffer.Length > 0))
+                    // A blank line or the end of the file ends the import without error.
+                    while (bret && m_form.p_result && (buffer != null) && (buffer.Length > 0))
                     {
                         iLoad = iLoad + buffer.Length;
 
@@ -309,15 +305,10 @@ namespace UltraWave_Suite.IXVILIO
                         try
                         {
 
-                            // Reformat Manual Entry 10/10/2012 => 10/Oct/2012 for Date Sql-Server.
-                            char[] separator = { '/' };
-                            string[] items = strDate.Split(separator);
                             // The date is read as month/day/year, e.g. 10/11/2012 gives 11 October
-                            // 2012. It is rewritten with a month name so that, together with
-                            // en-US, the time string parses without day/month ambiguity.
-                            DateTime date = new DateTime(Convert.ToInt32(items[2]), Convert.ToInt32(items[0]), Convert.ToInt32(items[1]));
-                            strDate = date.ToString("dd/MMM/yyyy");
-                            dtMeasureCreation = Convert.ToDateTime((strDate + " " + strTime), culture);
+                            // 2012; the time as en-US writes it.
+                            DateTime date = DateTime.ParseExact(strDate, "M/d/yyyy", culture);
+                            dtMeasureCreation = date.Add(Convert.ToDateTime(strTime, culture).TimeOfDay);
                         }
                         catch (Exception ex)
                         {
@@ -506,9 +497,7 @@ namespace UltraWave_Suite.IXVILIO
                     switch (MFLType)
                     {
                         case "0":
-                        // These MFL names start with a space, as the file gives them; the trimmed
-                        // text falls to the default.
-                        case " LP5K":
+                        case "LP5K":
                             refSensor = "0x0A03"; // MFL_LP5k
                             break;
                         case "1":
@@ -516,15 +505,15 @@ namespace UltraWave_Suite.IXVILIO
                             refSensor = "0x0A01"; // MFL_LP200
                             break;
                         case "7":
-                        case " LP1K":
+                        case "LP1K":
                             refSensor = "0x0A02"; // MFL_LP1k
                             break;
                         case "2":
-                        case " HP25":
+                        case "HP25":
                             refSensor = "0x0A04"; // MFL_HP25
                             break;
                         case "3":
-                        case " HP1K":
+                        case "HP1K":
                             refSensor = "0x0A05"; // MFL_HP1k
                             break;
                         default:
@@ -572,7 +561,7 @@ namespace UltraWave_Suite.IXVILIO
             if (refSensor != string.Empty)
             {
                 SensorBusinessLogic sensorManager = new SensorBusinessLogic();
-                Sensor sensorSelected = sensorManager.RetrieveSensor(refSensor);
+                Sensor.Sensor sensorSelected = sensorManager.RetrieveSensor(refSensor);
 
                 string measName = string.Empty;
                 // Extended sensors that are neither heterodyned nor raw get an empty name.
@@ -583,7 +572,7 @@ namespace UltraWave_Suite.IXVILIO
                     else if (sensorSelected.IsDynamicRaw)
                         measName = sensorSelected.SensorName + "(DY-Rw)";
                 }
-                else if (sensorSelected.SensorGroupType == SensorBusinessLogic.SensorGroups.STATIC)
+                else if (sensorSelected.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
                     if (sensorSelected.IsStaticHeterodyned)
                         measName = sensorSelected.SensorName + "(ST-Ht)";

@@ -8,7 +8,7 @@ namespace UltraWave_Suite.Measurement
     /// <summary>
     /// Readings of the tbl_tran_measur_* tables, one table per sensor group.
     /// </summary>
-    public class MeasurementDataAccess : Database.DataAccess
+    public partial class MeasurementDataAccess : Database.DataAccess
     {
         /// <summary>
         /// The table that holds the readings of each sensor group.
