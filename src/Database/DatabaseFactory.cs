@@ -11,6 +11,8 @@ namespace UltraWave_Suite.Database
             {
                 case "PostgreSQL":
                     return new PostgreSQLDatabase(ConnectionString);
+                case "SQLite":
+                    return new SQLiteDatabase(ConnectionString);
                 default:
                     throw new System.NotSupportedException(DatabaseType);
             }

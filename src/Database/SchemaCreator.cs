@@ -36,6 +36,7 @@ namespace UltraWave_Suite.Database
             new Bearing.BearingBusinessLogic().InitializeBearing();
             foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
                 Bearing.BearingBusinessLogic.VersionUpdate(version);
+            new Narration.NarrativeBusinessLogic().InitializeNarrative();
             new Event.EventBusinessLogic().InitializeEvent();
             foreach (BLShared.UASVersions version in System.Enum.GetValues(typeof(BLShared.UASVersions)))
                 Event.EventBusinessLogic.VersionUpdate(version);

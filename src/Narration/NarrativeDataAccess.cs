@@ -281,7 +281,7 @@ public bool VersionUpdate(Base_Classes.BLShared.UASVersions CurrentVersion)
             case Base_Classes.BLShared.UASVersions.Apply_LubeExpert_Changes_2019May7:
                 // The 2019 upgrade drops and rebuilds the table, discarding custom remarks, rather
                 // than patching it row by row.
-                if (ExecuteNonQuery("DROP TABLE IF EXISTS tbl_mast_event_narratives;", true))
+                if (ExecuteSQL("DROP TABLE IF EXISTS tbl_mast_event_narratives;"))
                 {
                     return CreateDatabaseObjects();
                 }
