@@ -4,8 +4,6 @@ using System.IO;
 using System.Data.SQLite;
 using System.Reflection;
 using System.Resources;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Device
@@ -27,15 +25,15 @@ namespace UltraWave_Suite.Device
         /// The wave file folder below is a subfolder of this one, so deleting this folder would
         /// also remove the wave files.
         /// </summary>
-        private string _DataFolder = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data";  // Folder for exported file.
-        private string _WaveFileFolder = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\WaveFiles"; // Subfolder for wavefile data
+        private string _DataFolder = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data");  // Folder for exported file.
+        private string _WaveFileFolder = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "WaveFiles"); // Subfolder for wavefile data
 
         /// <summary>
         /// New=True and Compress=True are passed to SQLite along with the path; the file named here
         /// must match the one the constructor picks for the same device type.
         /// </summary>
-        string _DeviceConnectionString_sdt270_mk1 = "Data Source=" + BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "predmain.db" + ";Version=3;New=True;Compress=True;";
-        string _DeviceConnectionString_sdt270_mk2 = "Data Source=" + BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "predmain_sdt270_mk2" + ".db" + ";Version=3;New=True;Compress=True;";
+        string _DeviceConnectionString_sdt270_mk1 = "Data Source=" + Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "predmain.db") + ";Version=3;New=True;Compress=True;";
+        string _DeviceConnectionString_sdt270_mk2 = "Data Source=" + Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "predmain_sdt270_mk2.db") + ";Version=3;New=True;Compress=True;";
 
         //: IP address of the device.
         private string _DeviceIPAddress = "192.168.200.1";
@@ -52,21 +50,21 @@ namespace UltraWave_Suite.Device
                 // For any other device type, the data file and connection string stay unset.
                 if (BLShared.DeviceTypeConnected == BLShared.DeviceType.SDT270_mk1)
                 {
-                    _DataFile = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "predmain.db";
+                    _DataFile = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "predmain.db");
                 }
                 else if (BLShared.DeviceTypeConnected == BLShared.DeviceType.SDT270_mk2)
                 {
-                    _DataFile = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "predmain_sdt270_mk2" + ".db";
-                    _LogLubeFile = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "lube_log.txt";
+                    _DataFile = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "predmain_sdt270_mk2.db");
+                    _LogLubeFile = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "lube_log.txt");
                 }
                 // The lube test paths are set only in this mode, and this mode builds no data
                 // access object, so members that use it would fail afterwards.
                 if (CurrentMode == Modes.ExportLubeTestFile)
                 {
-                    _LubeTestFile = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "test_lube.txt";
-                    _EmptyLubeTestFile = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "empty_test_lube.txt";
-                    _LubeFirmware = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "sdt270app";
-                    _LogLubeFile = BLShared.GetAllUsersPublicFolder() + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data" + "\\" + "lube_log.txt";
+                    _LubeTestFile = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "test_lube.txt");
+                    _EmptyLubeTestFile = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "empty_test_lube.txt");
+                    _LubeFirmware = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "sdt270app");
+                    _LogLubeFile = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Data", "lube_log.txt");
                     _LubeFirmware_mdk = @"A:\sdt270\buildroot-sdt270mk2\output\target\sbin\sdt270app";
                 }
                 //: Obtain connection string based on device type.

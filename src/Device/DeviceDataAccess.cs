@@ -10,13 +10,13 @@ using System.Reflection;
 
 using System.Transactions;
 
-using starksoft.Windows.Web.Sql;
-using starksoft.Windows.Web.Mime;
+
+
 using UltraWave_Suite.Measurement;
 
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Persistency.Model;
-using UltraWave_Suite.Persistency.Coder;
+
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Alarm;
@@ -26,7 +26,7 @@ using UltraWave_Suite.Operator;
 using UltraWave_Suite.User;
 using UltraWave_Suite.SurveyList;
 using UltraWave_Suite.SystemConfig;
-using System.Data.SqlClient;
+
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
 
@@ -111,11 +111,9 @@ namespace UltraWave_Suite.Device
         ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Device.DeviceStrings", Assembly.GetExecutingAssembly());
         public string m_progressString = string.Empty;
         public string m_subprogressString = string.Empty;
-        string m_MyDocFolder = BLShared.GetAllUsersPublicFolder();
         List<string> _CategoryIDs;
         Operator.Operator _DefaultOperator;
         IDatabase _Database;
-        static string _CompanyLabel = "GARRALIA";
 
         #endregion
         #region properties
@@ -126,13 +124,13 @@ namespace UltraWave_Suite.Device
         /// </summary>
         string _OperationStatistics = string.Empty;
         /// <summary>
-        /// Each read appends the counters to _OperationStatistics again, so it should be read once
-        /// per operation.
+        /// The operation's message followed by its counters.
         /// </summary>
         public string Statistics
         {
             get
             {
+                string _OperationStatistics = this._OperationStatistics;
                 _OperationStatistics += "\n Alarms - " + _Counter.NewAlarms.ToString();
                 _OperationStatistics += "\n Events - " + _Counter.NewEvents.ToString();
                 _OperationStatistics += "\n Operators - " + _Counter.NewOperators.ToString();
@@ -734,15 +732,15 @@ namespace UltraWave_Suite.Device
                 opbo = new OperatorBusinessLogic();
                 operators = opbo.RetrieveAttachedOperators(Convert.ToInt32(BLShared.CurrentDatabaseID), true);
                 // A tree with no attached operators still gets one operator on the device: the
-                // default operator, loaded once and cached.
+                // default operator, loaded once and added on every upload.
                 if (operators.Count == 0) {
                     Log.Instance.LogMsg(string.Format("No operator(s) attached with current tree-structure. id - {0}", BLShared.CurrentDatabaseID), 
 Log.Level.Warning);
                     if (_DefaultOperator == null){
                         Log.Instance.LogMsg(_ResManager.GetString("String13", BLShared.CurrentUICulture), Log.Level.Verbose);
-                        _DefaultOperator = opbo.RetrieveDefaultOperator();
-                        operators.Add(_DefaultOperator);
-                        Log.Instance.LogMsg("default operator is added to the operator list.", Log.Level.Warning);}}
+                        _DefaultOperator = opbo.RetrieveDefaultOperator();}
+                    operators.Add(_DefaultOperator);
+                    Log.Instance.LogMsg("default operator is added to the operator list.", Log.Level.Warning);}
 
                 p_progressString = _ResManager.GetString("String14", BLShared.CurrentUICulture);
                 p_progressValue += 10;
@@ -895,6 +893,7 @@ Log.Level.Warning);
         public bool ImportData()
         {
             IDbTransaction TransDevice = null;
+            IDatabase pcDatabase = null;
             Hashtable NodesMapping = new Hashtable();
             Hashtable OperatorMapping = new Hashtable();
             Hashtable GreaseMapping = new Hashtable();
@@ -1092,8 +1091,9 @@ Log.Level.Warning);
                 // Every PC write from here to the commit shares this transaction. The catch block
                 // rolls it back and clears the persistence cache so that objects cached during the
                 // merge are not reused.
-                DAShared.GetDatabase().BeginTransaction();
-                TransDevice = DAShared.GetDatabase().CurrentTransaction;
+                pcDatabase = DAShared.GetDatabase();
+                pcDatabase.BeginTransaction();
+                TransDevice = pcDatabase.CurrentTransaction;
                 Log.Instance.LogMsg("initilize transaction block with PC database.", Log.Level.Verbose);
 
                 #region Transfer Data
@@ -1130,7 +1130,7 @@ Log.Level.Warning);
                 RestoreMeasurements(measures, NodesMapping, OperatorMapping, GreaseMapping, GreaseGunMapping, blnOverWrite, ref _iMeasureCount);
                 _Counter.NewMeasurements = _iMeasureCount;
 
-                DAShared.GetDatabase().CommitTransaction();
+                pcDatabase.CommitTransaction();
                 Log.Instance.LogMsg("transaction block comitted with PC database.", Log.Level.Verbose);
 
                 p_progressString = _ResManager.GetString("String33", BLShared.CurrentUICulture);
@@ -1143,9 +1143,8 @@ Log.Level.Warning);
                 #endregion
             }
             catch (Exception exegeneral){
-                // Rolls back on the PC database. This runs for failures that happen before
-                // BeginTransaction as well.
-                DAShared.GetDatabase().RollBackTransaction();
+                // Rolls back the PC transaction, when it was begun.
+                if (pcDatabase != null) { pcDatabase.RollBackTransaction(); }
                 PersistenceFacade.GetInstance.ClearCache();
                 Log.Instance.LogMsg("transaction block rollbacked with PC database.", Log.Level.Verbose);
                 Log.Instance.LogMsg("GARRALIA270 download failed.", Log.Level.Verbose);
@@ -1382,7 +1381,7 @@ Log.Level.Warning);
                     #region Save the wave file
                     // The stored name is WaveFileID followed by WaveFileName. Example: id 7 and
                     // "a.wav" give "7a.wav". The same string goes into wave_name.
-                    string strFile = _WaveFileFolder + "\\"+ WaveFiles[iCount].WaveFileID.ToString() + WaveFiles[iCount].WaveFileName;
+                    string strFile = Path.Combine(_WaveFileFolder, WaveFiles[iCount].WaveFileID.ToString() + WaveFiles[iCount].WaveFileName);
                     byte[] bt = new byte[Convert.ToInt32(WaveFiles[iCount].WaveFileStream.Length)];
                     // Rewinds the stream, because it may have been read already.
                     WaveFiles[iCount].WaveFileStream.Position = 0;
@@ -1743,7 +1742,7 @@ Log.Level.Warning);
 
             // Every download goes to the same transfer.wav. Each call overwrites the previous
             // file.
-            string destination = m_MyDocFolder + "\\Documents\\" + _CompanyLabel + "\\UAS\\Data\\WaveFiles\\transfer.wav";
+            string destination = Path.Combine(_WaveFileFolder, "transfer.wav");
             
             try
             {
