@@ -5,7 +5,8 @@ using System.IO;
 using System.Linq;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Device.Synchronisation;
-using UltraWave_Suite.Node;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Operator;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Persistency.Model;
 using Xunit;
@@ -31,23 +32,29 @@ namespace UltraWave_Suite.Tests
         }
 
         [Fact]
-        public void SQLiteDatabaseRegisteredInPlaceOfThePCDatabase()
+        public void OperatorsCopiedIntoTheHandheldFileUnderTheirIds()
         {
+            Operator.Operator pcDefault = new OperatorBusinessLogic().RetrieveDefaultOperator();
+            Assert.Empty(new OperatorBusinessLogic().RetrieveAttachedOperators(BLShared.CurrentDatabaseID.Value, true));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
             IDatabase device = DatabaseFactory.GetDatabase("SQLite", "Data Source=" + file + ";Version=3;New=True;Compress=True;");
-            IDbCommand create = device.GetCommand();
             device.BeginTransaction();
-            create = device.GetCommand();
-            create.CommandText = "CREATE TABLE tbl_mast_categorydetail (det_id INTEGER PRIMARY KEY AUTOINCREMENT, node_id integer, soft_id varchar(6)); "
-                + "insert into tbl_mast_categorydetail (node_id, soft_id) values (424242, '0x0901');";
+            IDbCommand create = device.GetCommand();
+            create.CommandText = "CREATE TABLE tbl_mast_operators(op_id INTEGER PRIMARY KEY AUTOINCREMENT, op_name varchar(30));";
             create.ExecuteNonQuery();
             device.CommitTransaction();
             try
             {
                 DAShared.RegisterDatabase(device, true);
-                Assert.Equal("0x0901", new NodeDataAccess().RetrieveCategorySoftID(424242));
+                pcDefault.OperatorID += 40;
+                Assert.True(new OperatorBusinessLogic().SaveOperatorOnly(pcDefault, true));
+                Operator.Operator added = new Operator.Operator { OperatorName = "John" };
+                Assert.True(new OperatorBusinessLogic().SaveOperatorOnly(added, false));
+                Assert.Equal(pcDefault.OperatorID + 1, added.OperatorID);
+                Assert.Equal(pcDefault.OperatorID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID);
+                Assert.Equal("John", new OperatorBusinessLogic().RetrieveOperator(added.OperatorID.Value, false).OperatorName);
                 DAShared.RegisterOriginalDatabase();
-                Assert.Null(new NodeDataAccess().RetrieveCategorySoftID(424242));
+                Assert.Null(new OperatorBusinessLogic().RetrieveOperator(added.OperatorID.Value, false));
             }
             finally
             {
