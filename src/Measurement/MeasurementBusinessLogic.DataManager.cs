@@ -11,12 +11,6 @@ namespace UltraWave_Suite.Measurement
     {
         private readonly MeasurementNode _Category;
 
-        public MeasurementBusinessLogic(MeasurementNode Category)
-        {
-            _Category = Category;
-            _CategoryID = Category.NodeID;
-        }
-
         /// <summary>
         /// Saves a reading of the point's sensor. With ConvertUnit the value is in the unit of the
         /// default settings and is stored in the database's unit.

@@ -17,6 +17,7 @@ namespace UltraWave_Suite.Measurement
 
         public MeasurementBusinessLogic(MeasurementNode Category)
         {
+            _Category = Category;
             _CategoryID = Category.NodeID;
             _SensorGroup = Category.CategoryDetail.CategorySensor.SensorGroupType;
         }
