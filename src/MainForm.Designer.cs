@@ -187,6 +187,7 @@ namespace UltraWave_Suite
             this.ugMeasurementList.Size = new System.Drawing.Size(696, 520);
             this.ugMeasurementList.TabIndex = 1;
             this.ugMeasurementList.ContextMenuStrip = this.cmsMeasurementList;
+            this.ugMeasurementList.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.ugMeasurementList_InitializeRow);
             //
             // cmsMeasurementList
             //
@@ -240,6 +241,7 @@ namespace UltraWave_Suite
             this.txtDavFilter.Name = "txtDavFilter";
             this.txtDavFilter.Size = new System.Drawing.Size(300, 21);
             this.txtDavFilter.TabIndex = 1;
+            this.txtDavFilter.TextChanged += new System.EventHandler(this.txtDavFilter_TextChanged);
             //
             // ueBottomPaneGroup
             //

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Measurement;
+using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Views.TreeView;
 
@@ -83,13 +84,14 @@ namespace UltraWave_Suite
         }
 
         /// <summary>
-        /// The readings of the point, in the band of their kind ("ExtMeasureViewList" for
-        /// dynamic ultrasound readings, "AcceleroDynamicMeasureViewList" for dynamic accelerometer
-        /// readings), values in the units of the default settings.
+        /// The readings of the point that the measurement parameters let through, in the band of
+        /// their kind ("ExtMeasureViewList" for dynamic ultrasound readings,
+        /// "AcceleroDynamicMeasureViewList" for dynamic accelerometer readings), values in the
+        /// units of the default settings.
         /// </summary>
         private DataTable MeasurementTable(CategoryView Category)
         {
-            List<MeasurementBase> measurements = new MeasurementBusinessLogic(Category.NodeID).RetrieveMeasurements(true, false, false, false);
+            List<MeasurementBase> measurements = new MesParaBusinessLogic().ApplyMeasurementLimit(new MeasurementBusinessLogic(Category.NodeID).RetrieveMeasurements(true, false, false, false));
             DataTable table = new DataTable(Category.CategorySensor.IsExtended
                 ? (Category.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Extended ? "AcceleroDynamicMeasureViewList" : "ExtMeasureViewList")
                 : "MeasureViewList");

@@ -26,9 +26,7 @@ namespace UltraWave_Suite
         {
             try
             {
-                // Every action depends on an active tree node, so nothing runs without one. This
-                // also keeps the later Convert.ToInt32 calls on ActiveNode.Key from getting a null
-                // node.
+                // Every action depends on an active tree node, so nothing runs without one.
                 if (utMainTree.ActiveNode == null)
                     return;
 
@@ -147,15 +145,14 @@ namespace UltraWave_Suite
                             {
                                 string capExtNotAllAlrmCpHeader = _ResManager.GetString("String1", BLShared.CurrentUICulture);
                                 string msgExtNotAllAlrmCpMessage = _ResManager.GetString("String2", BLShared.CurrentUICulture);
-                                // Here the first argument, shown as the message text, is read from
-                                // resource "String1", and the second, shown as the caption, from
-                                // "String2".
-                                MessageBox.Show(capExtNotAllAlrmCpHeader, msgExtNotAllAlrmCpMessage, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                // The message text is read from resource "String2" and the caption
+                                // from "String1".
+                                MessageBox.Show(msgExtNotAllAlrmCpMessage, capExtNotAllAlrmCpHeader, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 break;
                             }
 
                             //-// Get current database key
-                            var iDataBaseKey = Convert.ToInt32(utMainTree.ActiveNode.Key);
+                            var iDataBaseKey = Convert.ToInt32(BLShared.CurrentDatabaseID);
 
                             frmAlarm oForm = new frmAlarm(lstCategoryIDs.ToArray(), AlarmBusinessLogic.AlarmUIModes.AttachAlarm);
                             oForm.ShowDialog();
@@ -212,12 +209,12 @@ namespace UltraWave_Suite
                             {
                                 string capExtNotAllAlrmCpHeader = _ResManager.GetString("String1", BLShared.CurrentUICulture);
                                 string msgExtNotAllAlrmCpMessage = _ResManager.GetString("String2", BLShared.CurrentUICulture);
-                                MessageBox.Show(capExtNotAllAlrmCpHeader, msgExtNotAllAlrmCpMessage, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(msgExtNotAllAlrmCpMessage, capExtNotAllAlrmCpHeader, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 break;
                             }
 
                             //-// Get current database key
-                            var iDataBaseKey = Convert.ToInt32(utMainTree.ActiveNode.Key);
+                            var iDataBaseKey = Convert.ToInt32(BLShared.CurrentDatabaseID);
 
                             frmAlarm oForm = new frmAlarm(lstCategoryIDs.ToArray(), AlarmBusinessLogic.AlarmUIModes.AttachWithNew);
                             oForm.ShowDialog();
@@ -272,7 +269,7 @@ namespace UltraWave_Suite
                                 break;
 
                             //-// Get current database key
-                            var iDataBaseKey = Convert.ToInt32(utMainTree.ActiveNode.Key);
+                            var iDataBaseKey = Convert.ToInt32(BLShared.CurrentDatabaseID);
 
                             AlarmBusinessLogic oAlarmBL = new AlarmBusinessLogic();
 
