@@ -7,6 +7,8 @@ using UltraWave_Suite.Database;
 using UltraWave_Suite.Device.Synchronisation;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Operator;
+using UltraWave_Suite.Sensor;
+using System.Collections.Generic;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Persistency.Model;
 using Xunit;
@@ -32,15 +34,20 @@ namespace UltraWave_Suite.Tests
         }
 
         [Fact]
-        public void OperatorsCopiedIntoTheHandheldFileUnderTheirIds()
+        public void OperatorsAndSensorsCopiedIntoTheHandheldFileUnderTheirIds()
         {
+            // Read on the PC database, before the handheld's file is registered, as the upload does.
             Operator.Operator pcDefault = new OperatorBusinessLogic().RetrieveDefaultOperator();
+            List<SensorGroup> groups = new SensorBusinessLogic().RetrieveAllSensorGroupsWithSensors();
+            Sensor.Sensor temperature = new SensorBusinessLogic().RetrieveSensor("0x0901");
             Assert.Empty(new OperatorBusinessLogic().RetrieveAttachedOperators(BLShared.CurrentDatabaseID.Value, true));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
             IDatabase device = DatabaseFactory.GetDatabase("SQLite", "Data Source=" + file + ";Version=3;New=True;Compress=True;");
             device.BeginTransaction();
             IDbCommand create = device.GetCommand();
-            create.CommandText = "CREATE TABLE tbl_mast_operators(op_id INTEGER PRIMARY KEY AUTOINCREMENT, op_name varchar(30));";
+            create.CommandText = "CREATE TABLE tbl_mast_operators(op_id INTEGER PRIMARY KEY AUTOINCREMENT, op_name varchar(30));"
+                + "CREATE TABLE tbl_mast_sensortypes(st_id integer PRIMARY KEY AUTOINCREMENT, st_name varchar(50) NOT NULL, st_unit varchar(10) NOT NULL, st_key smallint NOT NULL);"
+                + "CREATE TABLE tbl_mast_sensors (sen_id integer PRIMARY KEY AUTOINCREMENT, st_id integer NOT NULL, sen_name varchar(100) NOT NULL, soft_id varchar(6) NOT NULL, hard_id varchar(15) NOT NULL);";
             create.ExecuteNonQuery();
             device.CommitTransaction();
             try
@@ -53,6 +60,18 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(pcDefault.OperatorID + 1, added.OperatorID);
                 Assert.Equal(pcDefault.OperatorID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID);
                 Assert.Equal("John", new OperatorBusinessLogic().RetrieveOperator(added.OperatorID.Value, false).OperatorName);
+
+                SensorBusinessLogic sensors = new SensorBusinessLogic();
+                int counted = 0;
+                sensors.SensorCounterDelegate += c => counted = c;
+                Assert.True(sensors.SaveSensorsWithGroups(groups, true));
+                Assert.Equal(groups.Sum(g => g.Sensors.Count), counted);
+                IDbCommand read = device.GetCommand();
+                read.Connection.Open();
+                read.CommandText = "select count(*) || ':' || (select s.sen_id || '/' || t.st_key from tbl_mast_sensors s join tbl_mast_sensortypes t on t.st_id=s.st_id where s.soft_id='0x0901') from tbl_mast_sensors;";
+                Assert.Equal(counted + ":" + temperature.SensorID + "/" + (int)SensorBusinessLogic.SensorGroups.Tempreture, read.ExecuteScalar());
+                read.Connection.Close();
+
                 DAShared.RegisterOriginalDatabase();
                 Assert.Null(new OperatorBusinessLogic().RetrieveOperator(added.OperatorID.Value, false));
             }
