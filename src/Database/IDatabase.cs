@@ -11,10 +11,11 @@ namespace UltraWave_Suite.Database
         DAShared.DbTypes DbType { get; }
 
         /// <summary>
-        /// True while a transaction is open on this database; the data access classes then run
-        /// their commands on it and leave the connection open.
+        /// True while a transaction is open on this database, or while set by a caller whose
+        /// writes run in a TransactionScope; the data access classes then leave the connection
+        /// open.
         /// </summary>
-        bool TransactionScopeEnabled { get; }
+        bool TransactionScopeEnabled { get; set; }
 
         IDbTransaction CurrentTransaction { get; }
 

@@ -28,9 +28,12 @@ namespace UltraWave_Suite.Database
             get { return DAShared.DbTypes.SQLite; }
         }
 
+        private bool _ScopeEnabled;
+
         public bool TransactionScopeEnabled
         {
-            get { return _Transaction != null; }
+            get { return _Transaction != null || _ScopeEnabled; }
+            set { _ScopeEnabled = value; }
         }
 
         public IDbTransaction CurrentTransaction
@@ -76,7 +79,7 @@ namespace UltraWave_Suite.Database
 
         public void CloseConnection()
         {
-            if (_Transaction == null && _Connection.State != ConnectionState.Closed)
+            if (_Transaction == null && !_ScopeEnabled && _Connection.State != ConnectionState.Closed)
                 _Connection.Close();
         }
 
