@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using System.Text;
 using System.Resources;
 using System.Reflection;
 using UltraWave_Suite.DomainGraphs;
-using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.FFT

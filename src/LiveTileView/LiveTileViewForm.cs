@@ -1,6 +1,5 @@
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.LayoutConfig;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel;
 using UltraWave_Suite.CustomUIControls.LubeStatusTrendPanel;
@@ -20,7 +18,6 @@ using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
 using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Properties;
 using UltraWave_Suite.ReadingsMatrix.Model;
 
 namespace UltraWave_Suite.LiveTileView

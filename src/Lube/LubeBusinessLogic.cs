@@ -1,7 +1,4 @@
 using System;
-using System.Text;
-using System.Data;
-using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 using System.Resources;
@@ -9,7 +6,6 @@ using System.Resources;
 using UltraWave_Suite.SystemImage;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Properties;
-using Npgsql;
 
 namespace UltraWave_Suite.Lube {
     public class LubeAlarmcolor {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Resources;
-using System.Windows.Forms;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.ReadingsMatrix.Model;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Measurement;
 
 
 

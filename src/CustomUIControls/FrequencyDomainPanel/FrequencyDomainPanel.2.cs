@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials.Enums;
-using System.Threading;
 using System.IO;
-using System.Management;
-using System.Resources;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Measurement;

@@ -3,17 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using System.Text;
 using System.Drawing;
-using System.Drawing.Printing;
 using Gigasoft.ProEssentials;
-using Gigasoft.ProEssentials.Enums;
 using UltraWave_Suite.Base_Classes;
 
 using Infragistics.Win.UltraWinEditors;
-using Microsoft.Win32;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win;
 using Infragistics.Win.Misc;
 using System.Threading;
 using UltraWave_Suite.LiveTileView;

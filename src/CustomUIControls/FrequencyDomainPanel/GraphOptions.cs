@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 

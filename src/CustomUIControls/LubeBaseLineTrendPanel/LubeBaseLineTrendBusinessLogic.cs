@@ -6,11 +6,9 @@ namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel
     using System.Resources;
     using System.Reflection;
 
-    using UltraWave_Suite.Event;
     using UltraWave_Suite.Node;
     using UltraWave_Suite.SystemConfig;
     using UltraWave_Suite.Measurement;
-    using UltraWave_Suite.MeasurementParameter;
     using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
     using UltraWave_Suite.Alarm;
     using UltraWave_Suite.Sensor;

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.Windows.Forms;
 
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Node;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Event;
-using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Lube;
 
 namespace UltraWave_Suite.CustomUIControls.LubeBaseLineTrendPanel

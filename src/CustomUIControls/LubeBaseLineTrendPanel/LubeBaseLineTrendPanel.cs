@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
-using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
 using UltraWave_Suite.Node;
 

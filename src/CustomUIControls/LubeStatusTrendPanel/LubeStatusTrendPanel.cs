@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
-using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Lube;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;

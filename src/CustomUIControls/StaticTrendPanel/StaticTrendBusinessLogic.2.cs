@@ -1,24 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
-using System.Windows.Forms;
 using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
-using System.Resources;
-using System.Net.NetworkInformation;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
-using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.User;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.CustomUIControls;
 
 
 
-using NAudio.Wave;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 {

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Data;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Node;
-using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Base_Classes;
-using System.Resources;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 {

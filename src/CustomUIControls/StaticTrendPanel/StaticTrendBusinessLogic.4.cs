@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Data;
 using System.Drawing;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
-using System.Resources;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Alarm;
 

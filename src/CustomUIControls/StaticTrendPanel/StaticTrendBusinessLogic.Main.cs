@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Resources;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Node;

@@ -1,6 +1,5 @@
 using System;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Node;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
 
 namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel

@@ -2,30 +2,11 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
 using System.IO;
-using System.Security;
-using Microsoft.Win32;
-using System.Resources;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.Reflection;
-using System.Security.Permissions;
-using System.Security.Principal;
-using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using System.Xml.Serialization;
-using System.Security.Cryptography;
-using System.Data;
-using System.Linq.Expressions;
-using UltraWave_Suite.Base_Classes;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using System.Xml.Linq;
-using System.Management;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

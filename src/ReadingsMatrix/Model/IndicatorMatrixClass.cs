@@ -1,9 +1,6 @@
-using System.Text;
 
 using System.Resources;
-using System.Windows.Forms;
 
-using UltraWave_Suite.ReadingsMatrix;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Alarm;
 
