@@ -46,6 +46,7 @@ namespace UltraWave_Suite
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiUpdateFirmware = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -92,6 +93,7 @@ namespace UltraWave_Suite
             this.tsmiTools.Size = new System.Drawing.Size(46, 20);
             this.tsmiTools.Text = "Tools";
             this.tsmiTools.DropDownItems.Add(this.tsmiImportDMData);
+            this.tsmiTools.DropDownItems.Add(this.tsmiUpdateFirmware);
             //
             // tsmiImportDMData
             //
@@ -99,6 +101,13 @@ namespace UltraWave_Suite
             this.tsmiImportDMData.Size = new System.Drawing.Size(220, 22);
             this.tsmiImportDMData.Text = "Import data-manager file...";
             this.tsmiImportDMData.Click += new System.EventHandler(this.tsmiImportDMData_Click);
+            //
+            // tsmiUpdateFirmware
+            //
+            this.tsmiUpdateFirmware.Name = "tsmiUpdateFirmware";
+            this.tsmiUpdateFirmware.Size = new System.Drawing.Size(220, 22);
+            this.tsmiUpdateFirmware.Text = "Update handheld firmware...";
+            this.tsmiUpdateFirmware.Click += new System.EventHandler(this.tsmiUpdateFirmware_Click);
             //
             // splitMain
             //
@@ -315,6 +324,7 @@ namespace UltraWave_Suite
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
         private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
+        private System.Windows.Forms.ToolStripMenuItem tsmiUpdateFirmware;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

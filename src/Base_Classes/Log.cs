@@ -7,7 +7,7 @@ namespace UltraWave_Suite
     /// The program's log file, UAS.log under the public folder; each line has a time, a level and
     /// the message.
     /// </summary>
-    public class Log
+    public partial class Log
     {
         public enum Level
         {

@@ -86,11 +86,11 @@ namespace UltraWave_Suite.Device.Synchronisation
         }
 
         /// <summary>
-        /// Starts the named program on the handheld.
+        /// Stops the named program on the handheld before its file is replaced.
         /// </summary>
         public void AddProcessScp(string ProcessName)
         {
-            AddCommandScp(ProcessName, true);
+            AddCommandScp("killall " + ProcessName, false);
         }
 
         /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
+using System.Configuration;
 using System.Linq;
-using System.Management;
-using System.Text;
 using System.Windows.Forms;
 
 using UltraWave_Suite.Base_Classes;
@@ -24,13 +22,13 @@ namespace UltraWave_Suite.Device.Update
         private WebConnection web;
         private FtpConnection ftp;
         private string m_MyDocFolder = BLShared.GetAllUsersPublicFolder();
-        private string _UpdateFolder = BLShared.GetAllUsersPublicFolder() + @"\Documents\" + _CompanyLabel + @"\UAS\Update\";
+        private string _UpdateFolder = Path.Combine(BLShared.GetAllUsersPublicFolder(), "Documents", _CompanyLabel, "UAS", "Update") + Path.DirectorySeparatorChar;
         private int m_mode;
         private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Device.DeviceStrings", System.Reflection.Assembly.GetExecutingAssembly());
         private bool m_ShowMessageBoxes = true;
         private string m_updateImageLocalPath = string.Empty;
 
-        private static string _CompanyLabel = "Corvala";
+        private static string _CompanyLabel = "GARRALIA"; // the folder XMLDeviceInfo reads device.xml from
 
         private delegate void SetupProgressBarCallback(int min, int max, int value);
         private delegate void UpdateProgressBarCallback(int value);
@@ -56,7 +54,7 @@ namespace UltraWave_Suite.Device.Update
                 if (device.LoadSDT270IP(ref ip))
                     this.txtIPAddress.Text = ip;
                 else
-                    this.txtIPAddress.Text = "192.168.200.1";
+                    this.txtIPAddress.Text = ConfigurationManager.AppSettings["handheldAddress"];
             }
             catch (Exception ex)
             {
@@ -148,7 +146,7 @@ namespace UltraWave_Suite.Device.Update
 
                 if (btn_USB.Checked)
                 {
-                    txtIPAddress.Text = "192.168.200.1";
+                    txtIPAddress.Text = ConfigurationManager.AppSettings["handheldAddress"];
                 }
                 else
                 {
@@ -181,7 +179,7 @@ namespace UltraWave_Suite.Device.Update
                         Log.Instance.LogMsg("No correct IP address: " + ex.Message, Log.Level.Error);
                         return;
                     }
-                    catch (FormatException ex)
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                     {
                         string msg = _ResManager.GetString("z_msgBadIPFormat", BLShared.CurrentUICulture).Replace("\\n", "\n");
                         string cap = _ResManager.GetString("z_capBadIPFormat", BLShared.CurrentUICulture).Replace("\\n", "\n");
@@ -198,7 +196,7 @@ namespace UltraWave_Suite.Device.Update
                 try
                 {
                     TransferForm transferFrm = new TransferForm(this.txtIPAddress.Text, true, new FSM.DotNetSSH.FileTransferEvent(sshCp_OnTransferStart), new FSM.DotNetSSH.FileTransferEvent(sshCp_OnTransferProgress), new FSM.DotNetSSH.FileTransferEvent(sshCp_OnTransferEnd));
-                    transferFrm.AddDownloadScpFile(m_MyDocFolder + @"\Documents\" + _CompanyLabel + @"\UAS\device.xml", "/var/lock/sdt270appInfo.xml");
+                    transferFrm.AddDownloadScpFile(Path.Combine(m_MyDocFolder, "Documents", _CompanyLabel, "UAS", "device.xml"), "/var/lock/sdt270appInfo.xml");
                     transferFrm.ShowDialog();
 
                     if (!transferFrm.p_result)
@@ -521,7 +519,7 @@ namespace UltraWave_Suite.Device.Update
                         if (!Directory.Exists(this.m_updateImageLocalPath))
                             Directory.CreateDirectory(this.m_updateImageLocalPath);
 
-                        FtpConnection ftpClient = new FtpConnection(UpdateProgressBar, SetupProgressBar);
+                        FtpConnection ftpClient = ftp = new FtpConnection(UpdateProgressBar, SetupProgressBar); // the field, so that Cancel aborts it
                         ftpClient.SetupFTPParameters(updateImage.ftpHost, updateImage.ftpUserName, updateImage.ftpPassword);
 
                         for (int i = 0; i <= retryTimes; i++)
@@ -536,7 +534,7 @@ namespace UltraWave_Suite.Device.Update
                             else
                             {
                                 UpdateStatus(string.Format("Downloading " + updateImage.imageDescription + " (retry {0}).", i));
-                                ftpClient = new FtpConnection(UpdateProgressBar, SetupProgressBar);
+                                ftpClient = ftp = new FtpConnection(UpdateProgressBar, SetupProgressBar);
                                 ftpClient.SetupFTPParameters(updateImage.ftpHost, updateImage.ftpUserName, updateImage.ftpPassword);
                             }
 
@@ -550,13 +548,14 @@ namespace UltraWave_Suite.Device.Update
                             }
                             else
                             {
-                                if (i == retryTimes) // last attempt, give up
+                                if (i == retryTimes || ftpClient.p_Aborted) // last attempt or cancelled, give up
                                 {
                                     string msg = _ResManager.GetString("z_msgDeviceUpdateError", System.Globalization.CultureInfo.CurrentUICulture).Replace("\\n", "\n").Trim()
                                         + " " + "Could not download the " + updateImage.imageDescription + " from the FTP server, aborting update process.";
                                     MessageBox.Show(msg);
                                     Log.Instance.LogMsg(msg, Log.Level.Error);
                                     success = false;
+                                    break;
                                 }
                             }
                         }
