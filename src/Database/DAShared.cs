@@ -53,6 +53,14 @@ namespace UltraWave_Suite.Database
             _CurrentDatabase = _OriginalDatabase;
         }
 
+        /// <summary>
+        /// The database RegisterOriginalDatabase goes back to (the PC database).
+        /// </summary>
+        public static IDatabase GetOriginalDatabase()
+        {
+            return _OriginalDatabase;
+        }
+
         public static IDatabase GetDatabase()
         {
             return _CurrentDatabase;

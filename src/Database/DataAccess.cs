@@ -120,6 +120,9 @@ namespace UltraWave_Suite.Database
             try
             {
                 DataTable table = new DataTable();
+                // The rows of a query keep no constraints: the handheld's SQLite file reports its
+                // columns' NOT NULL also for the empty side of an outer join.
+                new DataSet { EnforceConstraints = false }.Tables.Add(table);
                 using (IDataReader reader = cmd.ExecuteReader())
                 {
                     // Npgsql reads a bit(1) column as bool while naming BitArray as its type, which

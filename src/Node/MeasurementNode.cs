@@ -79,6 +79,21 @@ namespace UltraWave_Suite.Node
         public string NodeName { get; set; }
         public int? NodeOrder { get; set; }
 
+        /// <summary>
+        /// The operators attached to the database (the handheld's, at its download).
+        /// </summary>
+        public List<Operator.Operator> Operators { get; set; }
+
+        /// <summary>
+        /// The nodes below the root, parents before children (NodeBusinessLogic.RetrieveEntireDatabase).
+        /// </summary>
+        public List<Views.TreeView.NodeView> Nodes { get; set; }
+
+        /// <summary>
+        /// The measurement points among Nodes, with their settings.
+        /// </summary>
+        public List<MeasurementNode> Categories { get; set; }
+
         public override string ToString()
         {
             return NodeName;
