@@ -49,6 +49,8 @@ namespace UltraWave_Suite
             this.tsmiDefaultSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiNewCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiEditCategory = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiUpdateFirmware = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -98,6 +100,22 @@ namespace UltraWave_Suite
             this.tsmiDefaultSettings.Name = "tsmiDefaultSettings";
             this.tsmiDefaultSettings.Text = "Default settings";
             this.tsmiDefaultSettings.Click += new System.EventHandler(this.tsmiDefaultSettings_Click);
+            this.tsmiTools.DropDownItems.Add(this.tsmiImportDMData);
+            this.tsmiTools.DropDownItems.Add(this.tsmiUpdateFirmware);
+            //
+            // tsmiImportDMData
+            //
+            this.tsmiImportDMData.Name = "tsmiImportDMData";
+            this.tsmiImportDMData.Size = new System.Drawing.Size(220, 22);
+            this.tsmiImportDMData.Text = "Import data-manager file...";
+            this.tsmiImportDMData.Click += new System.EventHandler(this.tsmiImportDMData_Click);
+            //
+            // tsmiUpdateFirmware
+            //
+            this.tsmiUpdateFirmware.Name = "tsmiUpdateFirmware";
+            this.tsmiUpdateFirmware.Size = new System.Drawing.Size(220, 22);
+            this.tsmiUpdateFirmware.Text = "Update handheld firmware...";
+            this.tsmiUpdateFirmware.Click += new System.EventHandler(this.tsmiUpdateFirmware_Click);
             //
             // splitMain
             //
@@ -201,6 +219,7 @@ namespace UltraWave_Suite
             this.ugMeasurementList.Size = new System.Drawing.Size(696, 520);
             this.ugMeasurementList.TabIndex = 1;
             this.ugMeasurementList.ContextMenuStrip = this.cmsMeasurementList;
+            this.ugMeasurementList.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.ugMeasurementList_InitializeRow);
             //
             // cmsMeasurementList
             //
@@ -254,6 +273,7 @@ namespace UltraWave_Suite
             this.txtDavFilter.Name = "txtDavFilter";
             this.txtDavFilter.Size = new System.Drawing.Size(300, 21);
             this.txtDavFilter.TabIndex = 1;
+            this.txtDavFilter.TextChanged += new System.EventHandler(this.txtDavFilter_TextChanged);
             //
             // ueBottomPaneGroup
             //
@@ -332,6 +352,8 @@ namespace UltraWave_Suite
         private System.Windows.Forms.ToolStripMenuItem tsmiDefaultSettings;
         private System.Windows.Forms.ToolStripMenuItem tsmiNewCategory;
         private System.Windows.Forms.ToolStripMenuItem tsmiEditCategory;
+        private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
+        private System.Windows.Forms.ToolStripMenuItem tsmiUpdateFirmware;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace UltraWave_Suite.Database
 {
@@ -22,6 +23,13 @@ namespace UltraWave_Suite.Database
         /// closed afterwards unless a transaction holds it.
         /// </summary>
         protected bool ExecuteSQL(string SQL, params IDataParameter[] Parameters)
+        {
+            // The connection is shared: the graphs' worker threads wait for each other's commands.
+            lock (_Database)
+                return ExecuteSQLOnConnection(SQL, Parameters);
+        }
+
+        private bool ExecuteSQLOnConnection(string SQL, IDataParameter[] Parameters)
         {
             IDbCommand cmd = _Database.GetCommand();
             cmd.CommandText = SQL;
@@ -97,6 +105,12 @@ namespace UltraWave_Suite.Database
         /// </summary>
         protected DataTable ExecuteTable(string SQL, params IDataParameter[] Parameters)
         {
+            lock (_Database)
+                return ExecuteTableOnConnection(SQL, Parameters);
+        }
+
+        private DataTable ExecuteTableOnConnection(string SQL, IDataParameter[] Parameters)
+        {
             IDbCommand cmd = _Database.GetCommand();
             cmd.CommandText = SQL;
             cmd.Connection = _Database.GetConnection();
@@ -106,8 +120,28 @@ namespace UltraWave_Suite.Database
             try
             {
                 DataTable table = new DataTable();
+                // The rows of a query keep no constraints: the handheld's SQLite file reports its
+                // columns' NOT NULL also for the empty side of an outer join.
+                new DataSet { EnforceConstraints = false }.Tables.Add(table);
                 using (IDataReader reader = cmd.ExecuteReader())
-                    table.Load(reader);
+                {
+                    // Npgsql reads a bit(1) column as bool while naming BitArray as its type, which
+                    // Load refuses: such a column is filled as it is read.
+                    DataTable schema = reader.GetSchemaTable();
+                    if (schema == null || !schema.Rows.Cast<DataRow>().Any(r => r["DataType"] == (object)typeof(System.Collections.BitArray)))
+                        table.Load(reader);
+                    else
+                    {
+                        for (int i = 0; i < reader.FieldCount; i++)
+                            table.Columns.Add(reader.GetName(i), reader.GetFieldType(i) == typeof(System.Collections.BitArray) ? typeof(object) : reader.GetFieldType(i));
+                        object[] values = new object[reader.FieldCount];
+                        while (reader.Read())
+                        {
+                            reader.GetValues(values);
+                            table.Rows.Add(values);
+                        }
+                    }
+                }
                 return table;
             }
             finally

@@ -1,65 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials.Enums;
-using System.Threading;
 using System.IO;
-using System.Management;
-using System.Resources;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Measurement;
-using Ultraline_Axon4Net;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {
 	public partial class FrequencyDomainPanel : UserControl
 	{
-		#region Fields
-
-		// Public
-		public int chunkLength;
-		public int channel;
-		public int samplerate;
-		public double bitspersample;
-		public double length;
-		public double avgbytes;
-		public double secs;
-		public double pointsec;
-        
-		// Private
-		private int m_vertLinesCounter = 0;
-        private int m_highestPeakIndex = 0;
-        double m_maxY;
-		private SpecialFFTFunction m_SpecialFFTFunction;
-		private int m_measurementId;
-		private int m_numberOfSamples;
-		private double? m_amplification;
-        private bool m_isManual = false;
-        private MeasurementNode m_dynamicMeasurementNode;
-        private double[] fWindow;
-        private List<float> MyXData;
-        private List<float> MyYData;
-        private Stream fs;
-        private BinaryReader r;
-        private DateTime m_timeSpend;
-        private Gigasoft.ProEssentials.Pesgo pesgo1;
-		private System.Windows.Forms.RadioButton radbtn_OrderByFrequency;
-		
-	    private ResourceManager _ResManager;
-		PointF[] m_highestPeaksInAllSamplesArray ;
-		
-		double m_cpgCoef;
-		private string m_FrequencyUnitType;
-		private string m_FrequencyUnitValue;
-		private int m_FrequencyUnitCoef;
-
-        #endregion
-		
 		#region Functions
 		
 		private void CreateSimpleSGraph()
@@ -263,6 +216,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 					pointsec = pointsec*60; // If RPM selected.
                     m_FrequencyUnitCoef = 60;
 				}
+				else
+				{
+					m_FrequencyUnitCoef = 1;
+				}
 				
 				// The window must have one coefficient per sample, because each sample k is
 				// multiplied by fWindow[k] below. The window therefore has to be built before the
@@ -330,14 +287,14 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             		if(m_SpecialFFTFunction==SpecialFFTFunction.VibrationVelocity)
             		{
             			if(uVelocityType!=string.Empty && Convert.ToInt32(uVelocityType)==1)
-            				temp=UltraWave_Suite.Base_Classes.BLShared.InchesPerSec;
+            				temp=MeasurementBusinessLogic.VelocityUnitConvertFactor(Convert.ToInt32(uVelocityType));
             		}
             		else
             		{
             			if(uAccelerationType!=string.Empty && (SensorBusinessLogic.AccelerationUnits)Convert.ToInt32(uAccelerationType)==SensorBusinessLogic.AccelerationUnits.MillimeterPerSecSquared)
-            				temp=UltraWave_Suite.Base_Classes.BLShared.MillimeterPerSecSquared;
+            				temp=MeasurementBusinessLogic.AcceleratonUnitConvertFactor(Convert.ToInt32(uAccelerationType));
             			else if(uAccelerationType!=string.Empty && (SensorBusinessLogic.AccelerationUnits)Convert.ToInt32(uAccelerationType)==SensorBusinessLogic.AccelerationUnits.InchPerSecSquared)
-            				temp=UltraWave_Suite.Base_Classes.BLShared.InchPerSecSquared;
+            				temp=MeasurementBusinessLogic.AcceleratonUnitConvertFactor(Convert.ToInt32(uAccelerationType));
             		}
             	}
 
@@ -415,9 +372,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 					}
 					else if (counter == (x.Length - 1) && x.Length > 1)  // Last Point
 					{
-						// Ultrasonic peaks above 2300 are ignored. Note that the last-point check
-						// compares tmp before the RPM factor is applied, while the in-between
-						// check scales the limit by m_FrequencyUnitCoef.
+						// Ultrasonic peaks above 2300 Hz are ignored (tmp is in Hz, before the RPM
+						// factor).
 						if ((m_dynamicMeasurementNode.IsUltraSonic &&  tmp <= 2300)  ||  m_dynamicMeasurementNode.IsUltraSonic == false)
 						{
 							if (MyYData[counter] > 0)
@@ -437,7 +393,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 					{
 						// An interior peak must be above both neighbours, or below both when the
 						// value is zero or negative.
-						if ((m_dynamicMeasurementNode.IsUltraSonic && tmp <= (2300 * m_FrequencyUnitCoef)) || m_dynamicMeasurementNode.IsUltraSonic == false)
+						if ((m_dynamicMeasurementNode.IsUltraSonic && tmp <= 2300) || m_dynamicMeasurementNode.IsUltraSonic == false)
 						{
 	
 								if (MyYData[counter] > 0)
