@@ -315,6 +315,7 @@ namespace UltraWave_Suite
             this.ueBottomPaneGroup.Name = "ueBottomPaneGroup";
             this.ueBottomPaneGroup.Size = new System.Drawing.Size(696, 100);
             this.ueBottomPaneGroup.TabIndex = 2;
+            this.ueBottomPaneGroup.ItemClick += new Infragistics.Win.UltraWinExplorerBar.ItemClickEventHandler(this.ueBottomPaneGroup_ItemClick);
             //
             // MainForm
             //

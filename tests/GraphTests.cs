@@ -25,7 +25,7 @@ namespace UltraWave_Suite.Tests
         /// A dynamic accelerometer point with one reading (sensitivity 20 dB) whose wave file is a
         /// 512 Hz sine of 1024 16-bit samples at 8192 Hz; gives the point and the reading.
         /// </summary>
-        private static int[] SinePoint(string Name, int StoredSamples = Samples)
+        internal static int[] SinePoint(string Name, int StoredSamples = Samples)
         {
             int point = TestDatabase.AddPoint(Name, TrendTests.Machine(Name + " machine"), "0x0E01");
             int measurement = Convert.ToInt32(TestDatabase.Sql("insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, '0x0E01', 0.5, 0.7, 3.1, 20, @p1) returning mes_id;", point, new DateTime(2026, 2, 1)));
