@@ -91,8 +91,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBar()
         {
             Groups = new UltraExplorerBarGroupsCollection(this);
-            FlowDirection = FlowDirection.TopDown;
-            WrapContents = false;
+            FlowDirection = FlowDirection.LeftToRight;
+            WrapContents = true;
             AutoScroll = true;
         }
 
@@ -108,7 +108,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
             foreach (UltraExplorerBarGroup g in Groups)
             {
                 if (!g.Visible) continue;
-                Controls.Add(new Label { Text = g.Text, AutoSize = true, Name = g.Key });
+                Label caption = new Label { Text = g.Text, AutoSize = true, Name = g.Key };
+                Controls.Add(caption);
+                SetFlowBreak(caption, true);
                 foreach (UltraExplorerBarItem item in g.Items)
                 {
                     if (!item.Visible) continue;
