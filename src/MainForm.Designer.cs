@@ -51,6 +51,8 @@ namespace UltraWave_Suite
             this.tsmiEditCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiUpdateFirmware = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiUploadToHandheld = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiDownloadFromHandheld = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -116,6 +118,22 @@ namespace UltraWave_Suite
             this.tsmiUpdateFirmware.Size = new System.Drawing.Size(220, 22);
             this.tsmiUpdateFirmware.Text = "Update handheld firmware...";
             this.tsmiUpdateFirmware.Click += new System.EventHandler(this.tsmiUpdateFirmware_Click);
+            //
+            // tsmiUploadToHandheld
+            //
+            this.tsmiTools.DropDownItems.Add(this.tsmiUploadToHandheld);
+            this.tsmiUploadToHandheld.Name = "tsmiUploadToHandheld";
+            this.tsmiUploadToHandheld.Size = new System.Drawing.Size(220, 22);
+            this.tsmiUploadToHandheld.Text = "Upload to handheld";
+            this.tsmiUploadToHandheld.Click += new System.EventHandler(this.tsmiUploadToHandheld_Click);
+            //
+            // tsmiDownloadFromHandheld
+            //
+            this.tsmiTools.DropDownItems.Add(this.tsmiDownloadFromHandheld);
+            this.tsmiDownloadFromHandheld.Name = "tsmiDownloadFromHandheld";
+            this.tsmiDownloadFromHandheld.Size = new System.Drawing.Size(220, 22);
+            this.tsmiDownloadFromHandheld.Text = "Download from handheld";
+            this.tsmiDownloadFromHandheld.Click += new System.EventHandler(this.tsmiDownloadFromHandheld_Click);
             //
             // splitMain
             //
@@ -355,6 +373,8 @@ namespace UltraWave_Suite
         private System.Windows.Forms.ToolStripMenuItem tsmiEditCategory;
         private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
         private System.Windows.Forms.ToolStripMenuItem tsmiUpdateFirmware;
+        private System.Windows.Forms.ToolStripMenuItem tsmiUploadToHandheld;
+        private System.Windows.Forms.ToolStripMenuItem tsmiDownloadFromHandheld;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;
