@@ -47,6 +47,7 @@ namespace UltraWave_Suite
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiUpdateFirmware = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiDefaultSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -94,6 +95,7 @@ namespace UltraWave_Suite
             this.tsmiTools.Text = "Tools";
             this.tsmiTools.DropDownItems.Add(this.tsmiImportDMData);
             this.tsmiTools.DropDownItems.Add(this.tsmiUpdateFirmware);
+            this.tsmiTools.DropDownItems.Add(this.tsmiDefaultSettings);
             //
             // tsmiImportDMData
             //
@@ -108,6 +110,13 @@ namespace UltraWave_Suite
             this.tsmiUpdateFirmware.Size = new System.Drawing.Size(220, 22);
             this.tsmiUpdateFirmware.Text = "Update handheld firmware...";
             this.tsmiUpdateFirmware.Click += new System.EventHandler(this.tsmiUpdateFirmware_Click);
+            //
+            // tsmiDefaultSettings
+            //
+            this.tsmiDefaultSettings.Name = "tsmiDefaultSettings";
+            this.tsmiDefaultSettings.Size = new System.Drawing.Size(220, 22);
+            this.tsmiDefaultSettings.Text = "Default settings...";
+            this.tsmiDefaultSettings.Click += new System.EventHandler(this.tsmiDefaultSettings_Click);
             //
             // splitMain
             //
@@ -327,6 +336,7 @@ namespace UltraWave_Suite
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
         private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
         private System.Windows.Forms.ToolStripMenuItem tsmiUpdateFirmware;
+        private System.Windows.Forms.ToolStripMenuItem tsmiDefaultSettings;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

@@ -42,6 +42,9 @@ namespace UltraWave_Suite
             if (BLShared.CurrentUser == null)
                 return false;
             BLShared.CurrentDatabaseID = new NodeBusinessLogic().RetrieveDatabases()[0].NodeID;
+            // The point dialog and the default settings read the greases and guns from these caches.
+            Grease.GreaseBusinessLogic.RefreshGreaseListCache();
+            GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
             new LicenseLogic("");
             return true;
         }

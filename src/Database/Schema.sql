@@ -54,6 +54,22 @@ CREATE TABLE tbl_mast_grease (
     grease_type varchar(12) NOT NULL,
     grease_order integer);
 
+-- Measurement points: the images of a node, the sensors a user owns.
+CREATE TABLE tbl_mast_sysimages (
+    img_id serial PRIMARY KEY,
+    img_type integer NOT NULL,
+    img_data bytea);
+
+CREATE TABLE tbl_mast_nodeimages (
+    node_id integer NOT NULL,
+    img_id integer NOT NULL);
+
+CREATE TABLE tbl_mast_userownedsensors (
+    user_id integer NOT NULL,
+    soft_id varchar(6) NOT NULL,
+    is_extended boolean NOT NULL,
+    sensor_order integer NOT NULL);
+
 CREATE TABLE tbl_mast_operators (
     op_id serial PRIMARY KEY,
     op_name varchar(30));
@@ -295,3 +311,20 @@ CREATE TABLE tbl_trans_peakcomments (
     comment_x float NOT NULL,
     comment_y float NOT NULL,
     comment_text varchar(255));
+
+-- Default settings (issue 10): the FFT points and window functions they offer (wt_code is the
+-- WindowFuntionType setting, numbered as FrequencyDomainPanel.WindowTypes).
+CREATE TABLE tbl_mast_fftpoints (
+    point_id serial PRIMARY KEY,
+    point_number integer NOT NULL,
+    point_lines integer NOT NULL);
+
+CREATE TABLE tbl_mast_windowtypes (
+    wt_id serial PRIMARY KEY,
+    wt_code integer NOT NULL,
+    wt_name varchar(30) NOT NULL);
+
+INSERT INTO tbl_mast_fftpoints (point_number, point_lines) VALUES
+    (256, 100), (512, 200), (1024, 400), (2048, 800), (4096, 1600), (8192, 3200), (16384, 6400);
+INSERT INTO tbl_mast_windowtypes (wt_code, wt_name) VALUES
+    (0, 'Rectangular'), (1, 'Hanning'), (2, 'Hamming'), (3, 'Blackman'), (4, 'Flat top');

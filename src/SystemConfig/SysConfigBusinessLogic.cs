@@ -18,7 +18,8 @@ namespace UltraWave_Suite.SystemConfig
             StaticTrending_MainGraph = 2,
             StaticTrending_OverlayOne = 3,
             StaticTrending_OverlayTwo = 4,
-            StaticTrending_OverlayThree = 5
+            StaticTrending_OverlayThree = 5,
+            ProxySettings = 6
         }
 
         /// <summary>

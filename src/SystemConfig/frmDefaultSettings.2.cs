@@ -5,12 +5,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using System.Resources;
 using UltraWave_Suite.Base_Classes;
-using System.Drawing.Printing;
-using UltraWave_Suite.Grease;
-using UltraWave_Suite.GreaseGun;
-using UltraWave_Suite.LUBEsense;
-using UltraWave_Suite.Soft;
-using UltraWave_Suite.Loop;
 using UltraWave_Suite.Login;
 
 namespace UltraWave_Suite.SystemConfig
@@ -213,12 +207,12 @@ namespace UltraWave_Suite.SystemConfig
 
                     if (rbLubrication.Checked)
                     {
-                        BLShared.LayoutSettings.TreeviewDashboardType = LayoutConfig.TreeViewDashboardType.Lubrication;
+                        BLShared.LayoutSettings.TreeviewDashboardType = Base_Classes.LayoutConfig.TreeViewDashboardType.Lubrication;
                     }
 
                     else
                     {
-                        BLShared.LayoutSettings.TreeviewDashboardType = LayoutConfig.TreeViewDashboardType.Standard;
+                        BLShared.LayoutSettings.TreeviewDashboardType = Base_Classes.LayoutConfig.TreeViewDashboardType.Standard;
                     }
 
                 }

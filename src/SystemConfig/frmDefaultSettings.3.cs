@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.GreaseGun;
 
 #endregion
 
@@ -575,13 +574,13 @@ namespace UltraWave_Suite.SystemConfig
                     }
                 }
 
-                // now check, if the grease gun is already in the list of grease guns to add or to update. If so, it must be re-added to the list of grease guns to update
-                // so that the database will be updated directly with this changed value.
+                // now check, if the grease gun is already in the list of grease guns to add or to update. If so, it is re-added to that list
+                // (a new grease gun has no id yet: it is saved with the changed values, not updated).
                 // if not, it is added to the list of grease guns to update.
                 if (listGreaseGunToAdd.Contains(grease))
                 {
-                    listGreaseGunToUpdate.Remove(grease);
-                    listGreaseGunToUpdate.Add(listViewGreaseGun.SelectedItems[0]);
+                    listGreaseGunToAdd.Remove(grease);
+                    listGreaseGunToAdd.Add(listViewGreaseGun.SelectedItems[0]);
                 }
                 else if (listGreaseGunToUpdate.Contains(grease))
                 {

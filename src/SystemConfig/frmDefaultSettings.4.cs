@@ -109,8 +109,8 @@ namespace UltraWave_Suite.SystemConfig
 			this.ultraLabel8 = new Infragistics.Win.Misc.UltraLabel();
 			this.ultraTabPageControl3 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
 			this.ultraGroupBox3 = new Infragistics.Win.Misc.UltraGroupBox();
-			this.cmbSdt270Port = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
-			this.cmbSdt170Port = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+			this.cmbGarralia270Port = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+			this.cmbGarralia170Port = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
 			this.ultraLabel5 = new Infragistics.Win.Misc.UltraLabel();
 			this.ultraLabel7 = new Infragistics.Win.Misc.UltraLabel();
 			this.ultraTabPageControl4 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
@@ -209,8 +209,8 @@ namespace UltraWave_Suite.SystemConfig
 			this.ultraTabPageControl3.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox3)).BeginInit();
 			this.ultraGroupBox3.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.cmbSdt270Port)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.cmbSdt170Port)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.cmbGarralia270Port)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.cmbGarralia170Port)).BeginInit();
 			this.ultraTabPageControl4.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox4)).BeginInit();
 			this.ultraGroupBox4.SuspendLayout();
@@ -723,28 +723,28 @@ namespace UltraWave_Suite.SystemConfig
 			// 
 			// ultraGroupBox3
 			// 
-			this.ultraGroupBox3.Controls.Add(this.cmbSdt270Port);
-			this.ultraGroupBox3.Controls.Add(this.cmbSdt170Port);
+			this.ultraGroupBox3.Controls.Add(this.cmbGarralia270Port);
+			this.ultraGroupBox3.Controls.Add(this.cmbGarralia170Port);
 			this.ultraGroupBox3.Controls.Add(this.ultraLabel5);
 			this.ultraGroupBox3.Controls.Add(this.ultraLabel7);
 			resources.ApplyResources(this.ultraGroupBox3, "ultraGroupBox3");
 			this.ultraGroupBox3.Name = "ultraGroupBox3";
 			// 
-			// cmbSdt270Port
+			// cmbGarralia270Port
 			// 
-			this.cmbSdt270Port.BorderStyle = Infragistics.Win.UIElementBorderStyle.Rounded4Thick;
-			this.cmbSdt270Port.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
-			this.cmbSdt270Port.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
-			resources.ApplyResources(this.cmbSdt270Port, "cmbSdt270Port");
-			this.cmbSdt270Port.Name = "cmbSdt270Port";
+			this.cmbGarralia270Port.BorderStyle = Infragistics.Win.UIElementBorderStyle.Rounded4Thick;
+			this.cmbGarralia270Port.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
+			this.cmbGarralia270Port.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
+			resources.ApplyResources(this.cmbGarralia270Port, "cmbGarralia270Port");
+			this.cmbGarralia270Port.Name = "cmbGarralia270Port";
 			// 
-			// cmbSdt170Port
+			// cmbGarralia170Port
 			// 
-			this.cmbSdt170Port.BorderStyle = Infragistics.Win.UIElementBorderStyle.Rounded4Thick;
-			this.cmbSdt170Port.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
-			this.cmbSdt170Port.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
-			resources.ApplyResources(this.cmbSdt170Port, "cmbSdt170Port");
-			this.cmbSdt170Port.Name = "cmbSdt170Port";
+			this.cmbGarralia170Port.BorderStyle = Infragistics.Win.UIElementBorderStyle.Rounded4Thick;
+			this.cmbGarralia170Port.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
+			this.cmbGarralia170Port.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
+			resources.ApplyResources(this.cmbGarralia170Port, "cmbGarralia170Port");
+			this.cmbGarralia170Port.Name = "cmbGarralia170Port";
 			// 
 			// ultraLabel5
 			// 
@@ -1420,8 +1420,8 @@ namespace UltraWave_Suite.SystemConfig
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox3)).EndInit();
 			this.ultraGroupBox3.ResumeLayout(false);
 			this.ultraGroupBox3.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.cmbSdt270Port)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.cmbSdt170Port)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.cmbGarralia270Port)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.cmbGarralia170Port)).EndInit();
 			this.ultraTabPageControl4.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox4)).EndInit();
 			this.ultraGroupBox4.ResumeLayout(false);
@@ -1504,14 +1504,14 @@ namespace UltraWave_Suite.SystemConfig
 		/// </summary>
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
 		private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox3;
-		private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbSdt170Port;
+		private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbGarralia170Port;
 		private Infragistics.Win.Misc.UltraLabel ultraLabel5;
 		private Infragistics.Win.Misc.UltraLabel ultraLabel7;
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl4;
 		private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox4;
 		private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbPaperSize;
 		private Infragistics.Win.Misc.UltraLabel ultraLabel9;
-		private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbSdt270Port;
+		private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbGarralia270Port;
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl5;
 		private Infragistics.Win.Misc.UltraLabel ultraLabel10;
 		/// <summary>

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 namespace UltraWave_Suite.SystemConfig
 {
@@ -532,7 +529,7 @@ namespace UltraWave_Suite.SystemConfig
             InitializeComponent();
         }
 
-        private SysConfigBusinessLogic.SysConfigTypes _CofigType;
+        private SysConfigBusinessLogic.SysConfigTypes _CofigType = SysConfigBusinessLogic.SysConfigTypes.Default;
         /// <summary>
         /// The base name must match the embedded resource. GetString returns null for a missing
         /// key, and string.Format then throws ArgumentNullException.
@@ -561,116 +558,6 @@ namespace UltraWave_Suite.SystemConfig
         #region Controls
 
         private System.ComponentModel.IContainer components;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl utabDefaults;
-        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl2;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl4;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox1;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox2;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cmbDatabase;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel6;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cmbWinFunction;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel2;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cmbNoOfSamples;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
-        private Infragistics.Win.UltraWinEditors.UltraPictureBox upicPinIcon;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel4;
-        private Infragistics.Win.UltraWinEditors.UltraPictureBox upicDBIcon;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel3;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox3;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel5;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel7;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox4;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel9;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbGarralia270Port;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbGarralia170Port;
-        private Infragistics.Win.Misc.UltraButton cmdSave;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbPaperSize;
-        private Infragistics.Win.Misc.UltraButton cmdBrowseDBIcon;
-        private Infragistics.Win.Misc.UltraButton cmdBrowsePinIcon;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl5;
-        internal Infragistics.Win.UltraWinTree.UltraTree utBasic;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel11;
-        internal Infragistics.Win.UltraWinTree.UltraTree utExt;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel10;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkExt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkBasic;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox5;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox6;
-        private Infragistics.Win.UltraWinEditors.UltraTrackBar utbTdPoints;
-        private Infragistics.Win.Misc.UltraLabel ulblNoPoints;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl6;
-        private Infragistics.Win.Misc.UltraGroupBox ugProxySettings;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtAddress;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label3;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ucEnableProxyAuth;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor txtPort;
-        private Infragistics.Win.Misc.UltraGroupBox ugAuth;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtDomain;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtPassword;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor txtUserName;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label label2;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ucApplyProxySettings;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl7;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox7;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel13;
-        private System.Windows.Forms.RadioButton rbRaised;
-        private System.Windows.Forms.RadioButton rbInsert;
-        private System.Windows.Forms.RadioButton rbSolid;
-        private System.Windows.Forms.RadioButton rbDashed;
-        private System.Windows.Forms.RadioButton rbDotted;
-        private System.Windows.Forms.RadioButton rbNone;
-        private Infragistics.Win.UltraWinEditors.UltraPictureBox picBoxSensor;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl8;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox8;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel17;
-        private System.Windows.Forms.Button btnAddGrease;
-        private System.Windows.Forms.TextBox tbAddGrease;
-        private System.Windows.Forms.TextBox tbEditGrease;
-        private System.Windows.Forms.Button btnEditGrease;
-        private System.Windows.Forms.ListView listViewGrease;
-        private System.Windows.Forms.Button btnMoveDown;
-        private System.Windows.Forms.Button btnDelete;
-        private System.Windows.Forms.Button btnMoveUp;
-        private System.Windows.Forms.CheckBox checkBoxLubexpertMode;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl9;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox9;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl10;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox10;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbGreaseUnits;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbTempUnits;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbAccelerationUnits;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbVelocityUnits;
-        private System.Windows.Forms.Button btn_moveDownGreaseGun;
-        private System.Windows.Forms.Button btn_deleteGreaseGun;
-        private System.Windows.Forms.Button btn_moveUpGreaseGun;
-        private System.Windows.Forms.ListView listViewGreaseGun;
-        private System.Windows.Forms.Button btn_editGreaseGun;
-        private System.Windows.Forms.Button btn_addGreaseGun;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel18;
-        private Infragistics.Win.Misc.UltraLabel lblAmountGrease;
-        private Infragistics.Win.UltraWinEditors.UltraNumericEditor tfAmountGreaseHalfStrokeForGun;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbFreqUnits;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel20;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel21;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel15;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel14;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel12;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel8;
-        private System.Windows.Forms.TextBox tbGreaseGunName;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel22;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cmbBearingUnits;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel16;
-        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox11;
-        private System.Windows.Forms.RadioButton rbLubrication;
-        private System.Windows.Forms.RadioButton rbStandard;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel23;
         #endregion
     }
 }

@@ -3,7 +3,8 @@ using System.Drawing;
 namespace UltraWave_Suite.SystemImage
 {
     /// <summary>
-    /// An image the program shows (an icon of a node, a level...).
+    /// An image the program shows (an icon of a node, a level...); ImageID is its row in
+    /// tbl_mast_sysimages when it is stored there.
     /// </summary>
     public class SysImage
     {
@@ -12,6 +13,15 @@ namespace UltraWave_Suite.SystemImage
             OriginalSystemImage = OriginalImage;
         }
 
+        public int? ImageID { get; set; }
         public Image OriginalSystemImage { get; set; }
+
+        /// <summary>
+        /// A copy of the image, to keep and draw.
+        /// </summary>
+        public Image SystemImage
+        {
+            get { return Base_Classes.BLShared.GetImage(OriginalSystemImage); }
+        }
     }
 }

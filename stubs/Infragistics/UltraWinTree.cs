@@ -223,6 +223,13 @@ namespace Infragistics.Win.UltraWinTree
         public Override Override { get; set; } = new Override();
         public new UIElementBorderStyle BorderStyle { get; set; }
         public UltraTreeDisplayStyle DisplayStyle { get; set; }
+        private NodeConnectorStyle _NodeConnectorStyle = NodeConnectorStyle.Dotted;
+        // The lines between the nodes: None hides them, any other style shows the plain lines.
+        public NodeConnectorStyle NodeConnectorStyle
+        {
+            get { return _NodeConnectorStyle; }
+            set { _NodeConnectorStyle = value; ShowLines = value != NodeConnectorStyle.None; }
+        }
         public DefaultableBoolean DrawsFocusRect { get; set; }
 
         public new event AfterNodeSelectEventHandler AfterSelect;

@@ -15,5 +15,6 @@ namespace UltraWave_Suite.Base_Classes.LayoutConfig
     public class LayoutSettings
     {
         public TreeViewDashboardType? TreeviewDashboardType { get; set; }
+        public Infragistics.Win.UltraWinTree.NodeConnectorStyle ConnectorStyle { get; set; }
     }
 }

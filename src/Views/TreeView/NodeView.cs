@@ -9,7 +9,7 @@ namespace UltraWave_Suite.Views.TreeView
         public string NodeName { get; set; }
         public int? ParentID { get; set; }
         public int NodeOrder { get; set; }
-        public Node.NodeBusinessLogic.NodeTypes NodeType { get; set; }
+        public UltraWave_Suite.Node.NodeBusinessLogic.NodeTypes NodeType { get; set; }
 
         public override string ToString()
         {
@@ -22,6 +22,6 @@ namespace UltraWave_Suite.Views.TreeView
     /// </summary>
     public class CategoryView : NodeView
     {
-        public Sensor.Sensor CategorySensor { get; set; }
+        public UltraWave_Suite.Sensor.Sensor CategorySensor { get; set; }
     }
 }

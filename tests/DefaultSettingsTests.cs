@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.Misc;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.SystemConfig;
+using Xunit;
+
+namespace UltraWave_Suite.Tests
+{
+    [Collection("Database")]
+    public class DefaultSettingsTests
+    {
+        /// <summary>
+        /// Opens Tools > Default settings in the main window and hands the dialog to Settings,
+        /// which answers the message boxes it opens itself.
+        /// </summary>
+        private static void FromMenu(MainForm Main, Action<frmDefaultSettings> Settings)
+        {
+            ToolStripMenuItem item = StartTests.Field<ToolStripMenuItem>(Main, "tsmiDefaultSettings");
+            Assert.Contains(item, StartTests.Field<ToolStripMenuItem>(Main, "tsmiTools").DropDownItems.Cast<ToolStripItem>());
+            BearingTests.Answering(item.PerformClick, dialog => Settings((frmDefaultSettings)dialog));
+        }
+
+        private static Action<Form> Message(string Caption)
+        {
+            return dialog =>
+            {
+                Assert.Equal(Caption, dialog.Text);
+                dialog.DialogResult = DialogResult.OK;
+            };
+        }
+
+        private static T F<T>(frmDefaultSettings Form, string Name) where T : class
+        {
+            return StartTests.Field<T>(Form, Name);
+        }
+
+        private static string[] Items(frmDefaultSettings Form, string ListView)
+        {
+            return F<ListView>(Form, ListView).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        private static void Tab(frmDefaultSettings Form, string Key)
+        {
+            Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = F<Infragistics.Win.UltraWinTabControl.UltraTabControl>(Form, "utabDefaults");
+            tabs.SelectedTab = tabs.Tabs[Key];
+        }
+
+        private static void Save(frmDefaultSettings Form)
+        {
+            F<UltraButton>(Form, "cmdSave").PerformClick();
+        }
+
+        /// <summary>
+        /// Puts back what the tests change in the shared database: the seeded units and FFT points,
+        /// the user's sensors, the added greases and guns.
+        /// </summary>
+        private static void Restore()
+        {
+            TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value=case cfg_key when 4 then '1024' else '0' end where cfg_type=0 and cfg_key in (4, 7, 8);"
+                + "delete from tbl_mast_userownedsensors; delete from tbl_mast_grease where grease_type='Lith X'; delete from tbl_mast_greasegun where greasegun_name in ('Gun X', 'GunB');");
+            Grease.GreaseBusinessLogic.RefreshGreaseListCache();
+            GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
+        }
+
+        private static long Count(string Sql, params object[] Values)
+        {
+            return Convert.ToInt64(TestDatabase.Sql(Sql, Values));
+        }
+
+        [Fact]
+        public void SavedFromMenuKeptOnReopenAndGridShowsNewVelocityUnit()
+        {
+            int machine = SurveyListTests.AddMachine("Fan");
+            int point = TestDatabase.AddPoint("Fan DE", machine, "0x0C01");
+            TestDatabase.Sql("insert into tbl_tran_measur_accelerobasic (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_datetime) values (@p0, '0x0C01', 1.0, 1.5, 25.4, @p1);", point, new DateTime(2026, 1, 5));
+            int userID = BLShared.CurrentUser.UserID.Value;
+            using (MainForm main = new MainForm())
+            {
+                UltraTree tree = StartTests.Field<UltraTree>(main, "utMainTree");
+                UltraGrid grid = StartTests.Field<UltraGrid>(main, "ugMeasurementList");
+                StartTests.Click(tree, tree.GetNodeByKey(point.ToString()));
+                Assert.Equal(25.4, Convert.ToDouble(grid.Rows[0].Cells["Velocity"].Value), 6);
+
+                FromMenu(main, form =>
+                {
+                    Assert.Equal("AUTO", Items(form, "listViewGreaseGun")[0]);
+                    F<UltraComboEditor>(form, "cmbVelocityUnits").Value = (int)Sensor.SensorBusinessLogic.VelocityUnits.InchPerSecond;
+                    F<UltraCombo>(form, "cmbNoOfSamples").Value = 2048;
+                    Tab(form, "kLubricants");
+                    F<TextBox>(form, "tbAddGrease").Text = "Lith X";
+                    F<Button>(form, "btnAddGrease").PerformClick();
+                    Tab(form, "kGreaseguns");
+                    F<TextBox>(form, "tbGreaseGunName").Text = "Gun X";
+                    F<UltraNumericEditor>(form, "tfAmountGreaseHalfStrokeForGun").Value = 2.5;
+                    F<Button>(form, "btn_addGreaseGun").PerformClick();
+                    F<UltraTree>(form, "utBasic").Nodes["0x0201"].CheckedState = CheckState.Unchecked;
+                    F<UltraTextEditor>(form, "txtAddress").Text = "proxy.local";
+                    F<UltraNumericEditor>(form, "txtPort").Value = 8080;
+                    BearingTests.Answering(() => Save(form), Message("Default Settings"));
+                });
+
+                Assert.Equal("1", new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.VelocityUnit));
+                Assert.Equal(1L, Count("select count(*) from tbl_mast_sysconfig where cfg_type=0 and cfg_key=@p0 and cfg_value='2048'", (int)SysConfigBusinessLogic.DefaultSettings.FFTSampleNumber));
+                Assert.Equal(1L, Count("select count(*) from tbl_mast_grease where grease_type='Lith X'"));
+                Assert.Equal(2.5, Convert.ToDouble(TestDatabase.Sql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_name='Gun X'")));
+                Assert.Equal(0L, Count("select count(*) from tbl_mast_userownedsensors where user_id=@p0 and soft_id='0x0201'", userID));
+                Assert.NotEqual(0L, Count("select count(*) from tbl_mast_userownedsensors where user_id=@p0 and soft_id='0x0202'", userID));
+                Assert.Equal("proxy.local", new SysConfigBusinessLogic().ProxySetting.Address);
+                Assert.Equal("8080", new SysConfigBusinessLogic().ProxySetting.Port);
+                // The grid shows the speed in inch/s at once.
+                Assert.Equal(1.0, Convert.ToDouble(grid.Rows[0].Cells["Velocity"].Value), 6);
+
+                FromMenu(main, form =>
+                {
+                    Assert.Equal(1, Convert.ToInt32(F<UltraComboEditor>(form, "cmbVelocityUnits").Value));
+                    Assert.Equal(2048, Convert.ToInt32(F<UltraCombo>(form, "cmbNoOfSamples").Value));
+                    Assert.Contains("Lith X", Items(form, "listViewGrease"));
+                    Assert.Contains("Gun X", Items(form, "listViewGreaseGun"));
+                    Assert.Equal(CheckState.Unchecked, F<UltraTree>(form, "utBasic").Nodes["0x0201"].CheckedState);
+                    Assert.Equal(CheckState.Checked, F<UltraTree>(form, "utBasic").Nodes["0x0202"].CheckedState);
+                    Assert.Equal("proxy.local", F<UltraTextEditor>(form, "txtAddress").Text);
+                    form.DialogResult = DialogResult.Cancel;
+                });
+            }
+            Restore();
+        }
+
+        [Fact]
+        public void UncheckingEveryBasicSensorIsRefusedAndNothingSaved()
+        {
+            using (MainForm main = new MainForm())
+            {
+                long before = Count("select count(*) from tbl_mast_userownedsensors");
+                FromMenu(main, form =>
+                {
+                    F<UltraCheckEditor>(form, "chkBasic").Checked = true;
+                    F<UltraCheckEditor>(form, "chkBasic").Checked = false;
+                    F<UltraComboEditor>(form, "cmbTempUnits").Value = (int)Sensor.SensorBusinessLogic.TemparetureUnits.Fahrenheit;
+                    BearingTests.Answering(() => Save(form), Message("Sensors"));
+                    Assert.True(form.Visible);
+                    form.DialogResult = DialogResult.Cancel;
+                });
+                Assert.Equal(before, Count("select count(*) from tbl_mast_userownedsensors"));
+                Assert.NotEqual("1", new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TemperatureUnit));
+            }
+        }
+
+        [Fact]
+        public void GunEditedInTheSessionItWasAddedIsSavedOnceAndDefaultGunLocked()
+        {
+            using (MainForm main = new MainForm())
+            {
+                FromMenu(main, form =>
+                {
+                    Tab(form, "kGreaseguns");
+                    ListView guns = F<ListView>(form, "listViewGreaseGun");
+                    guns.Items[0].Selected = true;
+                    Assert.False(F<Button>(form, "btn_editGreaseGun").Enabled);
+                    Assert.False(F<Button>(form, "btn_deleteGreaseGun").Enabled);
+
+                    F<TextBox>(form, "tbGreaseGunName").Text = "GunA";
+                    F<UltraNumericEditor>(form, "tfAmountGreaseHalfStrokeForGun").Value = 1.5;
+                    F<Button>(form, "btn_addGreaseGun").PerformClick();
+                    F<TextBox>(form, "tbGreaseGunName").Text = "GunB";
+                    F<UltraNumericEditor>(form, "tfAmountGreaseHalfStrokeForGun").Value = 3.0;
+                    F<Button>(form, "btn_editGreaseGun").PerformClick();
+                    // A gun added in this session has no id yet: it stays to be saved, not updated.
+                    Assert.Empty(F<System.Collections.Generic.List<ListViewItem>>(form, "listGreaseGunToUpdate"));
+                    BearingTests.Answering(() => Save(form), Message("Default Settings"));
+                });
+                Assert.Equal(0L, Count("select count(*) from tbl_mast_greasegun where greasegun_name='GunA'"));
+                Assert.Equal(3.0, Convert.ToDouble(TestDatabase.Sql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_name='GunB'")));
+            }
+            Restore();
+        }
+    }
+}
