@@ -178,5 +178,31 @@ namespace UltraWave_Suite.Tests
             }
             Restore();
         }
+
+        [Fact]
+        public void GreaseUsedByAPointIsNotDeletedAnUnusedOneIs()
+        {
+            int used = Convert.ToInt32(TestDatabase.Sql("insert into tbl_mast_grease (grease_type, grease_order) values ('Used G', 10) returning grease_id;"));
+            int unused = Convert.ToInt32(TestDatabase.Sql("insert into tbl_mast_grease (grease_type, grease_order) values ('Unused G', 11) returning grease_id;"));
+            TestDatabase.Sql("update tbl_mast_categorydetail set grease_id=@p0 where node_id=@p1;", used, TestDatabase.AddPoint("Greased", SurveyListTests.AddMachine("Mixer"), "0x0222"));
+            Grease.GreaseBusinessLogic.RefreshGreaseListCache();
+            using (MainForm main = new MainForm())
+            {
+                FromMenu(main, form =>
+                {
+                    Tab(form, "kLubricants");
+                    ListView greases = F<ListView>(form, "listViewGrease");
+                    greases.Items["Used G"].Selected = true;
+                    BearingTests.Answering(F<Button>(form, "btnDelete").PerformClick, Message("Error"));
+                    Assert.Contains("Used G", Items(form, "listViewGrease"));
+                    greases.Items["Unused G"].Selected = true;
+                    F<Button>(form, "btnDelete").PerformClick();
+                    Assert.DoesNotContain("Unused G", Items(form, "listViewGrease"));
+                    BearingTests.Answering(() => Save(form), Message("Default Settings"));
+                });
+            }
+            Assert.Equal(1L, Count("select count(*) from tbl_mast_grease where grease_id=@p0", used));
+            Assert.Equal(0L, Count("select count(*) from tbl_mast_grease where grease_id=@p0", unused));
+        }
     }
 }
