@@ -17,6 +17,14 @@ namespace UltraWave_Suite.Sensor
         }
 
         /// <summary>
+        /// The sensors of the extended (dynamic) groups.
+        /// </summary>
+        public List<SensorView> RetrieveExtendedSensorViews()
+        {
+            return SensorViews(sensor => sensor.IsExtended);
+        }
+
+        /// <summary>
         /// The sensors of the extended (dynamic) groups, the raw ones or the heterodyned ones.
         /// </summary>
         public List<SensorView> RetrieveExtendedSensorViews(bool IsRaw)

@@ -3,7 +3,7 @@ namespace UltraWave_Suite.SystemImage
     /// <summary>
     /// The system images (tbl_mast_sysimages) and the kinds they come in.
     /// </summary>
-    public partial class ImageBusinessLogic
+    public partial class ImageBusinessLogic : UltraWave_Suite.Database.DataAccess
     {
         /// <summary>
         /// The kind of an image, stored in img_type.
