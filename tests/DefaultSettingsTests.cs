@@ -61,7 +61,7 @@ namespace UltraWave_Suite.Tests
         /// </summary>
         private static void Restore()
         {
-            TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value=case cfg_key when 4 then '1024' else '0' end where cfg_type=0 and cfg_key in (4, 7, 8);"
+            TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value=case cfg_key when 4 then '1024' else '0' end where cfg_type=0 and cfg_key in (4, 7, 8); delete from tbl_mast_sysconfig where cfg_type=0 and cfg_key=2;"
                 + "delete from tbl_mast_userownedsensors; delete from tbl_mast_grease where grease_type='Lith X'; delete from tbl_mast_greasegun where greasegun_name in ('Gun X', 'GunB');");
             Grease.GreaseBusinessLogic.RefreshGreaseListCache();
             GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
@@ -99,6 +99,13 @@ namespace UltraWave_Suite.Tests
                     F<UltraNumericEditor>(form, "tfAmountGreaseHalfStrokeForGun").Value = 2.5;
                     F<Button>(form, "btn_addGreaseGun").PerformClick();
                     F<UltraTree>(form, "utBasic").Nodes["0x0201"].CheckedState = CheckState.Unchecked;
+                    Tab(form, "tpGeneral");
+                    BearingTests.Answering(F<UltraButton>(form, "cmdBrowseDBIcon").PerformClick, images =>
+                    {
+                        ListView list = images.Controls.OfType<ListView>().Single();
+                        list.Items[1].Selected = true;
+                        images.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    });
                     F<UltraTextEditor>(form, "txtAddress").Text = "proxy.local";
                     F<UltraNumericEditor>(form, "txtPort").Value = 8080;
                     BearingTests.Answering(() => Save(form), Message("Default Settings"));
@@ -110,6 +117,7 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(2.5, Convert.ToDouble(TestDatabase.Sql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_name='Gun X'")));
                 Assert.Equal(0L, Count("select count(*) from tbl_mast_userownedsensors where user_id=@p0 and soft_id='0x0201'", userID));
                 Assert.NotEqual(0L, Count("select count(*) from tbl_mast_userownedsensors where user_id=@p0 and soft_id='0x0202'", userID));
+                Assert.Equal(TestDatabase.Sql("select max(img_id) from tbl_mast_sysimages where img_type=0").ToString(), new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.DatabaseIconID));
                 Assert.Equal("proxy.local", new SysConfigBusinessLogic().ProxySetting.Address);
                 Assert.Equal("8080", new SysConfigBusinessLogic().ProxySetting.Port);
                 // The grid shows the speed in inch/s at once.

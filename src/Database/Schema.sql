@@ -328,3 +328,7 @@ INSERT INTO tbl_mast_fftpoints (point_number, point_lines) VALUES
     (256, 100), (512, 200), (1024, 400), (2048, 800), (4096, 1600), (8192, 3200), (16384, 6400);
 INSERT INTO tbl_mast_windowtypes (wt_code, wt_name) VALUES
     (0, 'Rectangular'), (1, 'Hanning'), (2, 'Hamming'), (3, 'Blackman'), (4, 'Flat top');
+-- Node images to pick the database and navigation pin icons from (ImageTypes.NodeImage; blank
+-- placeholders, as the program's other images).
+INSERT INTO tbl_mast_sysimages (img_type, img_data) VALUES
+    (0, decode('iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAAEklEQVR4nGNgGAWjYBSMAggAAAQQAAFVN1rQAAAAAElFTkSuQmCC', 'base64')), (0, decode('iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAAEklEQVR4nGNgGAWjYBSMAggAAAQQAAFVN1rQAAAAAElFTkSuQmCC', 'base64'));
