@@ -57,7 +57,7 @@ namespace UltraWave_Suite.Tests
 
         /// <summary>
         /// Puts back what the tests change in the shared database: the seeded units and FFT points,
-        /// the user's sensors, the added greases and guns.
+        /// the database icon, the user's sensors, the added greases and guns, the layout.
         /// </summary>
         private static void Restore()
         {
@@ -65,6 +65,7 @@ namespace UltraWave_Suite.Tests
                 + "delete from tbl_mast_userownedsensors; delete from tbl_mast_grease where grease_type='Lith X'; delete from tbl_mast_greasegun where greasegun_name in ('Gun X', 'GunB');");
             Grease.GreaseBusinessLogic.RefreshGreaseListCache();
             GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
+            BLShared.LayoutSettings = null;
         }
 
         private static long Count(string Sql, params object[] Values)
@@ -106,6 +107,7 @@ namespace UltraWave_Suite.Tests
                         list.Items[1].Selected = true;
                         images.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                     });
+                    F<RadioButton>(form, "rbSolid").Checked = true;
                     F<UltraTextEditor>(form, "txtAddress").Text = "proxy.local";
                     F<UltraNumericEditor>(form, "txtPort").Value = 8080;
                     BearingTests.Answering(() => Save(form), Message("Default Settings"));
@@ -120,6 +122,7 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(TestDatabase.Sql("select max(img_id) from tbl_mast_sysimages where img_type=0").ToString(), new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.DatabaseIconID));
                 Assert.Equal("proxy.local", new SysConfigBusinessLogic().ProxySetting.Address);
                 Assert.Equal("8080", new SysConfigBusinessLogic().ProxySetting.Port);
+                Assert.Equal(NodeConnectorStyle.Solid, tree.NodeConnectorStyle);
                 // The grid shows the speed in inch/s at once.
                 Assert.Equal(1.0, Convert.ToDouble(grid.Rows[0].Cells["Velocity"].Value), 6);
 
@@ -132,8 +135,13 @@ namespace UltraWave_Suite.Tests
                     Assert.Equal(CheckState.Unchecked, F<UltraTree>(form, "utBasic").Nodes["0x0201"].CheckedState);
                     Assert.Equal(CheckState.Checked, F<UltraTree>(form, "utBasic").Nodes["0x0202"].CheckedState);
                     Assert.Equal("proxy.local", F<UltraTextEditor>(form, "txtAddress").Text);
-                    form.DialogResult = DialogResult.Cancel;
+                    Assert.True(F<RadioButton>(form, "rbSolid").Checked);
+                    // Esc closes without saving.
+                    F<UltraComboEditor>(form, "cmbVelocityUnits").Value = (int)Sensor.SensorBusinessLogic.VelocityUnits.MillimeterSecond;
+                    typeof(frmDefaultSettings).GetMethod("frmDefaultSettings_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(form, new object[] { form, new KeyEventArgs(Keys.Escape) });
                 });
+                Assert.Equal("1", new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.VelocityUnit));
             }
             Restore();
         }
