@@ -45,6 +45,9 @@ namespace UltraWave_Suite
             Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem ultraExplorerBarItem14 = new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem();
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.cmsMainTree = new System.Windows.Forms.ContextMenuStrip();
+            this.tsmiNewCategory = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiEditCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiUpdateFirmware = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiDefaultSettings = new System.Windows.Forms.ToolStripMenuItem();
@@ -151,6 +154,21 @@ namespace UltraWave_Suite
             this.utMainTree.Size = new System.Drawing.Size(300, 420);
             this.utMainTree.TabIndex = 0;
             this.utMainTree.AfterSelect += new Infragistics.Win.UltraWinTree.AfterNodeSelectEventHandler(this.utMainTree_AfterSelect);
+            this.utMainTree.ContextMenuStrip = this.cmsMainTree;
+            //
+            // cmsMainTree: measurement points of the tree node
+            //
+            this.cmsMainTree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiNewCategory,
+            this.tsmiEditCategory});
+            this.cmsMainTree.Name = "cmsMainTree";
+            this.cmsMainTree.Opening += new System.ComponentModel.CancelEventHandler(this.cmsMainTree_Opening);
+            this.tsmiNewCategory.Name = "tsmiNewCategory";
+            this.tsmiNewCategory.Text = "New measurement point";
+            this.tsmiNewCategory.Click += new System.EventHandler(this.tsmiNewCategory_Click);
+            this.tsmiEditCategory.Name = "tsmiEditCategory";
+            this.tsmiEditCategory.Text = "Edit measurement point";
+            this.tsmiEditCategory.Click += new System.EventHandler(this.tsmiEditCategory_Click);
             //
             // tabSurveyLists
             //
@@ -301,6 +319,7 @@ namespace UltraWave_Suite
             this.ueBottomPaneGroup.Name = "ueBottomPaneGroup";
             this.ueBottomPaneGroup.Size = new System.Drawing.Size(696, 100);
             this.ueBottomPaneGroup.TabIndex = 2;
+            this.ueBottomPaneGroup.ItemClick += new Infragistics.Win.UltraWinExplorerBar.ItemClickEventHandler(this.ueBottomPaneGroup_ItemClick);
             //
             // MainForm
             //
@@ -334,6 +353,9 @@ namespace UltraWave_Suite
 
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
+        private System.Windows.Forms.ContextMenuStrip cmsMainTree;
+        private System.Windows.Forms.ToolStripMenuItem tsmiNewCategory;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEditCategory;
         private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
         private System.Windows.Forms.ToolStripMenuItem tsmiUpdateFirmware;
         private System.Windows.Forms.ToolStripMenuItem tsmiDefaultSettings;

@@ -42,10 +42,10 @@ namespace UltraWave_Suite
             if (BLShared.CurrentUser == null)
                 return false;
             BLShared.CurrentDatabaseID = new NodeBusinessLogic().RetrieveDatabases()[0].NodeID;
+            new LicenseLogic("");
             // The point dialog and the default settings read the greases and guns from these caches.
             Grease.GreaseBusinessLogic.RefreshGreaseListCache();
             GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
-            new LicenseLogic("");
             return true;
         }
     }
