@@ -46,13 +46,13 @@ namespace UltraWave_Suite
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.tsmiTools = new System.Windows.Forms.ToolStripMenuItem();
             this.cmsMainTree = new System.Windows.Forms.ContextMenuStrip();
-            this.tsmiDefaultSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiNewCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiEditCategory = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiImportDMData = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiUpdateFirmware = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiUploadToHandheld = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiDownloadFromHandheld = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiDefaultSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.splitTrees = new System.Windows.Forms.SplitContainer();
             this.utMainTree = new Infragistics.Win.UltraWinTree.UltraTree();
@@ -98,12 +98,9 @@ namespace UltraWave_Suite
             this.tsmiTools.Name = "tsmiTools";
             this.tsmiTools.Size = new System.Drawing.Size(46, 20);
             this.tsmiTools.Text = "Tools";
-            this.tsmiTools.DropDownItems.Add(this.tsmiDefaultSettings);
-            this.tsmiDefaultSettings.Name = "tsmiDefaultSettings";
-            this.tsmiDefaultSettings.Text = "Default settings";
-            this.tsmiDefaultSettings.Click += new System.EventHandler(this.tsmiDefaultSettings_Click);
             this.tsmiTools.DropDownItems.Add(this.tsmiImportDMData);
             this.tsmiTools.DropDownItems.Add(this.tsmiUpdateFirmware);
+            this.tsmiTools.DropDownItems.Add(this.tsmiDefaultSettings);
             //
             // tsmiImportDMData
             //
@@ -134,6 +131,12 @@ namespace UltraWave_Suite
             this.tsmiDownloadFromHandheld.Size = new System.Drawing.Size(220, 22);
             this.tsmiDownloadFromHandheld.Text = "Download from handheld";
             this.tsmiDownloadFromHandheld.Click += new System.EventHandler(this.tsmiDownloadFromHandheld_Click);
+            // tsmiDefaultSettings
+            //
+            this.tsmiDefaultSettings.Name = "tsmiDefaultSettings";
+            this.tsmiDefaultSettings.Size = new System.Drawing.Size(220, 22);
+            this.tsmiDefaultSettings.Text = "Default settings...";
+            this.tsmiDefaultSettings.Click += new System.EventHandler(this.tsmiDefaultSettings_Click);
             //
             // splitMain
             //
@@ -368,13 +371,13 @@ namespace UltraWave_Suite
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
         private System.Windows.Forms.ContextMenuStrip cmsMainTree;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDefaultSettings;
         private System.Windows.Forms.ToolStripMenuItem tsmiNewCategory;
         private System.Windows.Forms.ToolStripMenuItem tsmiEditCategory;
         private System.Windows.Forms.ToolStripMenuItem tsmiImportDMData;
         private System.Windows.Forms.ToolStripMenuItem tsmiUpdateFirmware;
         private System.Windows.Forms.ToolStripMenuItem tsmiUploadToHandheld;
         private System.Windows.Forms.ToolStripMenuItem tsmiDownloadFromHandheld;
+        private System.Windows.Forms.ToolStripMenuItem tsmiDefaultSettings;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.SplitContainer splitTrees;
         private Infragistics.Win.UltraWinTree.UltraTree utMainTree;

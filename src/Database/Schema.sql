@@ -70,19 +70,6 @@ CREATE TABLE tbl_mast_userownedsensors (
     is_extended boolean NOT NULL,
     sensor_order integer NOT NULL);
 
--- Default settings: the proxy the Extranet is reached through (one row).
-CREATE TABLE tbl_mast_proxysetting (
-    proxy_enabled boolean NOT NULL,
-    address varchar(255), port varchar(10),
-    auth_enabled boolean NOT NULL,
-    user_name varchar(100), password varchar(100), domain varchar(100));
-
--- Default settings: the FFT sizes (lines = points / 2.56) and window functions to choose from.
-CREATE TABLE tbl_sys_fftpoints (point_number integer PRIMARY KEY, point_lines varchar(20) NOT NULL);
-INSERT INTO tbl_sys_fftpoints VALUES (256, '100 lines'), (512, '200 lines'), (1024, '400 lines'), (2048, '800 lines'), (4096, '1600 lines'), (8192, '3200 lines');
-CREATE TABLE tbl_sys_windowtypes (window_code integer PRIMARY KEY, window_name varchar(30) NOT NULL);
-INSERT INTO tbl_sys_windowtypes VALUES (0, 'Hanning'), (1, 'Hamming'), (2, 'Rectangular'), (3, 'Flat top'), (4, 'Blackman');
-
 CREATE TABLE tbl_mast_operators (
     op_id serial PRIMARY KEY,
     op_name varchar(30));
@@ -324,3 +311,24 @@ CREATE TABLE tbl_trans_peakcomments (
     comment_x float NOT NULL,
     comment_y float NOT NULL,
     comment_text varchar(255));
+
+-- Default settings (issue 10): the FFT points and window functions they offer (wt_code is the
+-- WindowFuntionType setting, numbered as FrequencyDomainPanel.WindowTypes).
+CREATE TABLE tbl_mast_fftpoints (
+    point_id serial PRIMARY KEY,
+    point_number integer NOT NULL,
+    point_lines integer NOT NULL);
+
+CREATE TABLE tbl_mast_windowtypes (
+    wt_id serial PRIMARY KEY,
+    wt_code integer NOT NULL,
+    wt_name varchar(30) NOT NULL);
+
+INSERT INTO tbl_mast_fftpoints (point_number, point_lines) VALUES
+    (256, 100), (512, 200), (1024, 400), (2048, 800), (4096, 1600), (8192, 3200), (16384, 6400);
+INSERT INTO tbl_mast_windowtypes (wt_code, wt_name) VALUES
+    (0, 'Rectangular'), (1, 'Hanning'), (2, 'Hamming'), (3, 'Blackman'), (4, 'Flat top');
+-- Node images to pick the database and navigation pin icons from (ImageTypes.NodeImage; blank
+-- placeholders, as the program's other images).
+INSERT INTO tbl_mast_sysimages (img_type, img_data) VALUES
+    (0, decode('iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAAEklEQVR4nGNgGAWjYBSMAggAAAQQAAFVN1rQAAAAAElFTkSuQmCC', 'base64')), (0, decode('iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAAEklEQVR4nGNgGAWjYBSMAggAAAQQAAFVN1rQAAAAAElFTkSuQmCC', 'base64'));

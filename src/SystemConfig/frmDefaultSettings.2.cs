@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using System.Resources;
 using UltraWave_Suite.Base_Classes;
-using LayoutConfig = UltraWave_Suite.Base_Classes.LayoutConfig;
-using System.Drawing.Printing;
-using UltraWave_Suite.Grease;
-using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Login;
 
 namespace UltraWave_Suite.SystemConfig
@@ -211,12 +207,12 @@ namespace UltraWave_Suite.SystemConfig
 
                     if (rbLubrication.Checked)
                     {
-                        BLShared.LayoutSettings.TreeviewDashboardType = LayoutConfig.TreeViewDashboardType.Lubrication;
+                        BLShared.LayoutSettings.TreeviewDashboardType = Base_Classes.LayoutConfig.TreeViewDashboardType.Lubrication;
                     }
 
                     else
                     {
-                        BLShared.LayoutSettings.TreeviewDashboardType = LayoutConfig.TreeViewDashboardType.Standard;
+                        BLShared.LayoutSettings.TreeviewDashboardType = Base_Classes.LayoutConfig.TreeViewDashboardType.Standard;
                     }
 
                 }

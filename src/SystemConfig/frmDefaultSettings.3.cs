@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.GreaseGun;
 
 #endregion
 
@@ -576,7 +575,7 @@ namespace UltraWave_Suite.SystemConfig
                 }
 
                 // now check, if the grease gun is already in the list of grease guns to add or to update. If so, it is re-added to that list
-                // (a gun added in this session has no id yet: it is saved, not updated) so that the database gets this changed value.
+                // (a new grease gun has no id yet: it is saved with the changed values, not updated).
                 // if not, it is added to the list of grease guns to update.
                 if (listGreaseGunToAdd.Contains(grease))
                 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 namespace UltraWave_Suite.SystemConfig
 {
@@ -530,11 +527,9 @@ namespace UltraWave_Suite.SystemConfig
         public frmDefaultSettings()
         {
             InitializeComponent();
-            // Every setting of this dialog belongs to the Default group.
-            this._CofigType = SysConfigBusinessLogic.SysConfigTypes.Default;
         }
 
-        private SysConfigBusinessLogic.SysConfigTypes _CofigType;
+        private SysConfigBusinessLogic.SysConfigTypes _CofigType = SysConfigBusinessLogic.SysConfigTypes.Default;
         /// <summary>
         /// The base name must match the embedded resource. GetString returns null for a missing
         /// key, and string.Format then throws ArgumentNullException.

@@ -3,7 +3,8 @@ using System.Drawing;
 namespace UltraWave_Suite.SystemImage
 {
     /// <summary>
-    /// An image the program shows (an icon of a node, a level...).
+    /// An image the program shows (an icon of a node, a level...); ImageID is its row in
+    /// tbl_mast_sysimages when it is stored there.
     /// </summary>
     public class SysImage
     {
@@ -12,20 +13,15 @@ namespace UltraWave_Suite.SystemImage
             OriginalSystemImage = OriginalImage;
         }
 
-        public SysImage()
-        {
-        }
-
         public int? ImageID { get; set; }
-        public ImageBusinessLogic.ImageTypes ImageType { get; set; }
         public Image OriginalSystemImage { get; set; }
 
         /// <summary>
-        /// The picture at the size the tree shows (16 x 16).
+        /// A copy of the image, to keep and draw.
         /// </summary>
         public Image SystemImage
         {
-            get { return OriginalSystemImage == null ? null : new Bitmap(OriginalSystemImage, 16, 16); }
+            get { return Base_Classes.BLShared.GetImage(OriginalSystemImage); }
         }
     }
 }

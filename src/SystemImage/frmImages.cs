@@ -1,34 +1,56 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemImage
 {
     /// <summary>
-    /// Lists the system images of one kind to pick one.
+    /// Shows the system images of one kind; in SelectImage mode OK hands on the chosen one
+    /// (SelectedImageID, CurrentStatus Completted).
     /// </summary>
-    public partial class frmImages : Form
+    public class frmImages : Form
     {
-        private BLShared.UIStatus _CurrentStatus = BLShared.UIStatus.None;
         private ListView lvImages;
-        private Button cmdSelect;
+        private Button cmdOK;
+        private Button cmdCancel;
+        private ImageList ilImages;
+        private BLShared.UIStatus _CurrentStatus = BLShared.UIStatus.None;
+        private int? _SelectedImageID;
 
         public frmImages(ImageBusinessLogic.ImageTypes ImageType, ImageBusinessLogic.ControlMode Mode)
         {
-            lvImages = new ListView { Name = "lvImages", Dock = DockStyle.Top, Height = 200, View = View.LargeIcon, MultiSelect = false, LargeImageList = new ImageList { ImageSize = new System.Drawing.Size(32, 32) } };
-            cmdSelect = new Button { Name = "cmdSelect", Text = "Select", Top = 210, Left = 200, Width = 75 };
-            cmdSelect.Click += new EventHandler(cmdSelect_Click);
-            lvImages.DoubleClick += new EventHandler(cmdSelect_Click);
-            Controls.AddRange(new Control[] { lvImages, cmdSelect });
             Text = "Images";
-            ClientSize = new System.Drawing.Size(290, 245);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            ClientSize = new System.Drawing.Size(360, 300);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
-            foreach (SysImage image in new ImageBusinessLogic().RetrieveImages(ImageType))
+            ilImages = new ImageList();
+            ilImages.ImageSize = new System.Drawing.Size(32, 32);
+            lvImages = new ListView();
+            lvImages.Location = new System.Drawing.Point(10, 10);
+            lvImages.Size = new System.Drawing.Size(340, 240);
+            lvImages.MultiSelect = false;
+            lvImages.LargeImageList = ilImages;
+            lvImages.DoubleClick += cmdOK_Click;
+            cmdOK = new Button();
+            cmdOK.Text = "OK";
+            cmdOK.Location = new System.Drawing.Point(170, 262);
+            cmdOK.Click += cmdOK_Click;
+            cmdCancel = new Button();
+            cmdCancel.Text = "Cancel";
+            cmdCancel.Location = new System.Drawing.Point(260, 262);
+            cmdCancel.DialogResult = DialogResult.Cancel;
+            Controls.AddRange(new Control[] { lvImages, cmdOK, cmdCancel });
+            AcceptButton = cmdOK;
+            CancelButton = cmdCancel;
+
+            List<SysImage> images = new ImageBusinessLogic().RetrieveImages(ImageType);
+            foreach (SysImage image in images)
             {
-                if (image.OriginalSystemImage != null)
-                    lvImages.LargeImageList.Images.Add(image.ImageID.ToString(), image.OriginalSystemImage);
-                lvImages.Items.Add(new ListViewItem(image.ImageID.ToString(), image.ImageID.ToString()) { Tag = image.ImageID });
+                ilImages.Images.Add(image.SystemImage);
+                ListViewItem item = new ListViewItem(image.ImageID.ToString(), ilImages.Images.Count - 1);
+                item.Tag = image.ImageID;
+                lvImages.Items.Add(item);
             }
         }
 
@@ -37,18 +59,18 @@ namespace UltraWave_Suite.SystemImage
             get { return _CurrentStatus; }
         }
 
-        /// <summary>
-        /// The id of the image picked, or null.
-        /// </summary>
-        public int? SelectedImageID { get; private set; }
-
-        private void cmdSelect_Click(object sender, EventArgs e)
+        public int? SelectedImageID
         {
-            if (lvImages.SelectedItems.Count == 0)
+            get { return _SelectedImageID; }
+        }
+
+        private void cmdOK_Click(object sender, EventArgs e)
+        {
+            if (lvImages.SelectedItems.Count != 1)
                 return;
-            SelectedImageID = (int)lvImages.SelectedItems[0].Tag;
+            _SelectedImageID = (int)lvImages.SelectedItems[0].Tag;
             _CurrentStatus = BLShared.UIStatus.Completted;
-            Close();
+            DialogResult = DialogResult.OK;
         }
     }
 }

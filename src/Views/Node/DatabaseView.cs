@@ -1,7 +1,7 @@
 namespace UltraWave_Suite.Views.Node
 {
     /// <summary>
-    /// A database of the tree as the database lists show it.
+    /// A database (root node) as the database lists show it.
     /// </summary>
     public class DatabaseView
     {
