@@ -29,7 +29,8 @@ namespace UltraWave_Suite.Tests
                 timer.Interval = 20;
                 timer.Tick += delegate
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
+                    // The transfer window closes itself once its copies have run: it is no dialog to answer.
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f) && !(f is Device.Synchronisation.TransferForm));
                     if (dialog == null)
                         return;
                     seen.Add(dialog);
