@@ -40,24 +40,13 @@ namespace UltraWave_Suite.Node
                 + (device ? "filter, mixer, " : "filter_mk1, mixer_mk1, filter_mk2, mixer_mk2, ")
                 + "recordtime, samplerate, sensivity, volume, grease_id, max_grease_qty, max_grease_shot, bearing_id, bearing_rotating_speed, "
                 + "replenishment, nb_shot_step1, nb_shot_step2, nb_shot_other_step, churning_time, greasegun_id";
-            IDataParameter[] parameters = {
-                Parameter("node_id", CategoryID), Parameter("cat_intervel", Detail.CategoryIntervel),
-                Parameter("intervel_type", Detail.CategoryIntervel.HasValue ? (object)(int)Detail.IntervelType : null),
-                Parameter("soft_id", Detail.CategorySensor.SoftID), Parameter("emissivity", Detail.Emissivity),
-                Parameter("filter", mk1 ? Detail.Filter_mk1 : Detail.Filter_mk2), Parameter("mixer", mk1 ? Detail.Mixer_mk1 : Detail.Mixer_mk2),
-                Parameter("filter_mk1", Detail.Filter_mk1), Parameter("mixer_mk1", Detail.Mixer_mk1),
-                Parameter("filter_mk2", Detail.Filter_mk2), Parameter("mixer_mk2", Detail.Mixer_mk2),
-                Parameter("recordtime", Detail.Recordtime), Parameter("samplerate", Detail.Samplerate),
-                Parameter("sensivity", Detail.Sensivity), Parameter("volume", Detail.Volume),
-                Parameter("grease_id", Detail.GreaseId), Parameter("max_grease_qty", Detail.MaxGreaseQty),
-                Parameter("max_grease_shot", Detail.MaxGreaseShot), Parameter("bearing_id", Detail.BearingID),
-                Parameter("bearing_rotating_speed", Detail.BearingRotatingSpeed), Parameter("replenishment", Detail.Replenishment),
-                Parameter("nb_shot_step1", Detail.NbShotStep1), Parameter("nb_shot_step2", Detail.NbShotStep2),
-                Parameter("nb_shot_other_step", Detail.NbShotOtherStep), Parameter("churning_time", Detail.ChurningTime),
-                Parameter("greasegun_id", Detail.GreaseGunId) };
+            List<IDataParameter> parameters = new List<IDataParameter>(DetailParameters(Detail));
+            parameters.Add(Parameter("node_id", CategoryID));
+            parameters.Add(Parameter("filter", mk1 ? Detail.Filter_mk1 : Detail.Filter_mk2));
+            parameters.Add(Parameter("mixer", mk1 ? Detail.Mixer_mk1 : Detail.Mixer_mk2));
             List<string> names = new List<string>(columns.Split(new[] { ", " }, StringSplitOptions.None));
-            return ExecuteSQL("insert into tbl_mast_categorydetail (" + columns + ") values (@" + columns.Replace(", ", ", @") + ");",
-                Array.FindAll(parameters, p => names.Contains(p.ParameterName.TrimStart('@', ':', '$'))));
+            return ExecuteSQL("insert into tbl_mast_categorydetail (" + columns + ") values (" + ParameterList(columns) + ");",
+                parameters.FindAll(p => names.Contains(p.ParameterName.TrimStart('@', ':', '$'))).ToArray());
         }
     }
 }
