@@ -60,16 +60,16 @@ namespace UltraWave_Suite.Tests
                 + Line("North", "P1", 18, "10/11/2012", "10:15:30 AM", "23.46")
                 + Line("North", "P1", 19, "10/11/2012", "10:16:00 AM", "41.2")
                 + Line("North", "P2", 18, "10/12/2012", "09:00:00", "30")
-                + Line("South", "P3", 18, "1/2/2013", "14:00:00", "12")
-                + Line("South", "P3", 18, "1/3/2013", "14:00:00", "13");
+                + Line("South", "P2", 18, "1/2/2013", "14:00:00", "12")
+                + Line("South", "P2", 18, "1/3/2013", "14:00:00", "13");
             using (frmImportDMData form = Import(text))
             {
                 Assert.Equal(BLShared.UIStatus.Completted, form.CurrentStatus);
                 Assert.EndsWith("Measurements - 5", StartTests.Field<Label>(form, "lblStatus").Text);
             }
             int branch = Convert.ToInt32(TestDatabase.Sql("select max(node_id) from tbl_mast_nodes where node_name=@p0 and node_parentid=@p1", BLShared.DMBranchNodeName, BLShared.CurrentDatabaseID.Value));
-            // Nodes: date folder, routes, points, measurement points named from the sensor.
-            Assert.Equal("North,South", TestDatabase.Sql("select string_agg(r.node_name, ',' order by r.node_order) from tbl_mast_nodes d join tbl_mast_nodes r on r.node_parentid=d.node_id where d.node_parentid=@p0", branch));
+            // Nodes: date folder, routes, points (a point ID repeated in the next route is that route's own), measurement points named from the sensor.
+            Assert.Equal("North/P1,North/P2,South/P2", TestDatabase.Sql("select string_agg(r.node_name || '/' || p.node_name, ',' order by r.node_id, p.node_id) from tbl_mast_nodes d join tbl_mast_nodes r on r.node_parentid=d.node_id join tbl_mast_nodes p on p.node_parentid=r.node_id where d.node_parentid=@p0", branch));
             Assert.Equal("0x0209:23.5:2012-10-11 10:15:30,0x0209:30:2012-10-12 09:00:00,0x0209:12:2013-01-02 14:00:00,0x0209:13:2013-01-03 14:00:00",
                 TestDatabase.Sql("select string_agg(mes_softid || ':' || mes_rms || ':' || to_char(mes_datetime, 'YYYY-MM-DD HH24:MI:SS'), ',' order by mes_id) from tbl_tran_measur_ultrabasic m join tbl_mast_categorydetail c on c.node_id=m.node_id where c.soft_id='0x0209' and m.mes_datetime < '2014-01-01' and m.node_id > (select max(node_id) - 10 from tbl_mast_nodes) and m.mes_flag=B'1'"));
             int temperaturePoint = Convert.ToInt32(TestDatabase.Sql("select max(node_id) from tbl_mast_categorydetail where soft_id='0x0901'"));

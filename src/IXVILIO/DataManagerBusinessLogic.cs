@@ -242,7 +242,7 @@ namespace UltraWave_Suite.IXVILIO
                             break;
                         }
                         string pointID = sValRead;
-                        if (pointID != PointName)
+                        if (pointID != PointName || routeName != stationName)
                         {
                             pointNodeId = CreateNode(pointID, pointID, (int)parentOfMeasurementsNodeId, trans);
                             if (pointNodeId == null)
