@@ -24,6 +24,8 @@ namespace UltraWave_Suite.Tests
         {
             int next = 0;
             HashSet<Form> seen = new HashSet<Form>();
+            // A failed answer closes its dialog and fails the test: the modal loop would swallow it.
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo failure = null;
             using (Timer timer = new Timer())
             {
                 timer.Interval = 20;
@@ -35,13 +37,19 @@ namespace UltraWave_Suite.Tests
                         return;
                     seen.Add(dialog);
                     if (next < Answers.Length)
-                        Answers[next++](dialog);
+                        try { Answers[next++](dialog); }
+                        catch (Exception e)
+                        {
+                            failure = failure ?? System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e);
+                            dialog.DialogResult = DialogResult.Cancel;
+                        }
                     else
                         dialog.DialogResult = DialogResult.Cancel;
                 };
                 timer.Start();
                 Action();
             }
+            failure?.Throw();
             Assert.Equal(Answers.Length, next);
         }
 
