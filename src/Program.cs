@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
@@ -6,6 +7,7 @@ using UltraWave_Suite.Base_Classes.License;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Login;
 using UltraWave_Suite.Node;
+using UltraWave_Suite.SystemConfig;
 
 namespace UltraWave_Suite
 {
@@ -29,7 +31,7 @@ namespace UltraWave_Suite
 
         /// <summary>
         /// Opens the PostgreSQL database of the settings, creates its schema and seed rows when
-        /// they are missing, logs in the user of the settings and shows the first database.
+        /// they are missing, logs in the user of the settings and shows the default database.
         /// False when the login fails.
         /// </summary>
         public static bool Start()
@@ -41,7 +43,10 @@ namespace UltraWave_Suite
             BLShared.CurrentUser = new LoginUserManager().Login(ConfigurationManager.AppSettings["loginUser"], ConfigurationManager.AppSettings["loginPassword"]);
             if (BLShared.CurrentUser == null)
                 return false;
-            BLShared.CurrentDatabaseID = new NodeBusinessLogic().RetrieveDatabases()[0].NodeID;
+            // The default database of the settings when it still exists, else the first.
+            List<DatabaseNode> databases = new NodeBusinessLogic().RetrieveDatabases();
+            string defaultDatabase = new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.DatabaseID);
+            BLShared.CurrentDatabaseID = (databases.Find(d => d.NodeID.ToString() == defaultDatabase) ?? databases[0]).NodeID;
             new LicenseLogic("");
             // The point dialog and the default settings read the greases and guns from these caches.
             Grease.GreaseBusinessLogic.RefreshGreaseListCache();

@@ -90,6 +90,10 @@ namespace UltraWave_Suite.Tests
                 FromMenu(main, form =>
                 {
                     Assert.Equal("AUTO", Items(form, "listViewGreaseGun")[0]);
+                    // The name boxes take no more than their columns hold.
+                    Assert.Equal(Count("select character_maximum_length from information_schema.columns where table_schema=current_schema() and column_name='grease_type' and table_name='tbl_mast_grease'"), F<TextBox>(form, "tbAddGrease").MaxLength);
+                    Assert.Equal(F<TextBox>(form, "tbAddGrease").MaxLength, F<TextBox>(form, "tbEditGrease").MaxLength);
+                    Assert.Equal(Count("select character_maximum_length from information_schema.columns where table_schema=current_schema() and column_name='greasegun_name'"), F<TextBox>(form, "tbGreaseGunName").MaxLength);
                     F<UltraComboEditor>(form, "cmbVelocityUnits").Value = (int)Sensor.SensorBusinessLogic.VelocityUnits.InchPerSecond;
                     F<UltraCombo>(form, "cmbNoOfSamples").Value = 2048;
                     Tab(form, "kLubricants");
@@ -192,6 +196,35 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(0L, Count("select count(*) from tbl_mast_greasegun where greasegun_name='GunA'"));
                 Assert.Equal(3.0, Convert.ToDouble(TestDatabase.Sql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_name='GunB'")));
             }
+            Restore();
+        }
+
+        [Fact]
+        public void LubexpertModeKeptOnReopenAndDefaultDatabaseShownAtStart()
+        {
+            int database = Convert.ToInt32(TestDatabase.Sql("insert into tbl_mast_nodes (node_name, node_parentid, node_key, node_order) values ('Plant B', null, 0, 1) returning node_id;"));
+            int first = BLShared.CurrentDatabaseID.Value;
+            using (MainForm main = new MainForm())
+            {
+                FromMenu(main, form =>
+                {
+                    F<CheckBox>(form, "checkBoxLubexpertMode").CheckState = CheckState.Checked;
+                    F<UltraCombo>(form, "cmbDatabase").Value = database;
+                    Save(form);
+                });
+                FromMenu(main, form =>
+                {
+                    Assert.True(F<CheckBox>(form, "checkBoxLubexpertMode").Checked);
+                    Assert.Equal(new[] { "0x0222", "0x0903" }, F<UltraTree>(form, "utBasic").Nodes.Cast<UltraTreeNode>().Where(n => n.Visible).Select(n => n.Key).OrderBy(k => k));
+                    form.DialogResult = DialogResult.Cancel;
+                });
+            }
+            Assert.True(Program.Start());
+            Assert.Equal(database, BLShared.CurrentDatabaseID);
+            // A default database deleted since: the first.
+            TestDatabase.Sql("delete from tbl_mast_nodes where node_id=@p0; update tbl_mast_sysconfig set cfg_value='0' where cfg_type=0 and cfg_key=@p1;", database, (int)SysConfigBusinessLogic.DefaultSettings.LUBExpertMode);
+            Assert.True(Program.Start());
+            Assert.Equal(first, BLShared.CurrentDatabaseID);
             Restore();
         }
 

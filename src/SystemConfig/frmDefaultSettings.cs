@@ -381,7 +381,7 @@ namespace UltraWave_Suite.SystemConfig
             {
                 // Stored as an integer string: "0" gives unchecked, and any other number gives
                 // checked.
-                this.checkBoxLubexpertMode.Checked = Convert.ToBoolean(Convert.ToInt32(defaultValue));
+                this.checkBoxLubexpertMode.CheckState = Convert.ToBoolean(Convert.ToInt32(defaultValue)) ? CheckState.Checked : CheckState.Unchecked;
                 defaultValue = string.Empty;
             }
 
