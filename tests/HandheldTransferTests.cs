@@ -154,6 +154,11 @@ namespace UltraWave_Suite.Tests
                 Assert.NotEqual(reading.MeasurementID, new MeasurementBusinessLogic(lube).RetrieveMeasurements(false, false, false, false).Single().MeasurementID);
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_tran_measur_ultraextended where node_id=@p0", dynamic));
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_trans_wavefiles where node_id=@p0", dynamic));
+
+                // Uploading again after the downloads writes the handheld's file anew.
+                File.Delete(HandheldFile);
+                Click(form, "tsmiUploadToHandheld", Answer(null, DialogResult.OK));
+                Assert.Equal("HH dynamic", DeviceSql("select node_name from tbl_mast_nodes where node_id=" + dynamic));
             }
         }
 

@@ -25,12 +25,13 @@ namespace UltraWave_Suite.Database
 
         /// <summary>
         /// The connection string built from the appSettings host, port, database, user and password.
+        /// The PC database joins no TransactionScope: the only one is the handheld file's upload.
         /// </summary>
         public static string ConnectionString
         {
             get
             {
-                return string.Format("Host={0};Port={1};Database={2};Username={3};Password={4};Search Path={5}",
+                return string.Format("Host={0};Port={1};Database={2};Username={3};Password={4};Search Path={5};Enlist=false",
                     ConfigurationManager.AppSettings["host"], ConfigurationManager.AppSettings["port"],
                     ConfigurationManager.AppSettings["database"], ConfigurationManager.AppSettings["user"],
                     ConfigurationManager.AppSettings["password"], SessionSchema);

@@ -1,28 +1,17 @@
 using System.Data;
-using System.Data.Common;
-using Microsoft.Data.Sqlite;
+using System.Data.SQLite;
 
 namespace UltraWave_Suite.Database
 {
     /// <summary>
-    /// The handheld's SQLite file, through Microsoft.Data.Sqlite. Of the connection string as the
-    /// program writes it ("Data Source=...;Version=3;New=True;Compress=True;") the file is used,
-    /// created when missing.
+    /// The handheld's SQLite file, through System.Data.SQLite, on the connection string as the
+    /// program writes it ("Data Source=...;Version=3;New=True;Compress=True;").
     /// </summary>
     public class SQLiteDatabase : SharedConnectionDatabase
     {
         public SQLiteDatabase(string ConnectionString)
-            : base(new SqliteConnection(FileConnectionString(ConnectionString)))
+            : base(new SQLiteConnection(ConnectionString))
         {
-        }
-
-        private static string FileConnectionString(string ConnectionString)
-        {
-            DbConnectionStringBuilder given = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
-            SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
-            builder.DataSource = given["Data Source"].ToString();
-            builder.Mode = SqliteOpenMode.ReadWriteCreate;
-            return builder.ToString();
         }
 
         public override DAShared.DbTypes DbType
@@ -32,7 +21,7 @@ namespace UltraWave_Suite.Database
 
         public override IDataParameter GetParameter()
         {
-            return new SqliteParameter();
+            return new SQLiteParameter();
         }
 
         /// <summary>
