@@ -6,6 +6,7 @@ using SDT2xxDriverInstallation.Classes;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Device;
 using UltraWave_Suite.Device.Synchronisation;
+using UltraWave_Suite.Measurement;
 
 namespace UltraWave_Suite
 {
@@ -94,7 +95,7 @@ namespace UltraWave_Suite
 
         /// <summary>
         /// Copies the handheld's file back, merges its readings into the database shown and shows
-        /// them in the tree and grid.
+        /// them in the tree, grid and survey lists.
         /// </summary>
         private void tsmiDownloadFromHandheld_Click(object sender, EventArgs e)
         {
@@ -109,6 +110,14 @@ namespace UltraWave_Suite
                     progress.Show(this);
                     bool done = TransferHandheldFile(device.SQLiteFileName, HandheldFile(device), false) && device.Import();
                     progress.Close();
+                    // The downloaded points' readings and alarm levels, and the lists, as the handheld left them.
+                    foreach (string categoryID in device.CategoryIDs)
+                    {
+                        MeasurementBusinessLogic.RefershMeasurementViews(Convert.ToInt32(categoryID));
+                        MeasurementBusinessLogic.RefreshAlarmLevel(Convert.ToInt32(categoryID));
+                    }
+                    FillSurveyList(utSDT270);
+                    LoadAndCreate_AddToListMeanu();
                     if (BLShared.CurrentDatabaseID.HasValue)
                         DisplayDefaultDatabaseTree(BLShared.CurrentDatabaseID.Value);
                     LoadMeasurements();

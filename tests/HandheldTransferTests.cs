@@ -61,6 +61,15 @@ namespace UltraWave_Suite.Tests
             }
         }
 
+        /// <summary>
+        /// The alarm level the database's grid shows for the point.
+        /// </summary>
+        private static string AlarmLevel(MainForm Form, int Point)
+        {
+            Infragistics.Win.UltraWinGrid.UltraGrid grid = StartTests.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(Form, "ugMeasurementList");
+            return grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["CategoryID"].Value) == Point).Cells["AlarmLevel"].Value.ToString();
+        }
+
         private static Action<Form> Answer(string Caption, DialogResult Result)
         {
             return dialog =>
@@ -98,7 +107,8 @@ namespace UltraWave_Suite.Tests
             int lube = TestDatabase.AddPoint("HH lube", machine, "0x0222");
             int dynamic = TestDatabase.AddPoint("HH dynamic", machine, "0x0301");
             Alarm.Alarm alarm = new Alarm.Alarm { AlarmName = "HH rule", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.USRMS, AlarmSensor = new SensorBusinessLogic().RetrieveSensor("0x0222"),
-                SafeModeAlarm = new SafeAlarm { LowerLimit = 0, UpperLimit = 40 } };
+                SafeModeAlarm = new SafeAlarm { LowerLimit = 0, UpperLimit = 40 },
+                RelativeModeAlarm = new RelativeAlarm { Mode = AlarmBusinessLogic.RelativeModes.ReferenceValue, Reference = new RelativeReference { ReferenceValue = 60 } } };
             int alarmID = new AlarmBusinessLogic().SaveAlarm(alarm, false);
             new AlarmBusinessLogic().AttachAlarm(alarmID, new[] { lube.ToString() });
             SurveyList.SurveyList round = new SurveyList.SurveyList { ListName = "HH round", RootID = root, ListOrder = 1 };
@@ -117,6 +127,7 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(machine + "/HH lube/0x0222", DeviceSql("select n.node_parentid || '/' || n.node_name || '/' || d.soft_id from tbl_mast_nodes n join tbl_mast_categorydetail d on d.node_id=n.node_id where n.node_id=" + lube));
                 Assert.Equal("HH dynamic", DeviceSql("select node_name from tbl_mast_nodes where node_id=" + dynamic));
                 Assert.Equal(1L, DeviceSql("select count(*) from tbl_mast_alarminnode where ah_id=" + alarmID + " and node_id=" + lube));
+                Assert.Equal(60.0, DeviceSql("select latest_value from tbl_mast_relative_values where ah_id=" + alarmID + " and node_id=" + lube));
                 Assert.Equal(2L, DeviceSql("select count(*) from tbl_mast_listnodes i join tbl_mast_lists l on l.lst_id=i.lst_id where l.lst_name='HH round'"));
                 Assert.Equal(0.5, DeviceSql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_id=" + gun.GreaseGunID));
                 Assert.Equal(1L, DeviceSql("select count(*) from tbl_mast_operators"));
@@ -130,8 +141,19 @@ namespace UltraWave_Suite.Tests
                     + "insert into tbl_trans_wavefiles (mes_id, node_id, wave_name, sample_rate, noof_samples, bits_persample) values (5, " + dynamic + ", '/home/wav/m5.wav', 8000, 64, 16);");
                 Directory.CreateDirectory(Path.Combine(DeviceFolder, "home", "wav"));
                 File.WriteAllBytes(Path.Combine(DeviceFolder, "home", "wav", "m5.wav"), Wave(64));
+                // ... and a list of its own.
+                DeviceSql("insert into tbl_mast_lists (lst_name, df_id, lst_order, para_one) select 'HH new', df_id, 2, para_one from tbl_mast_lists where lst_name='HH round';"
+                    + "insert into tbl_mast_listnodes (lst_id, node_id, ln_order) select lst_id, " + lube + ", 1 from tbl_mast_lists where lst_name='HH new';");
+                Infragistics.Win.UltraWinTree.UltraTree tree = StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utMainTree");
+                StartTests.Click(tree, tree.GetNodeByKey(root.ToString()));
+                Assert.Equal("", AlarmLevel(form, lube));
 
                 Click(form, "tsmiDownloadFromHandheld", Answer(null, DialogResult.OK));
+                // The main window shows the new level, list and menu item at once.
+                StartTests.Click(tree, tree.GetNodeByKey(root.ToString()));
+                Assert.Equal(new AlarmBusinessLogic().RetrieveAlarmLevel((int)AlarmBusinessLogic.AlarmLevels.Danger).ToString(), AlarmLevel(form, lube));
+                Assert.Contains(StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utSDT270").Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>(), n => n.Text == "HH new");
+                Assert.Contains(StartTests.Field<ToolStripMenuItem>(form, "tsmiAddToSDT270List").DropDownItems.Cast<ToolStripItem>(), i => i.Text == "HH new");
                 MeasurementBase reading = new MeasurementBusinessLogic(lube).RetrieveMeasurements(false, false, false, false).Single();
                 Assert.Equal(42.5, reading.MeasuredPrimeValue);
                 Grease.Grease grease = ((BasicMeasurement)reading).Grease;
@@ -142,7 +164,6 @@ namespace UltraWave_Suite.Tests
                 WaveFile wave = new MeasurementBusinessLogic(dynamic).RetrieveMeasurementWaveFile(dyn.MeasurementID.Value, true);
                 Assert.Equal(new object[] { 8000, 64, 16 }, new object[] { wave.SampleRate, wave.NumberOfSamples, wave.BitsPerSample });
                 Assert.Equal(Wave(64), ((MemoryStream)wave.WaveFileStream).ToArray());
-                Infragistics.Win.UltraWinTree.UltraTree tree = StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utMainTree");
                 StartTests.Click(tree, tree.GetNodeByKey(lube.ToString()));
                 Assert.Equal(42.5, Convert.ToDouble(StartTests.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "ugMeasurementList").Rows[0].Cells["Reading"].Value));
 
@@ -154,6 +175,15 @@ namespace UltraWave_Suite.Tests
                 Assert.NotEqual(reading.MeasurementID, new MeasurementBusinessLogic(lube).RetrieveMeasurements(false, false, false, false).Single().MeasurementID);
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_tran_measur_ultraextended where node_id=@p0", dynamic));
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_trans_wavefiles where node_id=@p0", dynamic));
+                // A handheld reading at the time of a PC one, with another value, is a reading of its own.
+                DeviceSql("update tbl_tran_measur_ultrabasic set mes_rms=43.5 where node_id=" + lube);
+                Click(form, "tsmiDownloadFromHandheld", Answer("Existing Measurements", DialogResult.No), Answer(null, DialogResult.OK));
+                Assert.Equal(2, new MeasurementBusinessLogic(lube).RetrieveMeasurements(false, false, false, false).Count());
+
+                // Uploading again after the downloads writes the handheld's file anew.
+                File.Delete(HandheldFile);
+                Click(form, "tsmiUploadToHandheld", Answer(null, DialogResult.OK));
+                Assert.Equal("HH dynamic", DeviceSql("select node_name from tbl_mast_nodes where node_id=" + dynamic));
 
                 // Uploading again after the downloads writes the handheld's file anew.
                 File.Delete(HandheldFile);

@@ -82,12 +82,13 @@ namespace UltraWave_Suite.Alarm
 
         /// <summary>
         /// Inserts the relative part (the mode in is_refvalue, the reference value in a row of its
-        /// own) and gives its id.
+        /// own where the database has that table: the PC's; the handheld's file carries the value in
+        /// tbl_mast_relative_values) and gives its id.
         /// </summary>
         public int SaveRelativeAlarm(int AlarmID, RelativeAlarm Relative)
         {
             object refValID = null;
-            if (Relative.Reference != null && Relative.Reference.ReferenceValue.HasValue)
+            if (Relative.Reference != null && Relative.Reference.ReferenceValue.HasValue && _Database.DbType != Database.DAShared.DbTypes.SQLite)
                 refValID = ExecuteScalar("insert into tbl_mast_referencevalues (ref_value) values (@ref_value) returning refval_id;", Parameter("ref_value", Relative.Reference.ReferenceValue));
             return Convert.ToInt32(ExecuteScalar("insert into tbl_mast_relativealarm (ah_id, is_refvalue, refval_id) values (@ah_id, @is_refvalue, @refval_id) returning det_id;",
                 Parameter("ah_id", AlarmID), Parameter("is_refvalue", (int)Relative.Mode), Parameter("refval_id", refValID)));

@@ -30,8 +30,8 @@ namespace UltraWave_Suite.Measurement
 
         /// <summary>
         /// Adds a reading downloaded from the handheld, with its wave file. A reading of the same
-        /// point at the same time is replaced with OverWrite, else kept and the new one left out
-        /// (false).
+        /// point, sensor, time and value is replaced with OverWrite, else kept and the new one left
+        /// out (false).
         /// </summary>
         public bool RestoreMeasurement(MeasurementBase Measurement, bool OverWrite)
         {
@@ -39,7 +39,7 @@ namespace UltraWave_Suite.Measurement
             {
                 HandheldDataAccess access = new HandheldDataAccess();
                 SensorBusinessLogic.SensorGroups group = Measurement.Sensor.SensorGroupType;
-                List<int> existing = access.RetrieveMeasurementIDs(group, Convert.ToInt32(Measurement.CategoryID), Measurement.MeasuredDateTime);
+                List<int> existing = access.RetrieveMeasurementIDs(Measurement);
                 if (existing.Count > 0)
                 {
                     if (!OverWrite)
@@ -147,11 +147,14 @@ namespace UltraWave_Suite.Measurement
                 return id == null ? (int?)null : Convert.ToInt32(id);
             }
 
-            public List<int> RetrieveMeasurementIDs(SensorBusinessLogic.SensorGroups Group, int CategoryID, DateTime MeasuredDateTime)
+            public List<int> RetrieveMeasurementIDs(MeasurementBase Measurement)
             {
                 List<int> ids = new List<int>();
-                foreach (DataRow row in ExecuteTable("select mes_id from " + MeasurementDataAccess.MeasurementTables[Group] + " where node_id=@node_id and mes_datetime=@mes_datetime;",
-                    Parameter("node_id", CategoryID), Parameter("mes_datetime", MeasuredDateTime)).Rows)
+                string prime = Measurement is HumidityMeasurement ? "mes_dry" : "mes_rms";
+                foreach (DataRow row in ExecuteTable("select mes_id from " + MeasurementDataAccess.MeasurementTables[Measurement.Sensor.SensorGroupType]
+                    + " where node_id=@node_id and mes_softid=@mes_softid and mes_datetime=@mes_datetime and " + prime + "=@prime;",
+                    Parameter("node_id", Measurement.CategoryID), Parameter("mes_softid", Measurement.Sensor.SoftID), Parameter("mes_datetime", Measurement.MeasuredDateTime),
+                    Parameter("prime", Measurement.MeasuredPrimeValue)).Rows)
                     ids.Add(Convert.ToInt32(row["mes_id"]));
                 return ids;
             }
