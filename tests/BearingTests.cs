@@ -97,7 +97,7 @@ namespace UltraWave_Suite.Tests
                 // Seeded once from the bundled list, although the start's update step seeds again.
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_mast_bearing where bearing_name='6204'"));
                 UltraListViewItem item = list.Items.First(i => i.Text == "6204");
-                Assert.Equal(new[] { "47", "20", "14", "Deep groove ball bearing" }, Enumerable.Range(0, 4).Select(i => item.SubItems[i].Text));
+                Assert.Equal(new[] { "47", "20", "14", "Deep groove ball bearing" }, Enumerable.Range(0, 4).Select(i => (string)item.SubItems[i].Value));
 
                 StartTests.Field<CrystalDecisions.Windows.Forms.CRToolStripTextBox>(form, "crToolStripTextBoxSearch").Text = "620";
                 Assert.Equal(new[] { "6200", "6202", "6204" }, Shown(list).OrderBy(n => n));
@@ -223,7 +223,7 @@ namespace UltraWave_Suite.Tests
                     Import(0, false, 0, "toolStripMenuItemBearingName", "toolStripMenuItemBearingOD", "toolStripMenuItemBearingID", "toolStripMenuItemBearingWidth"));
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_mast_bearing where bearing_name='Imp 1'"));
                 Assert.Equal(10.0, TestDatabase.Sql("select bearing_outer_diameter from tbl_mast_bearing where bearing_name='Imp 1'"));
-                Assert.Equal("10", list.Items.First(i => i.Text == "Imp 1").SubItems[0].Text);
+                Assert.Equal("10", list.Items.First(i => i.Text == "Imp 1").SubItems[0].Value);
             }
         }
 

@@ -102,7 +102,7 @@ namespace UltraWave_Suite.Tests
 
         private static string[] ListItems(MainForm Main, string Tree, string ListName)
         {
-            return StartTests.Field<UltraTree>(Main, Tree).Nodes.Cast<UltraTreeNode>().Single(n => n.Text == ListName).Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray();
+            return ((TreeView)StartTests.Field<UltraTree>(Main, Tree)).Nodes.Cast<TreeNode>().Single(n => n.Text == ListName).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
         }
 
         [Fact]
@@ -277,7 +277,7 @@ namespace UltraWave_Suite.Tests
                 form.Show();
                 StartTests.Field<RadioButton>(form, "rbFromEvent").Checked = true;
                 UltraComboEditor events = StartTests.Field<UltraComboEditor>(form, "cmbEvents");
-                events.SelectedItem = events.Items.Single(i => i.DisplayText.Contains("Pane greased"));
+                events.SelectedItem = ((ComboBox)events).Items.Cast<Infragistics.Win.ValueListItem>().Single(i => i.DisplayText.Contains("Pane greased"));
                 Click(form, "btnOK");
                 Assert.Equal(BLShared.UIStatus.Completted, form.CurrentStatus);
                 Assert.Equal(new[] { 5, 4 }, kept());

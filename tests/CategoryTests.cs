@@ -100,7 +100,7 @@ namespace UltraWave_Suite.Tests
                 int point = Convert.ToInt32(TestDatabase.Sql("select node_id from tbl_mast_nodes where node_parentid=@p0 and node_key=2;", machine));
                 Assert.Equal("2,1,0x0201,1", Detail(point, "cat_intervel, intervel_type, soft_id, recordtime"));
                 UltraTree tree = StartTests.Field<UltraTree>(main, "utMainTree");
-                Assert.Equal(machine.ToString(), tree.GetNodeByKey(point.ToString()).Parent.Key);
+                Assert.Equal(machine.ToString(), ((UltraTreeNode)tree.GetNodeByKey(point.ToString()).Parent).Key);
                 Assert.Equal(point.ToString(), tree.ActiveNode.Key);
 
                 FromTree(main, point, "tsmiEditCategory", Save(form =>

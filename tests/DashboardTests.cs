@@ -64,7 +64,7 @@ namespace UltraWave_Suite.Tests
                 // The trend tile expands to its full view and comes back.
                 Infragistics.Win.Misc.UltraTile tile = StartTests.Field<Infragistics.Win.Misc.UltraTile>(dashboard, "staticTrendTile");
                 dashboard.GetType().GetMethod("ultraTilePanel1_TileStateChanging", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(dashboard, new object[] { null, new Infragistics.Win.Misc.TileStateChangingEventArgs(tile, Infragistics.Win.Misc.TileState.Large) });
+                    .Invoke(dashboard, new object[] { null, new Infragistics.Win.Misc.TileStateChangingEventArgs(tile) });
                 Assert.NotSame(tile, trend.Parent);
                 dashboard.BackToLiveTileView();
                 Assert.Same(trend, tile.Control);

@@ -30,7 +30,7 @@ namespace UltraWave_Suite.Tests
 
         private static string[] Items(UltraTree Tree, string ListName)
         {
-            return Tree.Nodes.Cast<UltraTreeNode>().Single(n => n.Text == ListName).Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray();
+            return ((TreeView)Tree).Nodes.Cast<TreeNode>().Single(n => n.Text == ListName).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
         }
 
         [Fact]
@@ -55,7 +55,7 @@ namespace UltraWave_Suite.Tests
 
                 main.FillSurveyList(StartTests.Field<UltraTree>(main, "utSDT270"));
                 Assert.Equal(new[] { "RA1", "RA2", "RA3" }, Items(StartTests.Field<UltraTree>(main, "utSDT270"), "Route A"));
-                Assert.DoesNotContain("Route A", StartTests.Field<UltraTree>(main, "utIXVILIO").Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
+                Assert.DoesNotContain("Route A", ((TreeView)StartTests.Field<UltraTree>(main, "utIXVILIO")).Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
             // The start shows the lists too, and the menu offers the new list.
             using (MainForm main = new MainForm())

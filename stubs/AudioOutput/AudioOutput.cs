@@ -36,35 +36,24 @@ namespace AudioOutput
         private Thread m_thread;
         private volatile bool m_stop;
         private volatile PlaybackState m_state = PlaybackState.Stopped;
-        private readonly ManualResetEvent m_resume = new ManualResetEvent(true);
+        /// <summary>The samples (all channels) consumed so far.</summary>
+        private long m_samplesPlayed;
 
         public PlaybackState PlaybackState { get { return m_state; } }
-
-        /// <summary>The samples (all channels) consumed so far.</summary>
-        public long SamplesPlayed { get; private set; }
 
         /// <summary>Raised on the playing thread when the input ends or playback is stopped.</summary>
         public event EventHandler<StoppedEventArgs> PlaybackStopped;
 
-        /// <summary>
-        /// The input to play and whom to tell the time played; with Repeat the input starts over
-        /// at its end instead of stopping (when it can be rewound).
-        /// </summary>
-        public void Init(ISampleProvider Input, CursorRepositionDelegate Progress, bool Repeat)
+        /// <summary>The input to play and whom to tell the time played.</summary>
+        public void Init(ISampleProvider Input, CursorRepositionDelegate Progress)
         {
             m_input = Input;
             m_progress = Progress;
-            SamplesPlayed = 0;
+            m_samplesPlayed = 0;
         }
 
         public void Play()
         {
-            if (m_state == PlaybackState.Paused)
-            {
-                m_state = PlaybackState.Playing;
-                m_resume.Set();
-                return;
-            }
             if (m_input == null || m_state == PlaybackState.Playing)
                 return;
             m_stop = false;
@@ -73,18 +62,9 @@ namespace AudioOutput
             m_thread.Start();
         }
 
-        public void Pause()
-        {
-            if (m_state != PlaybackState.Playing)
-                return;
-            m_state = PlaybackState.Paused;
-            m_resume.Reset();
-        }
-
         public void Stop()
         {
             m_stop = true;
-            m_resume.Set();
             if (m_thread != null && m_thread != Thread.CurrentThread)
                 m_thread.Join(2000);
         }
@@ -102,11 +82,10 @@ namespace AudioOutput
             int read;
             while (!m_stop && (read = m_input.Read(block, 0, block.Length)) > 0)
             {
-                SamplesPlayed += read;
+                m_samplesPlayed += read;
                 if (m_progress != null)
-                    m_progress((double)SamplesPlayed / format.Channels / format.SampleRate);
+                    m_progress((double)m_samplesPlayed / format.Channels / format.SampleRate);
                 Thread.Sleep(read * 1000 / format.Channels / format.SampleRate / 10);
-                m_resume.WaitOne();
             }
             m_state = PlaybackState.Stopped;
             if (PlaybackStopped != null)

@@ -12,18 +12,15 @@ namespace FSM.DotNetSSH
     /// <summary>Reports a file copy: its source, destination, bytes copied so far and in all.</summary>
     public delegate void FileTransferEvent(string src, string dst, int transferredBytes, int totalBytes, string message);
 
-    /// <summary>A session with the handheld at Host, as User.</summary>
+    /// <summary>A session with the handheld at Host.</summary>
     public abstract class SshBase
     {
         public string Host { get; private set; }
-        public string User { get; private set; }
-        public string Password { get; set; }
         public bool Connected { get; private set; }
 
-        protected SshBase(string host, string user)
+        protected SshBase(string host)
         {
             Host = host;
-            User = user;
         }
 
         /// <summary>The local folder that stands for the handheld's file system.</summary>
@@ -65,7 +62,7 @@ namespace FSM.DotNetSSH
         public event FileTransferEvent OnTransferProgress;
         public event FileTransferEvent OnTransferEnd;
 
-        public Scp(string host, string user) : base(host, user)
+        public Scp(string host, string user) : base(host)
         {
         }
 
@@ -97,7 +94,7 @@ namespace FSM.DotNetSSH
     /// <summary>Runs commands on the handheld.</summary>
     public class SshExec : SshBase
     {
-        public SshExec(string host, string user) : base(host, user)
+        public SshExec(string host, string user) : base(host)
         {
         }
 

@@ -32,10 +32,6 @@ namespace Gigasoft.ProEssentials
     {
         private readonly List<PeArray<T>> m_rows = new List<PeArray<T>>();
 
-        public int RowCount { get { return m_rows.Count; } }
-
-        public int ColumnCount(int row) { return row >= 0 && row < m_rows.Count ? m_rows[row].Count : 0; }
-
         public T this[int row, int column]
         {
             get { return row >= 0 && row < m_rows.Count ? m_rows[row][column] : default(T); }
@@ -45,8 +41,6 @@ namespace Gigasoft.ProEssentials
                 m_rows[row][column] = value;
             }
         }
-
-        public void Clear() { m_rows.Clear(); }
     }
 
     public class PeDataProperties
@@ -138,7 +132,6 @@ namespace Gigasoft.ProEssentials
         public bool Show { get; set; }
         public PeArray<double> X { get; } = new PeArray<double>();
         public PeArray<double> Y { get; } = new PeArray<double>();
-        public PeArray<int> Type { get; } = new PeArray<int>();
         public PeArray<string> Text { get; } = new PeArray<string>();
         public PeArray<Color> Color { get; } = new PeArray<Color>();
     }

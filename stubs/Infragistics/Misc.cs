@@ -1,6 +1,5 @@
 // Stand-in for Infragistics' Infragistics.Win.Misc controls (WinForms controls suite, not served here): label, button, group boxes, panel and tile panel as thin subclasses of the matching WinForms controls, with the members this program calls.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -8,13 +7,11 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-    public enum GroupBoxBorderStyle { Default, Rounded4 }
-    public enum TileHeaderPosition { Default, Top }
-    public enum TileState { Normal, Large, Maximized }
+    public enum GroupBoxBorderStyle { Rounded4 }
+    public enum TileHeaderPosition { Top }
 
     public class UltraLabel : Label
     {
-        public Appearance Appearance { get; set; } = new Appearance();
         public bool WrapText { get; set; } = true;
     }
 
@@ -92,25 +89,24 @@ namespace Infragistics.Win.Misc
         public TileHeaderPosition HeaderPosition { get; set; }
     }
 
-    // A tile: a header line with its caption and the hosted Control filling the rest.
+    // A tile: a header line with its caption and the hosted Control filling the rest. A double-click on
+    // the header asks the owning panel for a change of the tile's state (TileStateChanging); this stand-in
+    // keeps no tile states, so nothing follows when no handler cancels it.
     public class UltraTile : Panel
     {
         private readonly Label _Header;
         private Control _Control;
 
-        public UltraTile() : this(string.Empty) { }
         public UltraTile(string caption)
         {
             _Header = new Label { Dock = DockStyle.Top, Height = 20, Text = caption };
-            _Header.DoubleClick += (s, e) => RequestState(TileState.Maximized);
+            _Header.DoubleClick += (s, e) => Owner?.OnTileStateChanging(this);
             Controls.Add(_Header);
         }
 
-        public string Caption { get { return _Header.Text; } set { _Header.Text = value; } }
         public TileSettings Settings { get; } = new TileSettings();
         public AlphaBlendMode AlphaBlendMode { get; set; }
         public Point PositionInNormalMode { get; set; }
-        public TileState State { get; private set; }
         internal UltraTilePanel Owner { get; set; }
 
         // Setting the control moves it into the tile, below the header.
@@ -129,32 +125,22 @@ namespace Infragistics.Win.Misc
                 }
             }
         }
-
-        // Asks the owning panel for a state change; TileStateChanging may cancel it.
-        public void RequestState(TileState newState)
-        {
-            if (Owner != null && Owner.OnTileStateChanging(this, newState)) return;
-            State = newState;
-        }
     }
 
     public class TileStateChangingEventArgs : CancelEventArgs
     {
-        public TileStateChangingEventArgs(UltraTile tile, TileState newState) { Tile = tile; NewState = newState; }
+        public TileStateChangingEventArgs(UltraTile tile) { Tile = tile; }
         public UltraTile Tile { get; private set; }
-        public TileState NewState { get; private set; }
     }
     public delegate void TileStateChangingEventHandler(object sender, TileStateChangingEventArgs e);
 
-    public class TilesCollection : IEnumerable<UltraTile>
+    public class TilesCollection
     {
         private readonly List<UltraTile> _Tiles = new List<UltraTile>();
         private readonly UltraTilePanel _Owner;
 
         internal TilesCollection(UltraTilePanel owner) { _Owner = owner; }
 
-        public int Count { get { return _Tiles.Count; } }
-        public UltraTile this[int index] { get { return _Tiles[index]; } }
         public void Add(UltraTile tile)
         {
             tile.Owner = _Owner;
@@ -163,7 +149,6 @@ namespace Infragistics.Win.Misc
             _Owner.PerformLayout();
         }
         public IEnumerator<UltraTile> GetEnumerator() { return _Tiles.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _Tiles.GetEnumerator(); }
     }
 
     // Lays its tiles out on a grid of cells by each tile's PositionInNormalMode.
@@ -184,12 +169,9 @@ namespace Infragistics.Win.Misc
 
         public event TileStateChangingEventHandler TileStateChanging;
 
-        // Returns true when a handler cancelled the change.
-        internal bool OnTileStateChanging(UltraTile tile, TileState newState)
+        internal void OnTileStateChanging(UltraTile tile)
         {
-            TileStateChangingEventArgs e = new TileStateChangingEventArgs(tile, newState);
-            TileStateChanging?.Invoke(this, e);
-            return e.Cancel;
+            TileStateChanging?.Invoke(this, new TileStateChangingEventArgs(tile));
         }
 
         protected override void OnLayout(LayoutEventArgs levent)

@@ -9,13 +9,13 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinMaskedEdit
 {
-    public enum MaskMode { Raw, IncludeLiterals }
+    public enum MaskMode { Raw }
 }
 
 namespace Infragistics.Win.UltraWinEditors
 {
     public enum NumericType { Integer, Double }
-    public enum TrackBarViewStyle { Default, Office2007 }
+    public enum TrackBarViewStyle { Office2007 }
 
     // A button shown at one edge of an editor; a click raises the editor's EditorButtonClick.
     public class EditorButton
@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinEditors
     public delegate void EditorButtonEventHandler(object sender, EditorButtonEventArgs e);
 
     // Buttons on one side of an editor; each gets a small WinForms button inside the editor.
-    public class EditorButtonsCollection : IEnumerable<EditorButton>
+    public class EditorButtonsCollection
     {
         private readonly List<EditorButton> _Buttons = new List<EditorButton>();
         private readonly Control _Owner;
@@ -54,9 +54,7 @@ namespace Infragistics.Win.UltraWinEditors
 
         internal EditorButtonsCollection(Control owner, bool right, Action<EditorButton> click) { _Owner = owner; _Right = right; _Click = click; }
 
-        public int Count { get { return _Buttons.Count; } }
         public EditorButton this[int index] { get { return _Buttons[index]; } }
-        public EditorButton this[string key] { get { return _Buttons.Find(b => b.Key == key); } }
 
         public EditorButton Add(EditorButton button)
         {
@@ -79,9 +77,6 @@ namespace Infragistics.Win.UltraWinEditors
                 else { b.UIButton.Location = new Point(x, 0); x += b.UIButton.Width; }
             }
         }
-
-        public IEnumerator<EditorButton> GetEnumerator() { return _Buttons.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _Buttons.GetEnumerator(); }
     }
 
     // Shared part of the text-box based editors: look-only settings, editor buttons, ValueChanged on every text change.
@@ -119,7 +114,6 @@ namespace Infragistics.Win.UltraWinEditors
 
     public class UltraTextEditor : TextEditorBase
     {
-        public object Value { get { return Text; } set { Text = value == null ? string.Empty : value.ToString(); } }
     }
 
     // A numeric text box: Value parses the text as NumericType; an empty text gives DBNull when Nullable, else 0.
@@ -286,7 +280,6 @@ namespace Infragistics.Win.UltraWinEditors
 
     public class UltraCheckEditor : CheckBox, ISupportInitialize
     {
-        public new Appearance Appearance { get; set; } = new Appearance();
         public UIElementButtonStyle ButtonStyle { get; set; }
         public EditCheckStyle Style
         {

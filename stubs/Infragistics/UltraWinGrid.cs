@@ -12,20 +12,20 @@ using Infragistics.Win.UltraWinMaskedEdit;
 namespace Infragistics.Win.UltraWinGrid
 {
     public enum Activation { AllowEdit, Disabled }
-    public enum AllowAddNew { Default, No }
-    public enum AllowColMoving { Default, NotAllowed }
-    public enum AllowColSizing { Default, None }
-    public enum AllowColSwapping { Default, NotAllowed }
-    public enum AutoFitStyle { None, ResizeAllColumns }
-    public enum CellClickAction { Default, CellSelect, EditAndSelectText }
-    public enum ColumnAutoSizeMode { Default, None }
+    public enum AllowAddNew { No }
+    public enum AllowColMoving { NotAllowed }
+    public enum AllowColSizing { None }
+    public enum AllowColSwapping { NotAllowed }
+    public enum AutoFitStyle { ResizeAllColumns }
+    public enum CellClickAction { CellSelect, EditAndSelectText }
+    public enum ColumnAutoSizeMode { None }
     public enum ColumnStyle { Default, FormattedText }
-    public enum HeaderClickAction { Default, SortMulti }
-    public enum RowSizing { Default, AutoFree }
-    public enum ScrollBounds { Default, ScrollToFill }
-    public enum ScrollStyle { Default, Immediate }
-    public enum ViewStyle { Default, SingleBand }
-    public enum ViewStyleBand { Default, OutlookGroupBy }
+    public enum HeaderClickAction { SortMulti }
+    public enum RowSizing { AutoFree }
+    public enum ScrollBounds { ScrollToFill }
+    public enum ScrollStyle { Immediate }
+    public enum ViewStyle { SingleBand }
+    public enum ViewStyleBand { OutlookGroupBy }
     public enum UltraComboStyle { DropDown, DropDownList }
 
     // What a grid-like control does when its layout or data changes.
@@ -96,7 +96,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
         public bool Exists(string key) { return _Columns.Exists(x => string.Equals(x.Key, key, StringComparison.OrdinalIgnoreCase)); }
         public int IndexOf(UltraGridColumn column) { return _Columns.IndexOf(column); }
-        public UltraGridColumn Add(string key) { UltraGridColumn c = new UltraGridColumn(key); Add(c); return c; }
         public void Add(UltraGridColumn column) { column.Band = _Band; _Columns.Add(column); }
         public void AddRange(object[] columns) { foreach (UltraGridColumn c in columns) Add(c); }
         internal void SetAll(IEnumerable<UltraGridColumn> columns) { _Columns.Clear(); foreach (UltraGridColumn c in columns) Add(c); }
@@ -118,19 +117,15 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; internal set; }
         public ColumnsCollection Columns { get; private set; }
         public bool ColHeadersVisible { get { return _ColHeadersVisible; } set { _ColHeadersVisible = value; Owner?.RowsChanged(); } }
-        public int Index { get { return 0; } }
         internal IGridOwner Owner;
     }
 
-    public class BandsCollection : IEnumerable<UltraGridBand>
+    public class BandsCollection
     {
         internal readonly List<UltraGridBand> List = new List<UltraGridBand>();
 
         public int Count { get { return List.Count; } }
         public UltraGridBand this[int index] { get { return List[index]; } }
-        public UltraGridBand this[string key] { get { return List.Find(b => b.Key == key); } }
-        public IEnumerator<UltraGridBand> GetEnumerator() { return List.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return List.GetEnumerator(); }
     }
 
     // Bands laid out in the designer; their column settings apply once data of that shape is bound.
@@ -146,7 +141,6 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance BandLabelAppearance { get; set; } = new Appearance();
         public Appearance PromptAppearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }
-        public bool Hidden { get; set; }
     }
 
     public class UltraGridOverride
@@ -212,16 +206,13 @@ namespace Infragistics.Win.UltraWinGrid
         internal IBindingList BoundList { get; private set; }
 
         // Reads the bound list into band 0 and its rows. Columns laid out in the designer keep their settings.
-        internal List<UltraGridRow> Bind(object dataSource, string dataMember)
+        internal List<UltraGridRow> Bind(object dataSource)
         {
             List<UltraGridRow> rows = new List<UltraGridRow>();
             Bands.List.Clear();
             BoundList = null;
             if (dataSource == null) return rows;
 
-            DataSet set = dataSource as DataSet;
-            if (set != null)
-                dataSource = string.IsNullOrEmpty(dataMember) ? (set.Tables.Count > 0 ? set.Tables[0] : null) : set.Tables[dataMember];
             object list = dataSource is DataTable ? ((DataTable)dataSource).DefaultView : ListBindingHelper.GetList(dataSource);
             BoundList = list as IBindingList;
             PropertyDescriptorCollection props = ItemProperties(list);
@@ -305,14 +296,13 @@ namespace Infragistics.Win.UltraWinGrid
         public string GetText(MaskMode maskMode) { return Text; }
     }
 
-    public class CellsCollection : IEnumerable<UltraGridCell>
+    public class CellsCollection
     {
         private readonly UltraGridRow _Row;
         private readonly Dictionary<UltraGridColumn, UltraGridCell> _Cells = new Dictionary<UltraGridColumn, UltraGridCell>();
 
         internal CellsCollection(UltraGridRow row) { _Row = row; }
 
-        public int Count { get { return _Row.Band.Columns.Count; } }
         public UltraGridCell this[int index] { get { return this[_Row.Band.Columns[index]]; } }
         public UltraGridCell this[string key] { get { return this[_Row.Band.Columns[key]]; } }
         public UltraGridCell this[UltraGridColumn column]
@@ -325,7 +315,6 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         public IEnumerator<UltraGridCell> GetEnumerator() { return _Row.Band.Columns.Select(c => this[c]).GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class UltraGridRow
@@ -347,8 +336,6 @@ namespace Infragistics.Win.UltraWinGrid
         internal RowsCollection Owner;
         public int Index { get { return Owner == null ? -1 : Owner.IndexOf(this); } }
         public bool Hidden { get { return _Hidden; } set { _Hidden = value; Band.Owner?.RowChanged(this); } }
-        // No row filter exists in this stand-in, so no row is ever filtered out.
-        public bool IsFilteredOut { get { return false; } }
         public Activation Activation { get { return _Activation; } set { _Activation = value; Band.Owner?.RowChanged(this); } }
         public bool Selected
         {
@@ -393,16 +380,13 @@ namespace Infragistics.Win.UltraWinGrid
         IEnumerator IEnumerable.GetEnumerator() { return _Rows.GetEnumerator(); }
     }
 
-    public class SelectedRowsCollection : IEnumerable<UltraGridRow>
+    public class SelectedRowsCollection
     {
         private readonly RowsCollection _Rows;
         internal SelectedRowsCollection(RowsCollection rows) { _Rows = rows; }
         private List<UltraGridRow> Current { get { return _Rows.Where(r => r.Selected).ToList(); } }
         public int Count { get { return Current.Count; } }
         public UltraGridRow this[int index] { get { return Current[index]; } }
-        public void Clear() { foreach (UltraGridRow r in Current) r.Selected = false; }
-        public IEnumerator<UltraGridRow> GetEnumerator() { return Current.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class Selected
@@ -418,18 +402,10 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
 
-    public class InitializeLayoutEventArgs : EventArgs
-    {
-        public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
-        public UltraGridLayout Layout { get; private set; }
-    }
-    public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
-
     public class InitializeRowEventArgs : EventArgs
     {
-        public InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
+        public InitializeRowEventArgs(UltraGridRow row) { Row = row; }
         public UltraGridRow Row { get; private set; }
-        public bool ReInitialize { get; private set; }
     }
     public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
 
@@ -437,7 +413,6 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGrid : DataGridView, IGridOwner
     {
         private object _DataSource;
-        private string _DataMember = string.Empty;
         private UltraGridRow _ActiveRow;
         private bool _Syncing;
         private bool _UserInput;
@@ -459,11 +434,9 @@ namespace Infragistics.Win.UltraWinGrid
         public Selected Selected { get; private set; }
 
         public event ClickCellEventHandler ClickCell;
-        public event InitializeLayoutEventHandler InitializeLayout;
         public event InitializeRowEventHandler InitializeRow;
 
         public new object DataSource { get { return _DataSource; } set { _DataSource = value; Rebind(); } }
-        public new string DataMember { get { return _DataMember; } set { _DataMember = value ?? string.Empty; Rebind(); } }
 
         public UltraGridRow ActiveRow
         {
@@ -484,10 +457,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (DisplayLayout.BoundList != null) DisplayLayout.BoundList.ListChanged -= BoundList_ListChanged;
             _ActiveRow = null;
-            Rows.SetAll(DisplayLayout.Bind(_DataSource, _DataMember));
+            Rows.SetAll(DisplayLayout.Bind(_DataSource));
             if (DisplayLayout.BoundList != null) DisplayLayout.BoundList.ListChanged += BoundList_ListChanged;
-            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
-            foreach (UltraGridRow r in Rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r, false));
+            foreach (UltraGridRow r in Rows) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r));
             ShowRows();
         }
 
@@ -498,7 +470,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < Rows.Count)
             {
                 ((IGridOwner)this).RowChanged(Rows[e.NewIndex]);
-                InitializeRow?.Invoke(this, new InitializeRowEventArgs(Rows[e.NewIndex], true));
+                InitializeRow?.Invoke(this, new InitializeRowEventArgs(Rows[e.NewIndex]));
                 return;
             }
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged) { Rebind(); return; }
@@ -516,7 +488,7 @@ namespace Infragistics.Win.UltraWinGrid
                 rows.Add(row);
             }
             Rows.SetAll(rows);
-            foreach (UltraGridRow r in Rows) if (!old.ContainsKey(RowKey(r.ListObject))) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r, false));
+            foreach (UltraGridRow r in Rows) if (!old.ContainsKey(RowKey(r.ListObject))) InitializeRow?.Invoke(this, new InitializeRowEventArgs(r));
             ShowRows();
         }
 
@@ -643,7 +615,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridLayout DisplayLayout { get; private set; }
         public RowsCollection Rows { get; private set; }
-        public Appearance Appearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
@@ -693,7 +664,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void Rebind()
         {
             if (_SelectedRow != null) { _SelectedRow = null; ValueChanged?.Invoke(this, EventArgs.Empty); }
-            Rows.SetAll(DisplayLayout.Bind(_DataSource, null));
+            Rows.SetAll(DisplayLayout.Bind(_DataSource));
             ShowRows();
         }
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinListView
 {
-    public enum SelectionType { Default, Single, Extended }
+    public enum SelectionType { Single }
     public enum UltraListViewStyle { Details, List }
 
     public class UltraListViewItemSettings
@@ -39,26 +39,21 @@ namespace Infragistics.Win.UltraWinListView
 
     public class UltraListViewSubItemColumn : UltraListViewColumnBase
     {
-        public UltraListViewSubItemColumn() { }
         public UltraListViewSubItemColumn(string key) { Key = key; }
         public string Key { get; set; }
         public DefaultableBoolean AllowSizing { get; set; }
     }
 
-    public class UltraListViewSubItemColumnsCollection : IEnumerable<UltraListViewSubItemColumn>
+    public class UltraListViewSubItemColumnsCollection
     {
         private readonly List<UltraListViewSubItemColumn> _Columns = new List<UltraListViewSubItemColumn>();
         private readonly UltraListView _Owner;
 
         internal UltraListViewSubItemColumnsCollection(UltraListView owner) { _Owner = owner; }
 
-        public int Count { get { return _Columns.Count; } }
         public UltraListViewSubItemColumn this[int index] { get { return _Columns[index]; } }
-        public UltraListViewSubItemColumn this[string key] { get { return _Columns.Find(c => c.Key == key); } }
         public void Add(UltraListViewSubItemColumn column) { _Columns.Add(column); _Owner.Columns.Add(column.Header); }
         public void AddRange(UltraListViewSubItemColumn[] columns) { foreach (UltraListViewSubItemColumn c in columns) Add(c); }
-        public IEnumerator<UltraListViewSubItemColumn> GetEnumerator() { return _Columns.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _Columns.GetEnumerator(); }
     }
 
     public class UltraListViewSubItem
@@ -72,7 +67,6 @@ namespace Infragistics.Win.UltraWinListView
             get { return _Item.SubItemText(_Index); }
             set { _Item.SetSubItemText(_Index, value == null ? string.Empty : value.ToString()); }
         }
-        public string Text { get { return _Item.SubItemText(_Index); } }
     }
 
     public class UltraListViewSubItemsCollection
@@ -88,7 +82,6 @@ namespace Infragistics.Win.UltraWinListView
         private bool _Visible = true;
         internal UltraListViewItemsCollection Owner;
 
-        public UltraListViewItem() : this(null, null) { }
         public UltraListViewItem(object value, object[] subItemValues) : base(value == null ? string.Empty : value.ToString())
         {
             if (subItemValues != null)
@@ -156,7 +149,7 @@ namespace Infragistics.Win.UltraWinListView
         IEnumerator IEnumerable.GetEnumerator() { return _Items.GetEnumerator(); }
     }
 
-    public class UltraListViewSelectedItemsCollection : IEnumerable<UltraListViewItem>
+    public class UltraListViewSelectedItemsCollection
     {
         private readonly List<UltraListViewItem> _Items = new List<UltraListViewItem>();
         private readonly UltraListView _Owner;
@@ -184,22 +177,15 @@ namespace Infragistics.Win.UltraWinListView
         }
         internal void Drop(UltraListViewItem item) { if (_Items.Remove(item)) _Owner.RaiseItemSelectionChanged(); }
         internal void SetAll(IEnumerable<UltraListViewItem> items) { _Items.Clear(); _Items.AddRange(items); }
-
-        public IEnumerator<UltraListViewItem> GetEnumerator() { return _Items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _Items.GetEnumerator(); }
     }
 
     public class ItemSelectionChangedEventArgs : EventArgs
     {
-        public ItemSelectionChangedEventArgs(UltraListViewSelectedItemsCollection selectedItems) { SelectedItems = selectedItems; }
-        public UltraListViewSelectedItemsCollection SelectedItems { get; private set; }
     }
     public delegate void ItemSelectionChangedEventHandler(object sender, ItemSelectionChangedEventArgs e);
 
     public class ItemDoubleClickEventArgs : EventArgs
     {
-        public ItemDoubleClickEventArgs(UltraListViewItem item) { Item = item; }
-        public UltraListViewItem Item { get; private set; }
     }
     public delegate void ItemDoubleClickEventHandler(object sender, ItemDoubleClickEventArgs e);
 
@@ -238,7 +224,7 @@ namespace Infragistics.Win.UltraWinListView
         public event ItemDoubleClickEventHandler ItemDoubleClick;
 
         internal void Quietly(Action a) { _Quiet++; try { a(); } finally { _Quiet--; } }
-        internal void RaiseItemSelectionChanged() { ItemSelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs(SelectedItems)); }
+        internal void RaiseItemSelectionChanged() { ItemSelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs()); }
 
         // A selection made in the shown list replaces SelectedItems.
         protected override void OnItemSelectionChanged(ListViewItemSelectionChangedEventArgs e)
@@ -253,7 +239,7 @@ namespace Infragistics.Win.UltraWinListView
         {
             base.OnMouseDoubleClick(e);
             UltraListViewItem item = GetItemAt(e.X, e.Y) as UltraListViewItem;
-            if (item != null) ItemDoubleClick?.Invoke(this, new ItemDoubleClickEventArgs(item));
+            if (item != null) ItemDoubleClick?.Invoke(this, new ItemDoubleClickEventArgs());
         }
 
         void ISupportInitialize.BeginInit() { }

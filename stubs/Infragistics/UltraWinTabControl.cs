@@ -8,13 +8,13 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabs
 {
-    public enum TabLayoutStyle { Default, MultiRowAutoSize }
+    public enum TabLayoutStyle { MultiRowAutoSize }
 }
 
 namespace Infragistics.Win.UltraWinTabControl
 {
-    public enum UltraTabControlStyle { Default, Office2007Ribbon, Wizard }
-    public enum ViewStyle { Default, Office2003 }
+    public enum UltraTabControlStyle { Office2007Ribbon, Wizard }
+    public enum ViewStyle { Office2003 }
 
     public class UltraTabPageControl : TabPage
     {
@@ -34,10 +34,8 @@ namespace Infragistics.Win.UltraWinTabControl
         internal UltraTabControl Owner;
 
         public string Key { get; set; }
-        public object Tag { get; set; }
         public string ForceApplyResources { get; set; }
         public List<Control> ExcludedSharedControls { get; } = new List<Control>();
-        public int Index { get { return Owner == null ? -1 : Owner.Tabs.IndexOf(this); } }
 
         public string Text
         {
@@ -63,12 +61,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
         internal UltraTabsCollection(UltraTabControl owner) { _Owner = owner; }
 
-        public int Count { get { return _Tabs.Count; } }
-        public UltraTab this[int index] { get { return _Tabs[index]; } }
         public UltraTab this[string key] { get { return _Tabs.Find(t => t.Key == key); } }
-        public int IndexOf(UltraTab tab) { return _Tabs.IndexOf(tab); }
-        public bool Exists(string key) { return _Tabs.Exists(t => t.Key == key); }
-        public UltraTab Add(UltraTab tab) { tab.Owner = _Owner; _Tabs.Add(tab); _Owner.ShowTabs(); return tab; }
         public void AddRange(UltraTab[] tabs) { foreach (UltraTab t in tabs) { t.Owner = _Owner; _Tabs.Add(t); } _Owner.ShowTabs(); }
 
         public IEnumerator<UltraTab> GetEnumerator() { return _Tabs.GetEnumerator(); }

@@ -6,12 +6,11 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinToolbars
 {
     public enum DockedPosition { Top, Bottom, Left, Right }
-    public enum FormDisplayStyle { Default, RoundedSizable }
-    public enum ToolbarStyle { Default, Office2013 }
+    public enum FormDisplayStyle { RoundedSizable }
+    public enum ToolbarStyle { Office2013 }
 
     public class UltraToolbarsManager : Component, ISupportInitialize
     {
-        public UltraToolbarsManager() { }
         public UltraToolbarsManager(IContainer container) { container?.Add(this); }
 
         public int DesignerFlags { get; set; }

@@ -1,6 +1,5 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinTree (WinForms controls suite, not served here): UltraTree as a TreeView subclass whose UltraTreeNodes carry keys, check states and visibility, with the members this program calls.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,10 +8,10 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTree
 {
-    public enum NodeStyle { Default, Standard }
-    public enum SelectType { Default, SingleAutoDrag }
-    public enum UltraTreeDisplayStyle { Standard, WindowsVista }
-    public enum NodePosition { First, Last, Previous, Next }
+    public enum NodeStyle { Standard }
+    public enum SelectType { SingleAutoDrag }
+    public enum UltraTreeDisplayStyle { WindowsVista }
+    public enum NodePosition { First, Last, Next }
     public enum NodeConnectorStyle { None, Custom, Dotted, Dashed, Solid, Inset, Raised }
 
     public class Override
@@ -23,7 +22,7 @@ namespace Infragistics.Win.UltraWinTree
     }
 
     // The nodes under one parent, hidden ones included; only visible nodes sit in the TreeView's own collection.
-    public class TreeNodesCollection : IEnumerable<UltraTreeNode>
+    public class TreeNodesCollection
     {
         private readonly List<UltraTreeNode> _Nodes = new List<UltraTreeNode>();
         private readonly TreeNodeCollection _Shown;
@@ -43,12 +42,9 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode this[int index] { get { return _Nodes[index]; } }
         public UltraTreeNode this[string key] { get { return _Nodes.Find(n => n.Key == key); } }
         public int IndexOf(UltraTreeNode node) { return _Nodes.IndexOf(node); }
-        public bool Exists(string key) { return _Nodes.Exists(n => n.Key == key); }
 
         public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
-        public UltraTreeNode Add(string key) { return Add(new UltraTreeNode(key, key)); }
         public UltraTreeNode Add(UltraTreeNode node) { Insert(_Nodes.Count, node); return node; }
-        public void AddRange(UltraTreeNode[] nodes) { foreach (UltraTreeNode n in nodes) Add(n); }
 
         public void Insert(int index, UltraTreeNode node)
         {
@@ -81,16 +77,13 @@ namespace Infragistics.Win.UltraWinTree
         internal void Hide(UltraTreeNode node) { if (_Shown.Contains(node)) node.Remove(); }
 
         public IEnumerator<UltraTreeNode> GetEnumerator() { return _Nodes.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _Nodes.GetEnumerator(); }
     }
 
-    public class SelectedNodesCollection : IEnumerable<UltraTreeNode>
+    public class SelectedNodesCollection
     {
         internal readonly List<UltraTreeNode> List = new List<UltraTreeNode>();
         public int Count { get { return List.Count; } }
         public UltraTreeNode this[int index] { get { return List[index]; } }
-        public IEnumerator<UltraTreeNode> GetEnumerator() { return List.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return List.GetEnumerator(); }
     }
 
     public class UltraTreeNode : TreeNode
@@ -98,8 +91,6 @@ namespace Infragistics.Win.UltraWinTree
         private bool _Visible = true;
         private CheckState _CheckedState = CheckState.Unchecked;
 
-        public UltraTreeNode() : this(null, null) { }
-        public UltraTreeNode(string key) : this(key, key) { }
         public UltraTreeNode(string key, string text) : base(text ?? string.Empty)
         {
             Name = key ?? string.Empty;
@@ -108,10 +99,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public string Key { get { return Name; } set { Name = value; } }
         public new TreeNodesCollection Nodes { get; private set; }
-        public new UltraTreeNode Parent { get { return OwnerCollection?.ParentNode; } }
         public UltraTree Control { get { return OwnerCollection?.Tree; } }
-        public new int Index { get { return OwnerCollection == null ? -1 : OwnerCollection.IndexOf(this); } }
-        public Override Override { get; } = new Override();
         internal TreeNodesCollection OwnerCollection { get; set; }
         internal bool BaseParentSet { get { return base.Parent != null; } }
         internal bool CheckedStateSet { get; private set; }
@@ -133,12 +121,10 @@ namespace Infragistics.Win.UltraWinTree
             get { return _CheckedState; }
             set
             {
-                bool changed = _CheckedState != value;
                 _CheckedState = value;
                 CheckedStateSet = true;
                 Control?.UseCheckBoxes();
                 ApplyCheck();
-                if (changed) Control?.RaiseAfterCheck(this);
             }
         }
 
@@ -149,12 +135,6 @@ namespace Infragistics.Win.UltraWinTree
             if (Control != null) Control.Quietly(() => base.Checked = c); else base.Checked = c;
         }
         internal void SetCheckedFromView(bool value) { _CheckedState = value ? CheckState.Checked : CheckState.Unchecked; }
-
-        public bool Expanded
-        {
-            get { return IsExpanded; }
-            set { if (value) Expand(); else Collapse(); }
-        }
 
         public bool Selected
         {
@@ -188,24 +168,8 @@ namespace Infragistics.Win.UltraWinTree
 
     public class SelectEventArgs : EventArgs
     {
-        public SelectEventArgs(SelectedNodesCollection newSelections) { NewSelections = newSelections; }
-        public SelectedNodesCollection NewSelections { get; private set; }
     }
     public delegate void AfterNodeSelectEventHandler(object sender, SelectEventArgs e);
-
-    public class NodeEventArgs : EventArgs
-    {
-        public NodeEventArgs(UltraTreeNode node) { TreeNode = node; }
-        public UltraTreeNode TreeNode { get; private set; }
-    }
-    public delegate void AfterNodeChangedEventHandler(object sender, NodeEventArgs e);
-
-    public class CancelableNodeEventArgs : CancelEventArgs
-    {
-        public CancelableNodeEventArgs(UltraTreeNode node) { TreeNode = node; }
-        public UltraTreeNode TreeNode { get; private set; }
-    }
-    public delegate void BeforeNodeChangedEventHandler(object sender, CancelableNodeEventArgs e);
 
     public class UltraTree : TreeView, ISupportInitialize
     {
@@ -233,8 +197,6 @@ namespace Infragistics.Win.UltraWinTree
         public DefaultableBoolean DrawsFocusRect { get; set; }
 
         public new event AfterNodeSelectEventHandler AfterSelect;
-        public new event AfterNodeChangedEventHandler AfterCheck;
-        public new event BeforeNodeChangedEventHandler BeforeExpand;
         public event EventHandler SelectionDragStart;
 
         public UltraTreeNode ActiveNode
@@ -286,7 +248,7 @@ namespace Infragistics.Win.UltraWinTree
                 Quietly(() => SelectedNode = node.TreeView == this ? node : null);
             }
             else SelectedNodes.List.Remove(node);
-            AfterSelect?.Invoke(this, new SelectEventArgs(SelectedNodes));
+            AfterSelect?.Invoke(this, new SelectEventArgs());
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
@@ -297,28 +259,16 @@ namespace Infragistics.Win.UltraWinTree
             _ActiveNode = node;
             SelectedNodes.List.Clear();
             if (node != null) SelectedNodes.List.Add(node);
-            AfterSelect?.Invoke(this, new SelectEventArgs(SelectedNodes));
+            AfterSelect?.Invoke(this, new SelectEventArgs());
         }
 
+        // A check box ticked in the shown tree sets the node's CheckedState.
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
             base.OnAfterCheck(e);
             UltraTreeNode node = e.Node as UltraTreeNode;
             if (node == null || _Quiet > 0) return;
             node.SetCheckedFromView(e.Node.Checked);
-            RaiseAfterCheck(node);
-        }
-
-        internal void RaiseAfterCheck(UltraTreeNode node) { AfterCheck?.Invoke(this, new NodeEventArgs(node)); }
-
-        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
-        {
-            base.OnBeforeExpand(e);
-            UltraTreeNode node = e.Node as UltraTreeNode;
-            if (node == null) return;
-            CancelableNodeEventArgs args = new CancelableNodeEventArgs(node);
-            BeforeExpand?.Invoke(this, args);
-            e.Cancel = args.Cancel;
         }
 
         protected override void OnItemDrag(ItemDragEventArgs e)

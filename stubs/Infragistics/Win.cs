@@ -1,28 +1,27 @@
 // Stand-in for Infragistics' Infragistics.Win namespace (WinForms controls suite, not served here): appearance holders, shared enums and value-list items that the program's callers use.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 
 namespace Infragistics.Win
 {
-    public enum DefaultableBoolean { Default, True, False }
+    public enum DefaultableBoolean { True, False }
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
-    public enum AlphaBlendMode { Default, OnWhiteSurface }
-    public enum AutoCompleteMode { Default, None, Append, Suggest }
-    public enum AutoSuggestFilterMode { Default, Contains }
-    public enum DropDownStyle { Default, DropDown, DropDownList }
+    public enum AlphaBlendMode { OnWhiteSurface }
+    public enum AutoCompleteMode { None, Append, Suggest }
+    public enum AutoSuggestFilterMode { Contains }
+    public enum DropDownStyle { DropDown, DropDownList }
     public enum EditCheckStyle { Default, Button }
-    public enum EmbeddableElementDisplayStyle { Default, FlatBorderless, Office2007, UltraFlat, WindowsVista }
+    public enum EmbeddableElementDisplayStyle { FlatBorderless, Office2007, UltraFlat, WindowsVista }
     public enum GradientAlignment { Default, Element }
     public enum GradientStyle { Default, None, Horizontal, Vertical }
     public enum HAlign { Default, Left }
-    public enum HeaderStyle { Default, Standard, WindowsXPCommand }
+    public enum HeaderStyle { Standard, WindowsXPCommand }
     public enum ImageBackgroundOrigin { Default, Container }
     public enum ImageBackgroundStyle { Default, Stretched }
     public enum TextTrimming { Default, EllipsisCharacter }
-    public enum UIElementBorderStyle { Default, None, Dotted, Rounded4Thick, Solid, TwoColor, WindowsVista }
-    public enum UIElementButtonStyle { Default, FlatBorderless, Office2007RibbonButton, Windows7, WindowsVistaButton }
+    public enum UIElementBorderStyle { None, Dotted, Rounded4Thick, Solid, TwoColor, WindowsVista }
+    public enum UIElementButtonStyle { FlatBorderless, Office2007RibbonButton, Windows7, WindowsVistaButton }
 
     // Font settings of an Appearance; values are only kept.
     public class FontData
@@ -88,7 +87,6 @@ namespace Infragistics.Win
             set { _DisplayText = value; }
         }
         public object ListObject { get; internal set; }
-        public object Tag { get; set; }
         public string ForceApplyResources { get; set; }
         public override string ToString() { return DisplayText; }
 
@@ -101,7 +99,7 @@ namespace Infragistics.Win
     }
 
     // Items of an editor's value list; changes go through the owner so the shown list follows.
-    public class ValueListItemsCollection : IEnumerable<ValueListItem>
+    public class ValueListItemsCollection
     {
         private readonly List<ValueListItem> _Items = new List<ValueListItem>();
         private readonly Action _Changed;
@@ -117,16 +115,13 @@ namespace Infragistics.Win
             Add(item);
             return item;
         }
-        public ValueListItem Add(object dataValue) { return Add(dataValue, null); }
         public ValueListItem Add(ValueListItem item) { _Items.Add(item); _Changed?.Invoke(); return item; }
         public void AddRange(ValueListItem[] items) { _Items.AddRange(items); _Changed?.Invoke(); }
-        public void Remove(ValueListItem item) { _Items.Remove(item); _Changed?.Invoke(); }
         public void Clear() { _Items.Clear(); _Changed?.Invoke(); }
         public int IndexOf(ValueListItem item) { return _Items.IndexOf(item); }
         internal void SetAll(IEnumerable<ValueListItem> items) { _Items.Clear(); _Items.AddRange(items); _Changed?.Invoke(); }
 
         public IEnumerator<ValueListItem> GetEnumerator() { return _Items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _Items.GetEnumerator(); }
     }
 
     // An element of a control's drawn surface; its context is the grid object it shows (cell, column, row).

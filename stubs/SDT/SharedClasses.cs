@@ -9,8 +9,7 @@ namespace SDT.SharedClasses.Enums
     /// <summary>Which Extranet installation a request goes to.</summary>
     public enum Environment
     {
-        prod,
-        test
+        prod
     }
 
     /// <summary>The programs and handheld parts that the Extranet knows.</summary>

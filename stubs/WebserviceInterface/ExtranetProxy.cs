@@ -32,13 +32,11 @@ namespace WebserviceInterface
     {
         private string m_UserName;
         private string m_Password;
-        private string m_Caller;
 
         public ExtranetProxy(string UserName, string Password, string Caller, bool UseProxy)
         {
             m_UserName = UserName;
             m_Password = Password;
-            m_Caller = Caller;
         }
 
         /// <summary>

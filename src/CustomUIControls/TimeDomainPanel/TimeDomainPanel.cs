@@ -83,7 +83,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 						// Delegate.Combine appends CursorReposition on every start, so the
 						// multicast delegate gains one more handler each time playback is started.
 						m_CursorRepositionDelegate = (CursorRepositionDelegate)Delegate.Combine(m_CursorRepositionDelegate, new CursorRepositionDelegate(CursorReposition));
-						waveOut.Init(input, m_CursorRepositionDelegate, false);
+						waveOut.Init(input, m_CursorRepositionDelegate);
 					}
 					catch (Exception ex3)
 					{
