@@ -215,7 +215,7 @@ namespace UltraWave_Suite.Tests
                 FromMenu(main, form =>
                 {
                     Assert.True(F<CheckBox>(form, "checkBoxLubexpertMode").Checked);
-                    Assert.Equal(new[] { "0x0222", "0x0903" }, F<UltraTree>(form, "utBasic").Nodes.Cast<UltraTreeNode>().Where(n => n.Visible).Select(n => n.Key).OrderBy(k => k));
+                    Assert.Equal(new[] { "0x0222", "0x0903" }, ((TreeView)F<UltraTree>(form, "utBasic")).Nodes.Cast<TreeNode>().Select(n => n.Name).OrderBy(k => k));
                     form.DialogResult = DialogResult.Cancel;
                 });
             }

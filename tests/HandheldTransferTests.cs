@@ -152,7 +152,7 @@ namespace UltraWave_Suite.Tests
                 // The main window shows the new level, list and menu item at once.
                 StartTests.Click(tree, tree.GetNodeByKey(root.ToString()));
                 Assert.Equal(new AlarmBusinessLogic().RetrieveAlarmLevel((int)AlarmBusinessLogic.AlarmLevels.Danger).ToString(), AlarmLevel(form, lube));
-                Assert.Contains(StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utSDT270").Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>(), n => n.Text == "HH new");
+                Assert.Contains(((TreeView)StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utSDT270")).Nodes.Cast<TreeNode>(), n => n.Text == "HH new");
                 Assert.Contains(StartTests.Field<ToolStripMenuItem>(form, "tsmiAddToSDT270List").DropDownItems.Cast<ToolStripItem>(), i => i.Text == "HH new");
                 MeasurementBase reading = new MeasurementBusinessLogic(lube).RetrieveMeasurements(false, false, false, false).Single();
                 Assert.Equal(42.5, reading.MeasuredPrimeValue);
