@@ -131,6 +131,7 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(2L, DeviceSql("select count(*) from tbl_mast_listnodes i join tbl_mast_lists l on l.lst_id=i.lst_id where l.lst_name='HH round'"));
                 Assert.Equal(0.5, DeviceSql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_id=" + gun.GreaseGunID));
                 Assert.Equal(1L, DeviceSql("select count(*) from tbl_mast_operators"));
+                Assert.Equal(TestDatabase.Sql("select count(*) from tbl_mast_sensors"), DeviceSql("select count(*) from tbl_mast_sensors"));
 
                 // The handheld takes two readings (the lube one with a grease and the gun it knows)
                 // and a wave file.

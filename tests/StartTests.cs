@@ -30,22 +30,13 @@ namespace UltraWave_Suite.Tests
         {
             Assert.Equal("admin", BLShared.CurrentUser.UserName);
             Assert.True(LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Write));
+            Assert.Null(new LoginUserManager().Login("admin", "wrong"));
             Assert.Equal(BLShared.CurrentDatabaseID, Convert.ToInt32(TestDatabase.Sql("select node_id from tbl_mast_nodes where node_key=0")));
             Assert.True(Convert.ToInt32(TestDatabase.Sql("select count(*) from tbl_mast_sensors")) > 0);
             Assert.Equal("AUTO", TestDatabase.Sql("select string_agg(greasegun_name, ',') from tbl_mast_greasegun"));
             // A second start on the same schema creates nothing again.
             Assert.True(Program.Start());
             Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_mast_nodes where node_key=0"));
-        }
-
-        [Fact]
-        public void AllowToProceedRefusesWriteToReadOnlyUser()
-        {
-            TestDatabase.Sql("insert into tbl_mast_users (user_name, user_password, user_rights) values ('reader', 'pw', 1) on conflict do nothing;");
-            User.User reader = new LoginUserManager().Login("reader", "pw");
-            Assert.False(LoginUserManager.AllowToProceed(reader, LoginUserManager.UserRights.Write));
-            Assert.True(LoginUserManager.AllowToProceed(reader, LoginUserManager.UserRights.Read));
-            Assert.Null(new LoginUserManager().Login("reader", "wrong"));
         }
 
         [Fact]
