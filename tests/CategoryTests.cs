@@ -114,6 +114,35 @@ namespace UltraWave_Suite.Tests
             }
         }
 
+        /// <summary>
+        /// The names of the shown controls that lie outside their parent, or labels too low for their text.
+        /// </summary>
+        private static string[] Cut(Control Parent)
+        {
+            return Parent.Controls.Cast<Control>().Where(c => c.Visible).SelectMany(c =>
+                (Parent.ClientRectangle.Contains(c.Bounds) && !(c is Label && c.Height < ((Label)c).PreferredHeight) ? new string[0] : new[] { c.Name }).Concat(Cut(c))).ToArray();
+        }
+
+        [Fact]
+        public void PointDialogShowsEveryControlInsideItsWindow()
+        {
+            int machine = AddMachine("Mixer");
+            using (MainForm main = new MainForm())
+            {
+                FromTree(main, machine, "tsmiNewCategory",
+                    Later(form =>
+                    {
+                        // A static ultrasound point's form, then a LubeSense point's with its copy and paste.
+                        Assert.Empty(Cut(form));
+                        F<UltraCombo>(form, "ucSensorList").Value = "0x0222";
+                        Assert.True(F<Infragistics.Win.Misc.UltraButton>(form, "cmdCopySettings").Visible);
+                        Assert.Empty(Cut(form));
+                        form.Close();
+                    }),
+                    Message("Unsaved Changes", DialogResult.Yes));
+            }
+        }
+
         [Fact]
         public void SaveWithoutSensorOrLubeSenseGreaseIsRefused()
         {
