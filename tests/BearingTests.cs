@@ -144,6 +144,25 @@ namespace UltraWave_Suite.Tests
         }
 
         [Fact]
+        public void EmptyNameRefusedByTheEditorThatStaysOpen()
+        {
+            using (frmBearing form = new frmBearing())
+            {
+                form.Show();
+                bool open = false;
+                // Pressed once the answering tick is over, so that the message it opens is answered.
+                Answering(StartTests.Field<ToolStripButton>(form, "toolStripButtonAdd").PerformClick, dialog => dialog.BeginInvoke((Action)(() =>
+                {
+                    Edit("", 40, 15, 12)(dialog);
+                    open = dialog.Visible;
+                    StartTests.Field<Button>(dialog, "cancelBtn").PerformClick();
+                })), Message("Error", DialogResult.OK));
+                Assert.True(open);
+                Assert.Equal(0L, TestDatabase.Sql("select count(*) from tbl_mast_bearing where bearing_name=''"));
+            }
+        }
+
+        [Fact]
         public void DeleteRefusedForUsedAndBundledBearings()
         {
             int used = Convert.ToInt32(TestDatabase.Sql("insert into tbl_mast_bearing (bearing_name, bearing_outer_diameter, bearing_inner_diameter, bearing_width, bearing_status) values ('Used', 30, 10, 9, 1) returning bearing_id"));

@@ -38,7 +38,6 @@ namespace UltraWave_Suite.Bearing
             // 
             // closeBtn
             // 
-            this.closeBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.closeBtn, "closeBtn");
             this.closeBtn.Name = "closeBtn";
             this.closeBtn.UseVisualStyleBackColor = true;

@@ -65,7 +65,9 @@ namespace UltraWave_Suite.Bearing
         private void closeBtn_Click(object sender, EventArgs e)
         {
             _closeReason = CloseReason.UserClosing;
-            this.Close();
+            // The result is set here, after _closeReason, and closes the dialog through the checks:
+            // as the button's DialogResult, Mono would close it before this handler runs.
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
