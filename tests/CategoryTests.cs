@@ -144,6 +144,23 @@ namespace UltraWave_Suite.Tests
         }
 
         [Fact]
+        public void DynamicUltrasoundPointSavedWithItsSampleRate()
+        {
+            int machine = AddMachine("Conveyor");
+            using (MainForm main = new MainForm())
+            {
+                // The mode is set directly: the licence gate keeps it closed to the user.
+                FromTree(main, machine, "tsmiNewCategory", Save(form =>
+                {
+                    F<UltraComboEditor>(form, "ucMode").Value = (int)frmCategory.MeasurementMode.Dynamic;
+                    F<UltraNumericEditor>(form, "txtIntervel").Value = 1;
+                }));
+                int point = Convert.ToInt32(TestDatabase.Sql("select node_id from tbl_mast_nodes where node_parentid=@p0;", machine));
+                Assert.Equal("0x0301,8", Detail(point, "soft_id, samplerate"));
+            }
+        }
+
+        [Fact]
         public void SaveWithoutSensorOrLubeSenseGreaseIsRefused()
         {
             int machine = AddMachine("Compressor");

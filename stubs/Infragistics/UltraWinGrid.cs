@@ -681,20 +681,25 @@ namespace Infragistics.Win.UltraWinGrid
                 if (string.IsNullOrEmpty(_ValueMember) || !_SelectedRow.Band.Columns.Exists(_ValueMember)) return _SelectedRow.ListObject;
                 return _SelectedRow.Cells[_ValueMember].Value;
             }
-            set
-            {
-                UltraGridRow match = null;
-                if (value != null && !string.IsNullOrEmpty(_ValueMember))
-                    match = Rows.FirstOrDefault(r => r.Band.Columns.Exists(_ValueMember) && ValueListItem.ValuesMatch(r.Cells[_ValueMember].Value, value));
-                SelectedRow = match;
-            }
+            set { SelectedRow = RowOf(value); }
         }
 
+        private UltraGridRow RowOf(object value)
+        {
+            if (value == null || string.IsNullOrEmpty(_ValueMember)) return null;
+            return Rows.FirstOrDefault(r => r.Band.Columns.Exists(_ValueMember) && ValueListItem.ValuesMatch(r.Cells[_ValueMember].Value, value));
+        }
+
+        // The value outlives a new list, as in the real control: the new row holding it is the selected
+        // row; ValueChanged tells only of a value that no row holds any more.
         private void Rebind()
         {
-            if (_SelectedRow != null) { _SelectedRow = null; ValueChanged?.Invoke(this, EventArgs.Empty); }
+            object value = Value;
             Rows.SetAll(DisplayLayout.Bind(_DataSource, null));
+            _SelectedRow = RowOf(value);
+            _SelectedRow?.SetSelected(true);
             ShowRows();
+            if (value != null && _SelectedRow == null) ValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void ShowSelection()
