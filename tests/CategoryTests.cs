@@ -114,6 +114,52 @@ namespace UltraWave_Suite.Tests
             }
         }
 
+        /// <summary>
+        /// The names of the shown controls that lie outside their parent, or labels too low for their text.
+        /// </summary>
+        private static string[] Cut(Control Parent)
+        {
+            return Parent.Controls.Cast<Control>().Where(c => c.Visible).SelectMany(c =>
+                (Parent.ClientRectangle.Contains(c.Bounds) && !(c is Label && c.Height < ((Label)c).PreferredHeight) ? new string[0] : new[] { c.Name }).Concat(Cut(c))).ToArray();
+        }
+
+        [Fact]
+        public void PointDialogShowsEveryControlInsideItsWindow()
+        {
+            int machine = AddMachine("Mixer");
+            using (MainForm main = new MainForm())
+            {
+                FromTree(main, machine, "tsmiNewCategory",
+                    Later(form =>
+                    {
+                        // A static ultrasound point's form, then a LubeSense point's with its copy and paste.
+                        Assert.Empty(Cut(form));
+                        F<UltraCombo>(form, "ucSensorList").Value = "0x0222";
+                        Assert.True(F<Infragistics.Win.Misc.UltraButton>(form, "cmdCopySettings").Visible);
+                        Assert.Empty(Cut(form));
+                        form.Close();
+                    }),
+                    Message("Unsaved Changes", DialogResult.Yes));
+            }
+        }
+
+        [Fact]
+        public void DynamicUltrasoundPointSavedWithItsSampleRate()
+        {
+            int machine = AddMachine("Conveyor");
+            using (MainForm main = new MainForm())
+            {
+                // The mode is set directly: the licence gate keeps it closed to the user.
+                FromTree(main, machine, "tsmiNewCategory", Save(form =>
+                {
+                    F<UltraComboEditor>(form, "ucMode").Value = (int)frmCategory.MeasurementMode.Dynamic;
+                    F<UltraNumericEditor>(form, "txtIntervel").Value = 1;
+                }));
+                int point = Convert.ToInt32(TestDatabase.Sql("select node_id from tbl_mast_nodes where node_parentid=@p0;", machine));
+                Assert.Equal("0x0301,8", Detail(point, "soft_id, samplerate"));
+            }
+        }
+
         [Fact]
         public void SaveWithoutSensorOrLubeSenseGreaseIsRefused()
         {
