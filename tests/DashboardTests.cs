@@ -78,12 +78,16 @@ namespace UltraWave_Suite.Tests
         public void DashboardOfALubeSensePointShowsItsInitialAndFinalReadings()
         {
             int point = TrendTests.LubePoint(TrendTests.Machine("Gearbox"), 40.0, 5, 35.0, 0);
+            // The final reading's 3 shots of the AUTO gun (1 per half stroke).
+            TestDatabase.Sql("update tbl_tran_measur_ultrabasic set mes_nb_grease_shot=3, mes_greasegun_id=(select greasegun_id from tbl_mast_greasegun where greasegun_name='AUTO') where node_id=@p0 and mes_rms=35;", point);
             using (MainForm main = new MainForm())
             {
                 main.Show();
                 main.LoadGraph(point, DomainGraphBusinessLogic.DomainGraphs.None, frmDynamicTrending.SpecialFFTFunction.None);
                 LubeBaseLineTrendPanel lube = StartTests.Field<LubeBaseLineTrendPanel>(main.LiveTileViewForm, "lubeBaseLineTrendPanel");
                 Assert.Equal(new[] { new float[] { 40 }, new float[] { 35 } }, lube.BusinessLogic.CurveList.Select(c => c.YData.ToArray()));
+                UltraGrid grid = StartTests.Field<UltraGrid>(StartTests.Field<MatrixPanel>(main.LiveTileViewForm, "matrixPanel"), "ultraGrid1");
+                Assert.StartsWith("<font size=\"14pt\"><b>3</b></font> g", grid.Rows[0].Cells[5].Value.ToString());
                 Assert.Null(StartTests.Field<object>(main.LiveTileViewForm, "timeDomainPanel"));
                 main.LiveTileViewForm.Close();
             }

@@ -88,11 +88,12 @@ namespace UltraWave_Suite.Measurement
                     basic.MixerFrequency = Field<int>(Row, "mes_mixer");
                     basic.NbGreaseShot = Field<double>(Row, "mes_nb_grease_shot");
                     basic.LubeAlarmStatus = Field<int>(Row, "mes_lube_alarm_status");
-                    // The ids of the database read (the handheld's ones are mapped at its download).
+                    // The ids of the database read (the handheld's ones are mapped at its download);
+                    // a gun of the PC's list is the whole gun, whose amount GreaseQty reads.
                     if (Field<int>(Row, "mes_grease_id").HasValue)
                         basic.Grease = new Grease.Grease { GreaseID = Field<int>(Row, "mes_grease_id") };
                     if (Field<int>(Row, "mes_greasegun_id").HasValue)
-                        basic.GreaseGun = new GreaseGun.GreaseGun { GreaseGunID = Field<int>(Row, "mes_greasegun_id") };
+                        basic.GreaseGun = GreaseGun.GreaseGunBusinessLogic.FindGreaseGun(Field<int>(Row, "mes_greasegun_id").Value) ?? new GreaseGun.GreaseGun { GreaseGunID = Field<int>(Row, "mes_greasegun_id") };
                     if (basic is ExtendedMeasurement)
                         ((ExtendedMeasurement)basic).AverageRPM = Field<int>(Row, "mes_avgrpm");
                     return basic;
