@@ -46,6 +46,8 @@ namespace UltraWave_Suite.Tests
                 // The newest readings first; the newest RMS is past the danger threshold.
                 Assert.StartsWith("<font color = \"Red\" size =\"14pt\"><b>3</b>", grid.Rows[0].Cells[1].Value.ToString());
                 Assert.StartsWith("<font color = \"Green\" size =\"14pt\"><b>2</b>", grid.Rows[1].Cells[1].Value.ToString());
+                // The grid shows the text of the markup.
+                Assert.Equal(new[] { "3 g ", "RMS", "", "" }, ((string)((System.Windows.Forms.DataGridView)grid).Rows[0].Cells[1].FormattedValue).Split(new[] { Environment.NewLine }, StringSplitOptions.None));
                 Assert.Null(StartTests.Field<LubeBaseLineTrendPanel>(dashboard, "lubeBaseLineTrendPanel"));
 
                 StaticTrendPanel trend = StartTests.Field<StaticTrendPanel>(dashboard, "staticTrendPanel");

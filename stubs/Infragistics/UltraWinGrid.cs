@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinMaskedEdit;
 
@@ -604,6 +605,17 @@ namespace Infragistics.Win.UltraWinGrid
 
         protected override void OnMouseDown(MouseEventArgs e) { _UserInput = true; try { base.OnMouseDown(e); } finally { _UserInput = false; } }
         protected override void OnKeyDown(KeyEventArgs e) { _UserInput = true; try { base.OnKeyDown(e); } finally { _UserInput = false; } }
+
+        // A FormattedText column draws the text of its markup: <br/> breaks the line, the other tags are not shown.
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            base.OnCellFormatting(e);
+            UltraGridColumn column = DisplayLayout.Bands.Count == 0 || e.ColumnIndex < 0 || e.ColumnIndex >= DisplayLayout.Bands[0].Columns.Count ? null : DisplayLayout.Bands[0].Columns[e.ColumnIndex];
+            if (column == null || column.Style != ColumnStyle.FormattedText || !(e.Value is string)) return;
+            e.Value = Regex.Replace(Regex.Replace((string)e.Value, "<br ?/>", Environment.NewLine), "<[^>]*>", string.Empty);
+            if (column.CellMultiLine == DefaultableBoolean.True) e.CellStyle.WrapMode = DataGridViewTriState.True;
+            e.FormattingApplied = true;
+        }
 
         protected override void OnCellClick(DataGridViewCellEventArgs e)
         {
