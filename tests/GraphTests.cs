@@ -22,13 +22,14 @@ namespace UltraWave_Suite.Tests
         private const int SampleRate = 8192, Samples = 1024, Frequency = 512, Amplitude = 10000;
 
         /// <summary>
-        /// A dynamic accelerometer point with one reading (sensitivity 20 dB) whose wave file is a
-        /// 512 Hz sine of 1024 16-bit samples at 8192 Hz; gives the point and the reading.
+        /// A dynamic accelerometer (or ultrasound) point with one reading (sensitivity 20 dB) whose
+        /// wave file is a 512 Hz sine of 1024 16-bit samples at 8192 Hz; gives the point and the reading.
         /// </summary>
-        internal static int[] SinePoint(string Name, int StoredSamples = Samples)
+        internal static int[] SinePoint(string Name, int StoredSamples = Samples, string SoftID = "0x0E01")
         {
-            int point = TestDatabase.AddPoint(Name, TrendTests.Machine(Name + " machine"), "0x0E01");
-            int measurement = Convert.ToInt32(TestDatabase.Sql("insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, '0x0E01', 0.5, 0.7, 3.1, 20, @p1) returning mes_id;", point, new DateTime(2026, 2, 1)));
+            int point = TestDatabase.AddPoint(Name, TrendTests.Machine(Name + " machine"), SoftID);
+            int measurement = Convert.ToInt32(TestDatabase.Sql(SoftID == "0x0E01" ? "insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, @p2, 0.5, 0.7, 3.1, 20, @p1) returning mes_id;"
+                : "insert into tbl_tran_measur_ultraextended (node_id, mes_softid, mes_rms, mes_peak, mes_realpeak, mes_sensivity, mes_datetime) values (@p0, @p2, 40, 42, 45, 20, @p1) returning mes_id;", point, new DateTime(2026, 2, 1), SoftID));
             string name = "sine_" + point + ".wav";
             File.WriteAllBytes(Path.Combine(MeasurementBusinessLogic.WaveFileFolder(), name), SineWave());
             TestDatabase.Sql("insert into tbl_trans_wavefiles (mes_id, node_id, wave_name, sample_rate, noof_samples, bits_persample) values (@p0, @p1, @p2, @p3, @p4, 16);", measurement, point, name, SampleRate, StoredSamples);
@@ -211,6 +212,21 @@ namespace UltraWave_Suite.Tests
                 played.Position = 0;
                 played.Read(header, 0, 8);
                 Assert.Equal(played.Length - 8, BitConverter.ToInt32(header, 4));
+                main.LiveTileViewForm.Close();
+            }
+        }
+
+        [Fact]
+        public void UltrasoundWaveformInMicrovolts()
+        {
+            int[] point = SinePoint("Valve", Samples, "0x0301");
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                TimeDomainPanel time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
+                // counts / 65535 * 5 V, the 20 dB gain undone, in µV.
+                Assert.Equal((float)(Count(1) / 65535.0 * 5 / 10 * 1e6), time.WaveformY[1], 1);
+                Assert.Equal("µV", StartTests.Field<Gigasoft.ProEssentials.Pesgo>(time, "pesgo1").PeString.YAxisLabel);
                 main.LiveTileViewForm.Close();
             }
         }

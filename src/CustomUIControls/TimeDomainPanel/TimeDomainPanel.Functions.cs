@@ -28,7 +28,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
     {
         #region Fields
 
-        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.FrequencyDomainPanel.FrequencyDomainPanelStrings", Assembly.GetExecutingAssembly());
+        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.TimeDomainPanel.TimeDomainPanelStrings", Assembly.GetExecutingAssembly());
         private LiveTileViewForm m_lifeTileViewForm;
         private WaveFile m_WaveFile;
         private MeasurementNode m_dynamicMeasurementNode;
