@@ -94,10 +94,18 @@ namespace UltraWave_Suite.Tests
                 Invoke(time, "textBox_marker1_value_Leave", marker, EventArgs.Empty);
                 // Put on the nearest sample: the 82nd, at 82/8192 s.
                 Assert.Equal(82.0 / SampleRate, time.CursorTimes["M1"], 9);
+                StartTests.Field<ToolStripButton>(time, "tsbtn_AddDeltaCursor").PerformClick();
+                StartTests.Field<ToolStripButton>(time, "tsbtn_AddPeriodicCursor").PerformClick();
+                string[] boxes = { "textBox_marker1_valueX", "textBox_delta1_valueX", "textBox_periodicCursor1_valueX" };
+                string[] shown = boxes.Select(b => StartTests.Field<TextBox>(time, b).Text).ToArray();
+                Assert.Equal("0.01001", shown[0]);
+                Assert.DoesNotContain("", shown);
                 main.LiveTileViewForm.Close();
 
+                // Reopened, the cursors are back with their times in their boxes.
                 time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
                 Assert.Equal(82.0 / SampleRate, time.CursorTimes["M1"], 9);
+                Assert.Equal(shown, boxes.Select(b => StartTests.Field<TextBox>(time, b).Text));
                 main.LiveTileViewForm.Close();
 
                 // A data chunk one frame longer than the stored sample count stops at the array's end.

@@ -467,15 +467,20 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 GraphCursor gap = cursors.Find(c => c.CursorComment == "Gap");
                 if (gap != null)
                     m_periodicGap = (float)gap.CursorTimeValue.GetValueOrDefault();
+                TextBox[] markers = { textBox_marker1_valueX, textBox_marker2_valueX, textBox_marker3_valueX };
                 foreach (GraphCursor cursor in cursors)
                 {
                     string time = cursor.CursorTimeValue.GetValueOrDefault().ToString();
                     if (cursor.CursorType == DomainGraphBusinessLogic.CursorTypes.Marker)
-                        SetMarkerPositionX(cursor.CursorComment, time);
+                        markers[Convert.ToInt32(cursor.CursorComment.Substring(1)) - 1].Text = SetMarkerPositionX(cursor.CursorComment, time);
                     else if (cursor.CursorType == DomainGraphBusinessLogic.CursorTypes.Delta)
-                        SetDeltaCursorPositionX(cursor.CursorComment, time);
+                    {
+                        string text = SetDeltaCursorPositionX(cursor.CursorComment, time);
+                        if (cursor.CursorComment == "D1")
+                            textBox_delta1_valueX.Text = text;
+                    }
                     else if (cursor.CursorComment == "P1")
-                        SetPeriodicCursor1PositionX("P1", time);
+                        textBox_periodicCursor1_valueX.Text = SetPeriodicCursor1PositionX("P1", time);
                 }
             }
             finally
