@@ -70,6 +70,11 @@ namespace UltraWave_Suite.Tests
             return dashboard;
         }
 
+        private static string Text(Control Panel, string Name)
+        {
+            return StartTests.Field<Control>(Panel, Name).Text;
+        }
+
         private static void Invoke(object Target, string Method, params object[] Arguments)
         {
             Target.GetType().GetMethod(Method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Target, Arguments);
@@ -181,6 +186,9 @@ namespace UltraWave_Suite.Tests
             {
                 main.Show();
                 LiveTileView.LiveTileViewForm dashboard = Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain);
+                // The indicators are those of the reading shown, not of the newer one.
+                FrequencyDomainPanel fft = StartTests.Field<FrequencyDomainPanel>(dashboard, "frequencyDomainPanel");
+                Assert.Equal(new[] { "0.5", "0.7", "1.4", "3.1" }, new[] { 1, 2, 3, 4 }.Select(i => Text(fft, "ultraLabel_indicator" + i + "_value")));
                 GraphOptions options = new GraphOptions(NodeBusinessLogic.RetrieveAlarmCategory(point[0]), point[1]);
                 options.Show();
                 ListView list = StartTests.Field<ListView>(options, "lstOverlay");

@@ -266,21 +266,36 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         }
 
         /// <summary>
-        /// The measurement's indicators (as the readings matrix shows them) in the indicators group.
+        /// The shown reading's own indicators by its sensor group, as the time-domain panel shows
+        /// them: labels and units for ultrasound or vibration, values of the extended groups.
         /// </summary>
         private void ShowIndicatorValues()
         {
             Control[] labels = { ultraLabel_indicator1_label, ultraLabel_indicator2_label, ultraLabel_indicator3_label, ultraLabel_indicator4_label };
             Control[] values = { ultraLabel_indicator1_value, ultraLabel_indicator2_value, ultraLabel_indicator3_value, ultraLabel_indicator4_value };
             Control[] units = { ultraLabel_indicator1_unit, ultraLabel_indicator2_unit, ultraLabel_indicator3_unit, ultraLabel_indicator4_unit };
-            ReadingsMatrix.Model.MatrixLine line = MeasurementBusinessLogic.MaximumMeasurementValue(m_dynamicMeasurementNode, m_dynamicMeasurementNode.CategoryDetail.CategorySensor.SensorGroupType, m_dynamicMeasurementNode.CategoryDetail.CategorySensor.SensorGroupID, null)
-                .Find(l => true);
-            ReadingsMatrix.Model.IndicatorMatrix[] indicators = line == null ? new ReadingsMatrix.Model.IndicatorMatrix[4] : new[] { line.Indicator1, line.Indicator2, line.Indicator3, line.Indicator4 };
+            bool ultraSonic = m_dynamicMeasurementNode.IsUltraSonic;
+            string usUnit = _ResManager.GetString("US_unit", BLShared.CurrentUICulture);
+            string[] unitTexts = ultraSonic ? new[] { usUnit, usUnit, usUnit, string.Empty }
+                : new[] { SensorBusinessLogic.AccelerationMeasureUnit(), SensorBusinessLogic.AccelerationMeasureUnit(), string.Empty, SensorBusinessLogic.VelocityMeasureUnit() };
+            MeasurementBase measurement = new MeasurementBusinessLogic(m_dynamicMeasurementNode.CategoryDetail.CategorySensor.SensorGroupType).RetrieveMeasurement(m_measurementId);
+            double?[] indicators = new double?[4];
+            if (measurement is ExtendedMeasurement)
+            {
+                ExtendedMeasurement us = (ExtendedMeasurement)measurement;
+                indicators = new[] { us.MeasuredPrimeValue, us.MeasuredPeakValue, us.RealPeakValue, us.CrestFactor };
+            }
+            else if (measurement is AcceleroDynamicMeasurement)
+            {
+                AcceleroDynamicMeasurement vib = (AcceleroDynamicMeasurement)measurement;
+                indicators = new double?[] { MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(vib.MeasuredPrimeValue), false), MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(vib.RealPeakValue), false),
+                    vib.CrestFactor, MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(vib.Speed), false) };
+            }
             for (int i = 0; i < 4; i++)
             {
-                labels[i].Text = indicators[i] == null ? string.Empty : indicators[i].IndicatorTriggerField.ToString();
-                values[i].Text = indicators[i] == null ? string.Empty : indicators[i].IndicatorValueFormatted;
-                units[i].Text = indicators[i] == null ? string.Empty : indicators[i].IndicatorUnit;
+                labels[i].Text = _ResManager.GetString((ultraSonic ? "US_indicator" : "Vib_indicator") + (i + 1), BLShared.CurrentUICulture);
+                values[i].Text = indicators[i].HasValue ? indicators[i].Value.ToString("0.##") : string.Empty;
+                units[i].Text = unitTexts[i];
             }
         }
 
