@@ -154,16 +154,32 @@ namespace UltraWave_Suite.Tests
                 main.LiveTileViewForm.Close();
 
                 panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
-                // A marker on the highest peak, delta cursors on the nearest bins (8 Hz apart), periodic
-                // cursors on the harmonics.
+                // Markers on the two highest peaks, delta cursors on the nearest bins (8 Hz apart),
+                // periodic cursors on the harmonics; the comment typed goes on marker 1's point.
                 Invoke(panel, "tsbtn_AddMarker_Click", null, EventArgs.Empty);
-                Assert.Equal(new PointF(Frequency, panel.HighestPeaks[0].Y), panel.MarkerPoints.Single());
+                Invoke(panel, "tsbtn_AddMarker_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "512", panel.HighestPeaks[0].Y.ToString("0.###") }, new[] { Text(panel, "textBox_marker1_valueX"), Text(panel, "label_marker1_valueY") });
                 panel.SetDeltaCursors(501, 600);
-                Assert.Equal("96", StartTests.Field<TextBox>(panel, "textBox_deltaCursor_deltaF_value").Text);
+                Assert.Equal("96", Text(panel, "textBox_deltaCursor_deltaF_value"));
                 panel.SetPeriodicCursors(128);
-                Assert.Equal(new float[] { 128, 256, 384, 512, 640, 768 }, panel.PeriodicCursorPoints.Select(p => p.X));
-                panel.AddPointComment(Frequency, expected, "Shaft tone");
+                string[] periodic = { "textBox_periodicCursor1_valueX", "label_periodicCursor2_valueX", "label_periodicCursor3_valueX", "label_periodicCursor4_valueX", "label_periodicCursor5_valueX", "label_periodicCursor6_valueX" };
+                Assert.Equal(new[] { "128", "256", "384", "512", "640", "768" }, periodic.Select(l => Text(panel, l)));
+                BearingTests.Answering(StartTests.Field<ToolStripButton>(panel, "tsbtn_AddPointComment").PerformClick, dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().Single().Text = "Shaft tone";
+                    dialog.AcceptButton.PerformClick();
+                });
                 Invoke(panel, "tsSavePointComments_Click", null, EventArgs.Empty);
+                // Each removal item takes its lines off the chart and empties its texts.
+                Gigasoft.ProEssentials.Pesgo chart = StartTests.Field<Gigasoft.ProEssentials.Pesgo>(panel, "pesgo1");
+                double marker2 = chart.PeAnnotation.Line.XAxis[1];
+                StartTests.Field<ToolStripMenuItem>(panel, "removeMarker1ToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { marker2, 504, 600, 128 }, new[] { 0, 1, 2, 3 }.Select(i => chart.PeAnnotation.Line.XAxis[i]));
+                foreach (string item in new[] { "removeMarker2", "removeDeltaCursors", "removePeriodicCursor", "removeAllPointComments" })
+                    StartTests.Field<ToolStripMenuItem>(panel, item + "ToolStripMenuItem").PerformClick();
+                Assert.Equal(0, chart.PeAnnotation.Line.XAxis.Count);
+                Assert.Empty(panel.PeakComments);
+                Assert.Empty(new[] { "textBox_marker1_valueX", "textBox_marker2_valueX", "textBox_delta1_valueX", "textBox_deltaCursor_deltaF_value" }.Concat(periodic).SelectMany(l => Text(panel, l)));
                 string exported = Path.Combine(Path.GetTempPath(), "export_" + point[0] + ".wav");
                 panel.ExportWaveFile(exported);
                 Assert.Equal(SineWave(), File.ReadAllBytes(exported));

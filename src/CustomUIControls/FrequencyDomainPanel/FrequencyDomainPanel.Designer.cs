@@ -306,6 +306,12 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             this.tsbtn_AddDeltaCursor.Click += new System.EventHandler(this.tsbtn_AddDeltaCursor_Click);
             this.tsbtn_AddPeriodicCursor.Click += new System.EventHandler(this.tsbtn_AddPeriodicCursor_Click);
             this.removeAllCursorsToolStripMenuItem.Click += new System.EventHandler(this.removeAllCursorsToolStripMenuItem_Click);
+            this.removeAllPointCommentsToolStripMenuItem.Click += new System.EventHandler(this.removeAllPointCommentsToolStripMenuItem_Click);
+            this.removeMarker1ToolStripMenuItem.Click += new System.EventHandler(this.removeMarker1ToolStripMenuItem_Click);
+            this.removeMarker2ToolStripMenuItem.Click += new System.EventHandler(this.removeMarker2ToolStripMenuItem_Click);
+            this.removeDeltaCursorsToolStripMenuItem.Click += new System.EventHandler(this.removeDeltaCursorsToolStripMenuItem_Click);
+            this.removePeriodicCursorToolStripMenuItem.Click += new System.EventHandler(this.removePeriodicCursorToolStripMenuItem_Click);
+            this.tsbtn_AddPointComment.Click += new System.EventHandler(this.tsbtn_AddPointComment_Click);
             toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
             this.tsbtn_BackToLiveTileView.Click += new System.EventHandler(this.tsbtn_BackToLiveTileView_Click);
             this.tsbtn_TimeDomainFromFreqDomain.Click += new System.EventHandler(this.tsbtn_TimeDomainFromFreqDomain_Click);

@@ -458,21 +458,6 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             pesgo1.PeFunction.ReinitializeResetImage();
         }
 
-        public List<PointF> MarkerPoints
-        {
-            get { return m_markersCoord; }
-        }
-
-        public List<PointF> DeltaCursorPoints
-        {
-            get { return m_deltaCursorsCoord; }
-        }
-
-        public List<PointF> PeriodicCursorPoints
-        {
-            get { return m_periodicCursorsCoord; }
-        }
-
         /// <summary>
         /// Removes the markers and cursors.
         /// </summary>
@@ -481,6 +466,60 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             pesgo1.PeAnnotation.Line.XAxis.Clear();
             pesgo1.PeAnnotation.Line.XAxisColor.Clear();
             this.Init();
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        private void removeMarker1ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            m_markerOneShowed = false;
+            RemoveCursorLines(ref m_marker1Index, 1, textBox_marker1_valueX, label_marker1_valueY);
+        }
+
+        private void removeMarker2ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            m_markerTwoShowed = false;
+            RemoveCursorLines(ref m_marker2Index, 1, textBox_marker2_valueX, label_marker2_valueY);
+        }
+
+        private void removeDeltaCursorsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            m_deltaCursorShowed = false;
+            RemoveCursorLines(ref m_deltaOneIndex, 2, textBox_delta1_valueX, textBox_delta2_valueX, textBox_deltaCursor_deltaF_value, ultraLabel_deltaCursor_RMSdeltaF_value);
+        }
+
+        private void removePeriodicCursorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            m_periodicCursorShowed = false;
+            RemoveCursorLines(ref m_periodicOneIndex, 6, textBox_periodicCursor1_valueX, label_periodicCursor2_valueX, label_periodicCursor3_valueX, label_periodicCursor4_valueX,
+                label_periodicCursor5_valueX, label_periodicCursor6_valueX, textBox_periodicCursor_deltaF_value);
+        }
+
+        /// <summary>
+        /// Takes the Count lines from Index off the chart (the lines after them move down) and
+        /// empties the cursor's texts; the cursor is drawn anew when added again.
+        /// </summary>
+        private void RemoveCursorLines(ref int Index, int Count, params Control[] Texts)
+        {
+            foreach (Control text in Texts)
+                text.Text = string.Empty;
+            int removed = Index;
+            if (removed < 0)
+                return;
+            List<int> kept = Enumerable.Range(0, pesgo1.PeAnnotation.Line.XAxis.Count).Where(i => i < removed || i >= removed + Count).ToList();
+            double[] x = kept.Select(i => pesgo1.PeAnnotation.Line.XAxis[i]).ToArray();
+            Color[] colors = kept.Select(i => pesgo1.PeAnnotation.Line.XAxisColor[i]).ToArray();
+            pesgo1.PeAnnotation.Line.XAxis.Clear();
+            pesgo1.PeAnnotation.Line.XAxisColor.Clear();
+            for (int i = 0; i < x.Length; i++)
+            {
+                pesgo1.PeAnnotation.Line.XAxis[i] = x[i];
+                pesgo1.PeAnnotation.Line.XAxisColor[i] = colors[i];
+            }
+            Index = -1;
+            if (m_marker1Index > removed) m_marker1Index -= Count;
+            if (m_marker2Index > removed) m_marker2Index -= Count;
+            if (m_deltaOneIndex > removed) m_deltaOneIndex -= Count;
+            if (m_periodicOneIndex > removed) m_periodicOneIndex -= Count;
             pesgo1.PeFunction.ReinitializeResetImage();
         }
 
@@ -598,6 +637,41 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         private void tsSavePointComments_Click(object sender, EventArgs e)
         {
             SavePointComments();
+        }
+
+        /// <summary>
+        /// Comments marker 1's point (the highest peak when marker 1 is not shown) with the text
+        /// the user types.
+        /// </summary>
+        private void tsbtn_AddPointComment_Click(object sender, EventArgs e)
+        {
+            if (MyXData == null || MyXData.Count == 0)
+                return;
+            int bin = NearestBin(m_markerOneShowed ? pesgo1.PeAnnotation.Line.XAxis[m_marker1Index] : m_highestPeaksInAllSamplesArray[0].X);
+            using (Form prompt = new Form())
+            {
+                TextBox comment = new TextBox { Dock = DockStyle.Top };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                prompt.Text = tsbtn_AddPointComment.ToolTipText;
+                prompt.ClientSize = new Size(300, comment.Height + ok.Height);
+                prompt.Controls.AddRange(new Control[] { comment, ok });
+                prompt.AcceptButton = ok;
+                if (prompt.ShowDialog() == DialogResult.OK && comment.Text != string.Empty)
+                    AddPointComment(MyXData[bin], MyYData[bin], comment.Text);
+            }
+            pesgo1.PeFunction.ReinitializeResetImage();
+        }
+
+        /// <summary>
+        /// Takes the comments off the chart; saving then removes the saved ones too.
+        /// </summary>
+        private void removeAllPointCommentsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < m_commentCounter; i++)
+                pesgo1.PeAnnotation.Graph.Text[m_vertLinesCounter + i] = string.Empty;
+            m_commentCounter = 0;
+            m_peakComments.Clear();
+            pesgo1.PeFunction.ReinitializeResetImage();
         }
 
         /// <summary>
