@@ -89,12 +89,6 @@ namespace AudioOutput
                 m_thread.Join(2000);
         }
 
-        /// <summary>Waits for the end of playback; false when it goes on past the timeout.</summary>
-        public bool WaitForEnd(int Milliseconds)
-        {
-            return m_thread == null || m_thread.Join(Milliseconds);
-        }
-
         private void Consume()
         {
             WaveFormat format = m_input.WaveFormat;

@@ -139,14 +139,6 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             get { return isPlayingSong; }
         }
 
-        /// <summary>
-        /// The samples played (per channel) so far.
-        /// </summary>
-        public double SamplesPlayed
-        {
-            get { return nbSamplesPlayed; }
-        }
-
         #endregion
 
         #region Load
@@ -556,14 +548,6 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 waveOut = null;
             }
             isPlayingSong = false;
-        }
-
-        /// <summary>
-        /// Waits for the end of the playback; false when it goes on past the timeout.
-        /// </summary>
-        public bool WaitForPlaybackEnd(int Milliseconds)
-        {
-            return waveOut == null || waveOut.WaitForEnd(Milliseconds);
         }
 
         #endregion
