@@ -46,6 +46,8 @@ namespace UltraWave_Suite.Tests
                 // The newest readings first; the newest RMS is past the danger threshold.
                 Assert.StartsWith("<font color = \"Red\" size =\"14pt\"><b>3</b>", grid.Rows[0].Cells[1].Value.ToString());
                 Assert.StartsWith("<font color = \"Green\" size =\"14pt\"><b>2</b>", grid.Rows[1].Cells[1].Value.ToString());
+                // The grid shows the text of the markup.
+                Assert.Equal(new[] { "3 g ", "RMS", "", "" }, ((string)((System.Windows.Forms.DataGridView)grid).Rows[0].Cells[1].FormattedValue).Split(new[] { Environment.NewLine }, StringSplitOptions.None));
                 Assert.Null(StartTests.Field<LubeBaseLineTrendPanel>(dashboard, "lubeBaseLineTrendPanel"));
 
                 StaticTrendPanel trend = StartTests.Field<StaticTrendPanel>(dashboard, "staticTrendPanel");
@@ -78,12 +80,16 @@ namespace UltraWave_Suite.Tests
         public void DashboardOfALubeSensePointShowsItsInitialAndFinalReadings()
         {
             int point = TrendTests.LubePoint(TrendTests.Machine("Gearbox"), 40.0, 5, 35.0, 0);
+            // The final reading's 3 shots of the AUTO gun (1 per half stroke).
+            TestDatabase.Sql("update tbl_tran_measur_ultrabasic set mes_nb_grease_shot=3, mes_greasegun_id=(select greasegun_id from tbl_mast_greasegun where greasegun_name='AUTO') where node_id=@p0 and mes_rms=35;", point);
             using (MainForm main = new MainForm())
             {
                 main.Show();
                 main.LoadGraph(point, DomainGraphBusinessLogic.DomainGraphs.None, frmDynamicTrending.SpecialFFTFunction.None);
                 LubeBaseLineTrendPanel lube = StartTests.Field<LubeBaseLineTrendPanel>(main.LiveTileViewForm, "lubeBaseLineTrendPanel");
                 Assert.Equal(new[] { new float[] { 40 }, new float[] { 35 } }, lube.BusinessLogic.CurveList.Select(c => c.YData.ToArray()));
+                UltraGrid grid = StartTests.Field<UltraGrid>(StartTests.Field<MatrixPanel>(main.LiveTileViewForm, "matrixPanel"), "ultraGrid1");
+                Assert.StartsWith("<font size=\"14pt\"><b>3</b></font> g", grid.Rows[0].Cells[5].Value.ToString());
                 Assert.Null(StartTests.Field<object>(main.LiveTileViewForm, "timeDomainPanel"));
                 main.LiveTileViewForm.Close();
             }

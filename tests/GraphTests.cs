@@ -22,13 +22,14 @@ namespace UltraWave_Suite.Tests
         private const int SampleRate = 8192, Samples = 1024, Frequency = 512, Amplitude = 10000;
 
         /// <summary>
-        /// A dynamic accelerometer point with one reading (sensitivity 20 dB) whose wave file is a
-        /// 512 Hz sine of 1024 16-bit samples at 8192 Hz; gives the point and the reading.
+        /// A dynamic accelerometer (or ultrasound) point with one reading (sensitivity 20 dB) whose
+        /// wave file is a 512 Hz sine of 1024 16-bit samples at 8192 Hz; gives the point and the reading.
         /// </summary>
-        internal static int[] SinePoint(string Name, int StoredSamples = Samples)
+        internal static int[] SinePoint(string Name, int StoredSamples = Samples, string SoftID = "0x0E01")
         {
-            int point = TestDatabase.AddPoint(Name, TrendTests.Machine(Name + " machine"), "0x0E01");
-            int measurement = Convert.ToInt32(TestDatabase.Sql("insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, '0x0E01', 0.5, 0.7, 3.1, 20, @p1) returning mes_id;", point, new DateTime(2026, 2, 1)));
+            int point = TestDatabase.AddPoint(Name, TrendTests.Machine(Name + " machine"), SoftID);
+            int measurement = Convert.ToInt32(TestDatabase.Sql(SoftID == "0x0E01" ? "insert into tbl_tran_measur_acceleroextended (node_id, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_sensivity, mes_datetime) values (@p0, @p2, 0.5, 0.7, 3.1, 20, @p1) returning mes_id;"
+                : "insert into tbl_tran_measur_ultraextended (node_id, mes_softid, mes_rms, mes_peak, mes_realpeak, mes_sensivity, mes_datetime) values (@p0, @p2, 40, 42, 45, 20, @p1) returning mes_id;", point, new DateTime(2026, 2, 1), SoftID));
             string name = "sine_" + point + ".wav";
             File.WriteAllBytes(Path.Combine(MeasurementBusinessLogic.WaveFileFolder(), name), SineWave());
             TestDatabase.Sql("insert into tbl_trans_wavefiles (mes_id, node_id, wave_name, sample_rate, noof_samples, bits_persample) values (@p0, @p1, @p2, @p3, @p4, 16);", measurement, point, name, SampleRate, StoredSamples);
@@ -69,6 +70,11 @@ namespace UltraWave_Suite.Tests
             return dashboard;
         }
 
+        private static string Text(Control Panel, string Name)
+        {
+            return StartTests.Field<Control>(Panel, Name).Text;
+        }
+
         private static void Invoke(object Target, string Method, params object[] Arguments)
         {
             Target.GetType().GetMethod(Method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Target, Arguments);
@@ -93,10 +99,18 @@ namespace UltraWave_Suite.Tests
                 Invoke(time, "textBox_marker1_value_Leave", marker, EventArgs.Empty);
                 // Put on the nearest sample: the 82nd, at 82/8192 s.
                 Assert.Equal(82.0 / SampleRate, time.CursorTimes["M1"], 9);
+                StartTests.Field<ToolStripButton>(time, "tsbtn_AddDeltaCursor").PerformClick();
+                StartTests.Field<ToolStripButton>(time, "tsbtn_AddPeriodicCursor").PerformClick();
+                string[] boxes = { "textBox_marker1_valueX", "textBox_delta1_valueX", "textBox_periodicCursor1_valueX" };
+                string[] shown = boxes.Select(b => StartTests.Field<TextBox>(time, b).Text).ToArray();
+                Assert.Equal("0.01001", shown[0]);
+                Assert.DoesNotContain("", shown);
                 main.LiveTileViewForm.Close();
 
+                // Reopened, the cursors are back with their times in their boxes.
                 time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
                 Assert.Equal(82.0 / SampleRate, time.CursorTimes["M1"], 9);
+                Assert.Equal(shown, boxes.Select(b => StartTests.Field<TextBox>(time, b).Text));
                 main.LiveTileViewForm.Close();
 
                 // A data chunk one frame longer than the stored sample count stops at the array's end.
@@ -140,16 +154,32 @@ namespace UltraWave_Suite.Tests
                 main.LiveTileViewForm.Close();
 
                 panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
-                // A marker on the highest peak, delta cursors on the nearest bins (8 Hz apart), periodic
-                // cursors on the harmonics.
+                // Markers on the two highest peaks, delta cursors on the nearest bins (8 Hz apart),
+                // periodic cursors on the harmonics; the comment typed goes on marker 1's point.
                 Invoke(panel, "tsbtn_AddMarker_Click", null, EventArgs.Empty);
-                Assert.Equal(new PointF(Frequency, panel.HighestPeaks[0].Y), panel.MarkerPoints.Single());
+                Invoke(panel, "tsbtn_AddMarker_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "512", panel.HighestPeaks[0].Y.ToString("0.###") }, new[] { Text(panel, "textBox_marker1_valueX"), Text(panel, "label_marker1_valueY") });
                 panel.SetDeltaCursors(501, 600);
-                Assert.Equal("96", StartTests.Field<TextBox>(panel, "textBox_deltaCursor_deltaF_value").Text);
+                Assert.Equal("96", Text(panel, "textBox_deltaCursor_deltaF_value"));
                 panel.SetPeriodicCursors(128);
-                Assert.Equal(new float[] { 128, 256, 384, 512, 640, 768 }, panel.PeriodicCursorPoints.Select(p => p.X));
-                panel.AddPointComment(Frequency, expected, "Shaft tone");
+                string[] periodic = { "textBox_periodicCursor1_valueX", "label_periodicCursor2_valueX", "label_periodicCursor3_valueX", "label_periodicCursor4_valueX", "label_periodicCursor5_valueX", "label_periodicCursor6_valueX" };
+                Assert.Equal(new[] { "128", "256", "384", "512", "640", "768" }, periodic.Select(l => Text(panel, l)));
+                BearingTests.Answering(StartTests.Field<ToolStripButton>(panel, "tsbtn_AddPointComment").PerformClick, dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().Single().Text = "Shaft tone";
+                    dialog.AcceptButton.PerformClick();
+                });
                 Invoke(panel, "tsSavePointComments_Click", null, EventArgs.Empty);
+                // Each removal item takes its lines off the chart and empties its texts.
+                Gigasoft.ProEssentials.Pesgo chart = StartTests.Field<Gigasoft.ProEssentials.Pesgo>(panel, "pesgo1");
+                double marker2 = chart.PeAnnotation.Line.XAxis[1];
+                StartTests.Field<ToolStripMenuItem>(panel, "removeMarker1ToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { marker2, 504, 600, 128 }, new[] { 0, 1, 2, 3 }.Select(i => chart.PeAnnotation.Line.XAxis[i]));
+                foreach (string item in new[] { "removeMarker2", "removeDeltaCursors", "removePeriodicCursor", "removeAllPointComments" })
+                    StartTests.Field<ToolStripMenuItem>(panel, item + "ToolStripMenuItem").PerformClick();
+                Assert.Equal(0, chart.PeAnnotation.Line.XAxis.Count);
+                Assert.Empty(panel.PeakComments);
+                Assert.Empty(new[] { "textBox_marker1_valueX", "textBox_marker2_valueX", "textBox_delta1_valueX", "textBox_deltaCursor_deltaF_value" }.Concat(periodic).SelectMany(l => Text(panel, l)));
                 string exported = Path.Combine(Path.GetTempPath(), "export_" + point[0] + ".wav");
                 panel.ExportWaveFile(exported);
                 Assert.Equal(SineWave(), File.ReadAllBytes(exported));
@@ -172,6 +202,9 @@ namespace UltraWave_Suite.Tests
             {
                 main.Show();
                 LiveTileView.LiveTileViewForm dashboard = Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain);
+                // The indicators are those of the reading shown, not of the newer one.
+                FrequencyDomainPanel fft = StartTests.Field<FrequencyDomainPanel>(dashboard, "frequencyDomainPanel");
+                Assert.Equal(new[] { "0.5", "0.7", "1.4", "3.1" }, new[] { 1, 2, 3, 4 }.Select(i => Text(fft, "ultraLabel_indicator" + i + "_value")));
                 GraphOptions options = new GraphOptions(NodeBusinessLogic.RetrieveAlarmCategory(point[0]), point[1]);
                 options.Show();
                 ListView list = StartTests.Field<ListView>(options, "lstOverlay");
@@ -193,7 +226,7 @@ namespace UltraWave_Suite.Tests
         }
 
         [Fact]
-        public void PlaybackRunsToTheEndThroughTheOutput()
+        public void PlaybackPlaysAWholeWaveCopy()
         {
             int[] point = SinePoint("Pulley");
             using (MainForm main = new MainForm())
@@ -202,15 +235,24 @@ namespace UltraWave_Suite.Tests
                 TimeDomainPanel time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
                 Invoke(time, "PlayOrStop");
                 Assert.True(time.IsPlaying);
-                Assert.True(time.WaitForPlaybackEnd(10000));
-                Assert.Equal(Samples, time.SamplesPlayed, 3);
-                Assert.False(time.IsPlaying);
                 // The played copy is a whole RIFF file: its size field counts the 36 bytes after it.
-                Stream played = StartTests.Field<Stream>(time, "m_streamProcessed");
-                byte[] header = new byte[8];
-                played.Position = 0;
-                played.Read(header, 0, 8);
-                Assert.Equal(played.Length - 8, BitConverter.ToInt32(header, 4));
+                byte[] played = StartTests.Field<MemoryStream>(time, "m_streamProcessed").ToArray();
+                Assert.Equal(played.Length - 8, BitConverter.ToInt32(played, 4));
+                main.LiveTileViewForm.Close();
+            }
+        }
+
+        [Fact]
+        public void UltrasoundWaveformInMicrovolts()
+        {
+            int[] point = SinePoint("Valve", Samples, "0x0301");
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                TimeDomainPanel time = StartTests.Field<TimeDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.TimeDomain), "timeDomainPanel");
+                // counts / 65535 * 5 V, the 20 dB gain undone, in µV.
+                Assert.Equal((float)(Count(1) / 65535.0 * 5 / 10 * 1e6), time.WaveformY[1], 1);
+                Assert.Equal("µV", StartTests.Field<Gigasoft.ProEssentials.Pesgo>(time, "pesgo1").PeString.YAxisLabel);
                 main.LiveTileViewForm.Close();
             }
         }

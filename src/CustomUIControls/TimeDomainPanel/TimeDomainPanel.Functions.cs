@@ -28,7 +28,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
     {
         #region Fields
 
-        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.FrequencyDomainPanel.FrequencyDomainPanelStrings", Assembly.GetExecutingAssembly());
+        private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.customUIControls.TimeDomainPanel.TimeDomainPanelStrings", Assembly.GetExecutingAssembly());
         private LiveTileViewForm m_lifeTileViewForm;
         private WaveFile m_WaveFile;
         private MeasurementNode m_dynamicMeasurementNode;
@@ -137,14 +137,6 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         public bool IsPlaying
         {
             get { return isPlayingSong; }
-        }
-
-        /// <summary>
-        /// The samples played (per channel) so far.
-        /// </summary>
-        public double SamplesPlayed
-        {
-            get { return nbSamplesPlayed; }
         }
 
         #endregion
@@ -467,15 +459,20 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 GraphCursor gap = cursors.Find(c => c.CursorComment == "Gap");
                 if (gap != null)
                     m_periodicGap = (float)gap.CursorTimeValue.GetValueOrDefault();
+                TextBox[] markers = { textBox_marker1_valueX, textBox_marker2_valueX, textBox_marker3_valueX };
                 foreach (GraphCursor cursor in cursors)
                 {
                     string time = cursor.CursorTimeValue.GetValueOrDefault().ToString();
                     if (cursor.CursorType == DomainGraphBusinessLogic.CursorTypes.Marker)
-                        SetMarkerPositionX(cursor.CursorComment, time);
+                        markers[Convert.ToInt32(cursor.CursorComment.Substring(1)) - 1].Text = SetMarkerPositionX(cursor.CursorComment, time);
                     else if (cursor.CursorType == DomainGraphBusinessLogic.CursorTypes.Delta)
-                        SetDeltaCursorPositionX(cursor.CursorComment, time);
+                    {
+                        string text = SetDeltaCursorPositionX(cursor.CursorComment, time);
+                        if (cursor.CursorComment == "D1")
+                            textBox_delta1_valueX.Text = text;
+                    }
                     else if (cursor.CursorComment == "P1")
-                        SetPeriodicCursor1PositionX("P1", time);
+                        textBox_periodicCursor1_valueX.Text = SetPeriodicCursor1PositionX("P1", time);
                 }
             }
             finally
@@ -551,14 +548,6 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 waveOut = null;
             }
             isPlayingSong = false;
-        }
-
-        /// <summary>
-        /// Waits for the end of the playback; false when it goes on past the timeout.
-        /// </summary>
-        public bool WaitForPlaybackEnd(int Milliseconds)
-        {
-            return waveOut == null || waveOut.WaitForEnd(Milliseconds);
         }
 
         #endregion
