@@ -42,7 +42,7 @@ namespace UltraWave_Suite.Tests
             NodeBusinessLogic.RefreshAlarm(Point);
         }
 
-        private static object GridLevel(MainForm Form, int Point)
+        internal static object GridLevel(MainForm Form, int Point)
         {
             UltraGrid grid = StartTests.Field<UltraGrid>(Form, "ugMeasurementList");
             return grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["CategoryID"].Value) == Point).Cells["AlarmLevel"].Value;

@@ -61,15 +61,6 @@ namespace UltraWave_Suite.Tests
             }
         }
 
-        /// <summary>
-        /// The alarm level the database's grid shows for the point.
-        /// </summary>
-        private static string AlarmLevel(MainForm Form, int Point)
-        {
-            Infragistics.Win.UltraWinGrid.UltraGrid grid = StartTests.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(Form, "ugMeasurementList");
-            return grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["CategoryID"].Value) == Point).Cells["AlarmLevel"].Value.ToString();
-        }
-
         private static Action<Form> Answer(string Caption, DialogResult Result)
         {
             return dialog =>
@@ -147,12 +138,12 @@ namespace UltraWave_Suite.Tests
                     + "insert into tbl_mast_listnodes (lst_id, node_id, ln_order) select lst_id, " + lube + ", 1 from tbl_mast_lists where lst_name='HH new';");
                 Infragistics.Win.UltraWinTree.UltraTree tree = StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utMainTree");
                 StartTests.Click(tree, tree.GetNodeByKey(root.ToString()));
-                Assert.Equal("", AlarmLevel(form, lube));
+                Assert.Equal("", Convert.ToString(AlarmTests.GridLevel(form, lube)));
 
                 Click(form, "tsmiDownloadFromHandheld", Answer(null, DialogResult.OK));
                 // The main window shows the new level, list and menu item at once.
                 StartTests.Click(tree, tree.GetNodeByKey(root.ToString()));
-                Assert.Equal(new AlarmBusinessLogic().RetrieveAlarmLevel((int)AlarmBusinessLogic.AlarmLevels.Danger).ToString(), AlarmLevel(form, lube));
+                Assert.Equal(new AlarmBusinessLogic().RetrieveAlarmLevel((int)AlarmBusinessLogic.AlarmLevels.Danger).ToString(), Convert.ToString(AlarmTests.GridLevel(form, lube)));
                 Assert.Contains(((TreeView)StartTests.Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "utSDT270")).Nodes.Cast<TreeNode>(), n => n.Text == "HH new");
                 Assert.Contains(StartTests.Field<ToolStripMenuItem>(form, "tsmiAddToSDT270List").DropDownItems.Cast<ToolStripItem>(), i => i.Text == "HH new");
                 MeasurementBase reading = new MeasurementBusinessLogic(lube).RetrieveMeasurements(false, false, false, false).Single();
