@@ -193,6 +193,29 @@ namespace UltraWave_Suite.Tests
         }
 
         [Fact]
+        public void CommentAfterRemovingAllCursorsGoesAfterThePeakLabels()
+        {
+            int[] point = SinePoint("Fan");
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                FrequencyDomainPanel panel = StartTests.Field<FrequencyDomainPanel>(Open(main, point, DomainGraphBusinessLogic.DomainGraphs.FreqDomain), "frequencyDomainPanel");
+                foreach (string comment in new[] { "Blade pass", "Second" })
+                {
+                    BearingTests.Answering(StartTests.Field<ToolStripButton>(panel, "tsbtn_AddPointComment").PerformClick, dialog =>
+                    {
+                        dialog.Controls.OfType<TextBox>().Single().Text = comment;
+                        dialog.AcceptButton.PerformClick();
+                    });
+                    StartTests.Field<ToolStripMenuItem>(panel, "removeAllCursorsToolStripMenuItem").PerformClick();
+                }
+                Gigasoft.ProEssentials.PeArray<string> texts = StartTests.Field<Gigasoft.ProEssentials.Pesgo>(panel, "pesgo1").PeAnnotation.Graph.Text;
+                Assert.Equal(new[] { "#1", "#10", "Blade pass", "Second" }, new[] { 0, texts.Count - 3, texts.Count - 2, texts.Count - 1 }.Select(i => texts[i]));
+                main.LiveTileViewForm.Close();
+            }
+        }
+
+        [Fact]
         public void OverlayOfAnotherReadingChosenInGraphOptions()
         {
             int[] point = SinePoint("Rotor");

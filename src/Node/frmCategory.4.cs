@@ -364,6 +364,7 @@ namespace UltraWave_Suite.Node
                         LoadBearingList(_Bearing.BearingID);
                     }
                 }
+                _form.Dispose();
             }
             else
             {

@@ -459,13 +459,19 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         }
 
         /// <summary>
-        /// Removes the markers and cursors.
+        /// Removes the markers and cursors and empties their texts; the peaks' labels and the
+        /// comments stay on the chart.
         /// </summary>
         private void removeAllCursorsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             pesgo1.PeAnnotation.Line.XAxis.Clear();
             pesgo1.PeAnnotation.Line.XAxisColor.Clear();
+            foreach (Control text in new Control[] { ultraExpandableGroupBoxPanel1, ultraExpandableGroupBoxPanel2, ultraExpandableGroupBoxPanel3 }.SelectMany(panel => panel.Controls.Cast<Control>()).Where(control => control.Name.Contains("_value")))
+                text.Text = string.Empty;
+            int vertLinesCounter = m_vertLinesCounter, commentCounter = m_commentCounter;
             this.Init();
+            m_vertLinesCounter = vertLinesCounter;
+            m_commentCounter = commentCounter;
             pesgo1.PeFunction.ReinitializeResetImage();
         }
 
