@@ -251,6 +251,15 @@ namespace UltraWave_Suite.Tests
                 Assert.Equal(1L, TestDatabase.Sql("select count(*) from tbl_mast_bearing where bearing_name='Imp 1'"));
                 Assert.Equal(10.0, TestDatabase.Sql("select bearing_outer_diameter from tbl_mast_bearing where bearing_name='Imp 1'"));
                 Assert.Equal("10", list.Items.First(i => i.Text == "Imp 1").SubItems[0].Value);
+
+                // Text pasted with Windows line ends: one row a line, and every one is imported.
+                Clipboard.SetText("Imp 4;1;2;3\r\nImp 5;4;5;6\r\n");
+                Answering(StartTests.Field<ToolStripButton>(form, "toolStripButtonPaste").PerformClick, dialog =>
+                {
+                    Assert.Equal(2, StartTests.Field<ListView>(dialog, "listView").Items.Count);
+                    Import(0, false, 0, "toolStripMenuItemBearingName", "toolStripMenuItemBearingOD", "toolStripMenuItemBearingID", "toolStripMenuItemBearingWidth")(dialog);
+                });
+                Assert.Equal(4.0, TestDatabase.Sql("select bearing_outer_diameter from tbl_mast_bearing where bearing_name='Imp 5'"));
             }
         }
 

@@ -20,6 +20,7 @@ namespace UltraWave_Suite.Bearing
         private readonly List<string> _List = new List<string> ();
         private ColumnHeader _clickedColumn = null;
         private bool _skipFirstLine = false;
+        private char _columnSeparator = ';';
         private BearingBusinessLogic _BearingManager;
         #endregion
 
@@ -119,7 +120,7 @@ namespace UltraWave_Suite.Bearing
 
         private void BuilColumns (string line)
         {
-            var values = line.Split (new char[] { Convert.ToChar (SelectedSeparator ()) });
+            var values = line.Split (new char[] { _columnSeparator });
             foreach (var item in values)
             {
                 // The column count comes from the first line only. Tag 0 means the column is not
@@ -164,9 +165,8 @@ namespace UltraWave_Suite.Bearing
                 _skipFirstLine = false;
                 if (Clipboard.ContainsText ())
                 {
-                    // Empty entries are kept, so CRLF text yields an empty row after each line.
-                    // Compare RemoveEmptyEntries at 174.
-                    foreach (string line in Clipboard.GetText ().Split (new char[] { '\r', '\n' }))
+                    // Empty entries are dropped, so CRLF text yields no empty rows.
+                    foreach (string line in Clipboard.GetText ().Split (new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         _List.Add (line);
                     }
@@ -210,6 +210,7 @@ namespace UltraWave_Suite.Bearing
                 // each parse.
                 this.listView.Items.Clear ();
                 this.listView.Columns.Clear ();
+                _columnSeparator = separator;
                 if (_List.Count > 0)
                 {
                     BuilColumns (_List[0]);
