@@ -590,8 +590,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
                 MeasurementBusinessLogic handler = null;
                 // The business-logic handler is only built while holding the shared mutex. If
-                // construction throws, handler stays null and the sensitivity and manual flag keep
-                // their values from the previous load.
+                // construction throws, handler stays null and the sensitivity and manual flag are
+                // cleared rather than kept from the previous load.
                 if (MainForm.mut.WaitOne())
                 {
                     try
@@ -600,6 +600,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     }
                     catch (Exception)
                     {
+                        this.m_amplification = null;
+                        this.m_isManual = false;
                     }
                     finally
                     {
