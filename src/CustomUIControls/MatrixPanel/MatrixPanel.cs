@@ -298,23 +298,23 @@ namespace UltraWave_Suite.CustomUIControls.MatrixPanel
                 AlarmBusinessLogic.FieldsOnTrigger? fieldOnTrigger = null;
 
                 // Column N maps to IndicatorN of the first line, whichever row was clicked.
-                if (myColumn == 1)
+                if (myColumn == 1 && m_MatrixLineList[0].Indicator1 != null)
                 {
                     fieldOnTrigger = m_MatrixLineList[0].Indicator1.IndicatorTriggerField;
                 }
-                else if (myColumn == 2)
+                else if (myColumn == 2 && m_MatrixLineList[0].Indicator2 != null)
                 {
                     fieldOnTrigger = m_MatrixLineList[0].Indicator2.IndicatorTriggerField;
                 }
-                else if (myColumn == 3)
+                else if (myColumn == 3 && m_MatrixLineList[0].Indicator3 != null)
                 {
                     fieldOnTrigger = m_MatrixLineList[0].Indicator3.IndicatorTriggerField;
                 }
-                else if (myColumn == 4)
+                else if (myColumn == 4 && m_MatrixLineList[0].Indicator4 != null)
                 {
                     fieldOnTrigger = m_MatrixLineList[0].Indicator4.IndicatorTriggerField;
                 }
-                else if (myColumn == 5)
+                else if (myColumn == 5 && m_MatrixLineList[0].Indicator5 != null)
                 {
                     fieldOnTrigger = m_MatrixLineList[0].Indicator5.IndicatorTriggerField;
                 }
@@ -364,7 +364,7 @@ namespace UltraWave_Suite.CustomUIControls.MatrixPanel
 
                 // Same column and text test as ClickCell, so the hand marks the values a click can
                 // act on.
-                if (col != null && col.Index > 0 && cell.Text != string.Empty)
+                if (col != null && col.Index > 0 && cell != null && cell.Text != string.Empty)
                 {
                     this.Cursor = Cursors.Hand;
                 }
