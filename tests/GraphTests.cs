@@ -261,6 +261,8 @@ namespace UltraWave_Suite.Tests
                 // The played copy is a whole RIFF file: its size field counts the 36 bytes after it.
                 byte[] played = StartTests.Field<MemoryStream>(time, "m_streamProcessed").ToArray();
                 Assert.Equal(played.Length - 8, BitConverter.ToInt32(played, 4));
+                // The sine's peak (sample 4) times the gain of 6 is past the 16 bits: it is clipped, not wrapped.
+                Assert.Equal(short.MaxValue, BitConverter.ToInt16(played, 44 + 4 * 2));
                 main.LiveTileViewForm.Close();
             }
         }

@@ -165,9 +165,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 			while (num3 < num2)
 			{
 				double num11 = binaryReader.ReadInt16();
-				double num12 = num11 * num4;
-				// The cast to short does not clamp; a scaled value outside the Int16 range wraps
-				// around instead of saturating.
+				double num12 = Math.Max(short.MinValue, Math.Min(short.MaxValue, num11 * num4));
+				// A scaled value outside the Int16 range is clamped to it before the cast, so it
+				// saturates instead of wrapping around.
 				binaryWriter.Write((short)num12);
 				num3++;
 			}
