@@ -100,7 +100,8 @@ namespace UltraWave_Suite.Tests
         /// Older firmware and kernel on the handheld: the newer images are downloaded into the
         /// update folder, uploaded to the handheld (the firmware and a program stopped first), put in
         /// place and installed, and the handheld
-        /// (an SDT270 mk2 without a new FPGA bitstream) is rebooted.
+        /// (an SDT270 mk2 without a new FPGA bitstream) is rebooted. Each image has its own folder
+        /// in the update folder. A new firmware alone is started again once it is in place.
         /// </summary>
         [Fact]
         public void UpdateDownloadsUploadsInstallsAndReboots()
@@ -110,14 +111,19 @@ namespace UltraWave_Suite.Tests
             {
                 List<string> shown = RunUpdate(null);
                 Assert.Equal(new[] { "Update Completed", "Device will reboot." }, shown);
-                foreach (string image in new[] { "firmware_20.bin", "kernel_5.img", "program_6.bin", "tar_6.tar" })
+                string[] images = { "firmware_20.bin", "kernel_5.img", "program_6.bin", "tar_6.tar" };
+                for (int id = 1; id <= images.Length; id++)
                 {
-                    Assert.Equal("image " + image, File.ReadAllText(Path.Combine(Cache, "1", image)));
-                    Assert.Equal("image " + image, File.ReadAllText(Path.Combine(Device, "home", image)));
+                    Assert.Equal("image " + images[id - 1], File.ReadAllText(Path.Combine(Cache, id.ToString(), images[id - 1])));
+                    Assert.Equal("image " + images[id - 1], File.ReadAllText(Path.Combine(Device, "home", images[id - 1])));
                 }
                 Assert.Equal("/sbin/sdt270stop|cp /home/firmware_20.bin /home/firmware.bin|cp /home/kernel_5.img /home/kernel.img|" +
                     "killall program.bin|cp /home/program_6.bin /home/program.bin|" +
                     "cp /home/tar_6.tar /home/tar.tar|/home/tar.tar|/sbin/reboot|", Commands());
+
+                Prepare(10, 5, "firmware_20.bin");
+                Assert.Equal(new[] { "Update Completed", "Update completed." }, RunUpdate(null));
+                Assert.Equal("/sbin/sdt270stop|cp /home/firmware_20.bin /home/firmware.bin|sdt270app &|", Commands());
             }
             finally
             {

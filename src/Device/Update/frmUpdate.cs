@@ -505,8 +505,7 @@ namespace UltraWave_Suite.Device.Update
                 if (success && updateImage.imageType != UpdateImageType.default_uImage)
                 {
 
-                    if (this.m_updateImageLocalPath == string.Empty)
-                        this.m_updateImageLocalPath = Path.Combine(this._UpdateFolder, updateImage.id.ToString());
+                    this.m_updateImageLocalPath = Path.Combine(this._UpdateFolder, updateImage.id.ToString());
 
                     string destFilePath = Path.Combine(this.m_updateImageLocalPath, updateImage.fileName);
 
@@ -574,8 +573,7 @@ namespace UltraWave_Suite.Device.Update
 
             foreach (UpdateImage updateImage in updateImages)
             {
-                if (this.m_updateImageLocalPath == string.Empty)
-                    this.m_updateImageLocalPath = Path.Combine(_UpdateFolder, updateImage.id.ToString());
+                this.m_updateImageLocalPath = Path.Combine(_UpdateFolder, updateImage.id.ToString());
 
                 fullSourceImagePath = Path.Combine(this.m_updateImageLocalPath, updateImage.fileName);
 
@@ -648,6 +646,8 @@ namespace UltraWave_Suite.Device.Update
                     }
                 }
             }
+            if (updateImages.Any(image => image.imageType == UpdateImageType.firmware) && !ExistFpgaKernelUboot(updateImages))
+                return StartProcess("sdt270app");
             return true;
         }
 
