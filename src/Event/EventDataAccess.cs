@@ -388,13 +388,13 @@ namespace UltraWave_Suite.Event
         {
             IDataReader Dr = null;
             int eventMessage = 0;
-            this._sSQL = string.Format("SELECT event_order FROM tbl_mast_events WHERE node_id=(SELECT node_parentid FROM tbl_mast_nodes WHERE node_id = {0}) ORDER BY event_date DESC;", CategoryID);
+            this._sSQL = string.Format("SELECT nar_id FROM tbl_mast_events WHERE node_id=(SELECT node_parentid FROM tbl_mast_nodes WHERE node_id = {0}) ORDER BY event_date DESC;", CategoryID);
             try
             {
                 Dr = this.ExecuteReader(this._sSQL);
                 if (Dr.Read())
                 {
-                    eventMessage = Convert.ToInt32(Dr["event_order"].ToString());
+                    eventMessage = Convert.ToInt32(Dr["nar_id"].ToString());
                 }
             }
             catch (Exception Ex)
@@ -442,7 +442,7 @@ namespace UltraWave_Suite.Event
         {
             IDataReader Dr = null;
             int retVal = 0;
-            this._sSQL = string.Format("SELECT COUNT(event_id) as event_count FROM tbl_mast_events WHERE node_id=(SELECT node_parentid FROM tbl_mast_nodes WHERE node_id = {0}) AND event_order = {1};", CategoryID, message_id);
+            this._sSQL = string.Format("SELECT COUNT(event_id) as event_count FROM tbl_mast_events WHERE node_id=(SELECT node_parentid FROM tbl_mast_nodes WHERE node_id = {0}) AND nar_id = {1};", CategoryID, message_id);
             try
             {
                 Dr = this.ExecuteReader(this._sSQL);
