@@ -347,7 +347,8 @@ namespace UltraWave_Suite.LiveTileView
                 {
                     // Assigning the instance that is already held does nothing, so the time and
                     // frequency panels are not reloaded or notified twice for the same wave file.
-                    if (!ReferenceEquals(this.m_WaveFile, value))
+                    // A null value is ignored, so the held wave file stays in step with the panels.
+                    if (value != null && !ReferenceEquals(this.m_WaveFile, value))
                     {
                         // set the global WAV based model
                         this.m_WaveFile = value;
