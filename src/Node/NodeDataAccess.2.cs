@@ -79,11 +79,10 @@ namespace UltraWave_Suite.Node
                         {
                             Log.Instance.LogMsg("CategoryDetail GetCategoryDetail(int CategoryID) exception: No soft_id for node " + CategoryID, Log.Level.Error);
                         }
-                        // This reads PcInformationFromDeviceDB without the null check used when
-                        // building the query. When it is null the query came from the final else
-                        // branch, which has every column, but this line throws before any of them
-                        // is read.
-                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7)//à partir de la version 7 SQLite
+                        // When PcInformationFromDeviceDB is null the query came from the final else
+                        // branch, which has every column, so every block below is read.
+                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB == null
+                            || UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7)//à partir de la version 7 SQLite
                         {
                             if (reader["emissivity"].ToString() != string.Empty)
                                 Detail.Emissivity = Convert.ToDouble(reader["emissivity"].ToString());
@@ -112,7 +111,8 @@ namespace UltraWave_Suite.Node
                         // Each read block must match a column in the query chosen above. Reading a
                         // column that the query did not select throws, so a new column has to be
                         // added to both the query and the read in the same version range.
-                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 10)//à partir de la version 10 SQLite
+                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB == null
+                            || UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 10)//à partir de la version 10 SQLite
                         {
                             if (reader["sensivity"].ToString() != string.Empty)
                                 Detail.Sensivity = Convert.ToInt32(reader["sensivity"].ToString());
@@ -128,7 +128,8 @@ namespace UltraWave_Suite.Node
                         // read for versions 10 and 11. The 12 and 13 query also selects
                         // delay_activated, grease_qty_before_start and nb_shot_before_start, but
                         // these are never read here.
-                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 12)//à partir de la version 12 SQLite
+                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB == null
+                            || UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 12)//à partir de la version 12 SQLite
                         {
                             if (reader["greasegun_id"].ToString() != string.Empty)
                                 Detail.GreaseGunId = Convert.ToInt32(reader["greasegun_id"].ToString());
@@ -136,7 +137,8 @@ namespace UltraWave_Suite.Node
 
                         // max_grease_shot is selected from version 10 onward but only read from
                         // version 14. For versions 10 to 13 MaxGreaseShot keeps its default value.
-                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 14)//v2.1.15 à partir de la version 14 SQLite
+                        if (UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB == null
+                            || UltraWave_Suite.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 14)//v2.1.15 à partir de la version 14 SQLite
                         {
                             // From this point the columns go straight to Convert.ToInt32 instead
                             // of through ToString. A value stored as a non-integer type may
