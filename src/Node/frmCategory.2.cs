@@ -155,27 +155,27 @@ namespace UltraWave_Suite.Node
             _Sensor = _SensorManager.RetrieveSensor(GetSoftID());
 
             // Category for LubeSense (SoftID = 0x0222,0x0322,0x0422)
-            cmdCopySettings.Visible = _Sensor.IsLubeSense;
+            cmdCopySettings.Visible = _Sensor != null && _Sensor.IsLubeSense;
             // Paste is offered only for LubeSense sensors and is enabled only once settings have
             // been copied into CategoryDetail.CategoryDetailCopy.
-            cmdPasteSettings.Visible = _Sensor.IsLubeSense; 
-            if (_Sensor.IsLubeSense) // LubeSense
+            cmdPasteSettings.Visible = _Sensor != null && _Sensor.IsLubeSense; 
+            if (_Sensor != null && _Sensor.IsLubeSense) // LubeSense
                 cmdPasteSettings.Enabled = CategoryDetail.CategoryDetailCopy != null;
             // End LubeSense
 
-            if (_modeIndex == 0)
+            if (_modeIndex == 0 && _Sensor != null)
                 ShowDynamicSurveySettings(_Sensor);
 
             // Basic accelerometers support raw acquisition only, so heterodyned is disabled and
             // raw is forced.
-            if (_Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
+            if (_Sensor != null && _Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
             {
                 radRaw.Checked = true;
                 radRaw.Enabled = true;
                 radHet.Enabled = false;
             }
             // New AC1, AC2 with only RAW
-            if (_Sensor.SoftID == "0x0209" || _Sensor.SoftID == "0x0219" || _Sensor.SoftID == "0x0229")
+            if (_Sensor != null && (_Sensor.SoftID == "0x0209" || _Sensor.SoftID == "0x0219" || _Sensor.SoftID == "0x0229"))
             {
                 radRaw.Checked = true;
                 radRaw.Enabled = true;
