@@ -451,10 +451,9 @@ namespace UltraWave_Suite.Node
                         {
                             // Converts the entered grams into whole gun strokes, at least one,
                             // then back to grams: 10 g with a 3 g stroke gives 3.33 strokes,
-                            // stored as floor(3.33 × 3) = 9 g.
-                            double qty = (_form.GetGreaseQtyInGram() / Convert.ToDouble(_GreaseGunOutput));
-                            // Only an exact zero is raised to one stroke; a fractional count below
-                            // one still floors to 0 g.
+                            // stored as floor(3.33) × 3 = 9 g.
+                            double qty = Math.Floor(_form.GetGreaseQtyInGram() / Convert.ToDouble(_GreaseGunOutput));
+                            // A count that floors to zero is raised to one stroke.
                             if (qty == 0)
                                 qty = 1;
                             _manualGreaseQty = true;
