@@ -11,6 +11,8 @@ namespace UltraWave_Suite.SystemConfig
 {
     public partial class frmDefaultSettings : Form
     {
+        // New grease items already written by an earlier save in this form.
+        private HashSet<ListViewItem> listGreaseAdded = new HashSet<ListViewItem>();
         /// <summary>
         /// Saves every default setting in one batch. Pin icon, proxy, settings reload, layout and
         /// Close run only if that batch update succeeds. Sensor ownership and grease changes below
@@ -296,9 +298,10 @@ namespace UltraWave_Suite.SystemConfig
                 ListViewItem lvItem = listViewGrease.Items[i];
 
 
-                if (lvItem.Tag == null)
+                if (lvItem.Tag == null && !listGreaseAdded.Contains(lvItem))
                 {
                     _GreaseManager.SaveGrease(new Grease.Grease(null, lvItem.Text, lvItem.Index));
+                    listGreaseAdded.Add(lvItem);
                     saved = true;
                 }
             }
@@ -314,6 +317,12 @@ namespace UltraWave_Suite.SystemConfig
 
                 saved = true;
             }
+
+            listGreaseToDelete.Clear();
+            listGreaseGunToDelete.Clear();
+            listGreaseToUpdate.Clear();
+            listGreaseGunToUpdate.Clear();
+            listGreaseGunToAdd.Clear();
 
             if (saved)
             {
