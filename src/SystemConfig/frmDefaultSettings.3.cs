@@ -528,6 +528,13 @@ namespace UltraWave_Suite.SystemConfig
                     return;
                 }
 
+                if ((tfAmountGreaseHalfStrokeForGun.Value == null) || (Convert.ToDouble(tfAmountGreaseHalfStrokeForGun.Value) == 0))
+                {
+                    MessageBox.Show(_ResManager.GetString("String15", BLShared.CurrentUICulture), _ResManager.GetString("String9", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    tfAmountGreaseHalfStrokeForGun.Focus();
+                    return;
+                }
+
                 // ------------------------
                 // greaseGun is not in list
                 // ------------------------
