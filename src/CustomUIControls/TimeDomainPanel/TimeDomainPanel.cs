@@ -54,7 +54,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 					}
 					catch (Exception ex)
 					{
-						MessageBox.Show($"{ex.Message}");
+						MessageBox.Show(ex.Message);
 						return;
 					}
 					ISampleProvider input;
@@ -73,9 +73,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 							input = CreateInputStream(m_streamProcessed, Application.StartupPath + "\\wav files\\" + m_WaveFile.WaveFileName);
 						}
 					}
-					catch (Exception ex2)
+					catch (Exception ex)
 					{
-						MessageBox.Show($"{ex2.Message}", "Error Loading File");
+						MessageBox.Show(ex.Message, "Error Loading File");
 						return;
 					}
 					try
@@ -85,9 +85,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 						m_CursorRepositionDelegate = (CursorRepositionDelegate)Delegate.Combine(m_CursorRepositionDelegate, new CursorRepositionDelegate(CursorReposition));
 						waveOut.Init(input, m_CursorRepositionDelegate);
 					}
-					catch (Exception ex3)
+					catch (Exception ex)
 					{
-						MessageBox.Show($"{ex3.Message}", "Error Initializing Output");
+						MessageBox.Show(ex.Message, "Error Initializing Output");
 						return;
 					}
 					// Volume is set to full before play starts because loudness is already applied
@@ -134,49 +134,49 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 				return null;
 			}
 			BinaryReader binaryReader = new BinaryReader(stream);
-			Stream stream2 = new MemoryStream();
-			BinaryWriter binaryWriter = new BinaryWriter(stream2);
+			Stream scaledStream = new MemoryStream();
+			BinaryWriter binaryWriter = new BinaryWriter(scaledStream);
 			// Skips the canonical 44-byte RIFF header; everything after it is read as sample data.
 			stream.Position = 44L;
-			int num = (int)(stream.Length - 44);
+			int dataLength = (int)(stream.Length - 44);
 			// Sample count is data bytes divided by bytes per sample, e.g. 88200 data bytes at 16
 			// bits give 44100 samples.
-			int num2 = num / (wavefile.BitsPerSample.Value / 8);
-			int num3 = 0;
-			double num4 = 1.0;
-			double num5 = Convert.ToDouble(ultraLabel_indicator1_value.Text);
+			int sampleCount = dataLength / (wavefile.BitsPerSample.Value / 8);
+			int sampleIndex = 0;
+			double gain = 1.0;
+			double indicatorLevel = Convert.ToDouble(ultraLabel_indicator1_value.Text);
 			// Indicator 1 is capped at 100 so the gain derived from it stays bounded.
-			if (num5 > 100.0)
+			if (indicatorLevel > 100.0)
 			{
-				num5 = 100.0;
+				indicatorLevel = 100.0;
 			}
 			// Converts the level into a linear amplitude ratio, e.g. 40 becomes 10^(40/20) = 100.
-			double num6 = Math.Pow(10.0, num5 / 20.0);
+			double amplitudeRatio = Math.Pow(10.0, indicatorLevel / 20.0);
 			if (m_dynamicMeasurementNode.IsUltraSonic)
 			{
 				// Ultrasound gain grows with the log of that ratio: for a ratio of 100, 0.7893 *
 				// ln(100) + 0.9254 is about 4.56. Vibration recordings use a fixed gain of 6.
-				num4 = 0.7893 * Math.Log(num6) + 0.9254;
+				gain = 0.7893 * Math.Log(amplitudeRatio) + 0.9254;
 			}
 			else
 			{
-				num4 = 6.0;
+				gain = 6.0;
 			}
-			while (num3 < num2)
+			while (sampleIndex < sampleCount)
 			{
-				double num11 = binaryReader.ReadInt16();
-				double num12 = Math.Max(short.MinValue, Math.Min(short.MaxValue, num11 * num4));
+				double sample = binaryReader.ReadInt16();
+				double scaledSample = Math.Max(short.MinValue, Math.Min(short.MaxValue, sample * gain));
 				// A scaled value outside the Int16 range is clamped to it before the cast, so it
 				// saturates instead of wrapping around.
-				binaryWriter.Write((short)num12);
-				num3++;
+				binaryWriter.Write((short)scaledSample);
+				sampleIndex++;
 			}
-			byte[] array = new byte[(int)stream2.Length];
-			stream2.Position = 0L;
-			stream2.Read(array, 0, (int)stream2.Length);
-			Stream stream3 = new MemoryStream();
-			BinaryWriter binaryWriter2 = new BinaryWriter(stream3);
-			binaryWriter2.Write(new char[4]
+			byte[] scaledBytes = new byte[(int)scaledStream.Length];
+			scaledStream.Position = 0L;
+			scaledStream.Read(scaledBytes, 0, (int)scaledStream.Length);
+			Stream waveStream = new MemoryStream();
+			BinaryWriter waveWriter = new BinaryWriter(waveStream);
+			waveWriter.Write(new char[4]
 			{
 				'R',
 				'I',
@@ -184,8 +184,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 				'F'
 			});
 			// The RIFF chunk size is the data length plus the 36 header bytes that follow the size.
-			binaryWriter2.Write(array.Length + 36);
-			binaryWriter2.Write(new char[8]
+			waveWriter.Write(scaledBytes.Length + 36);
+			waveWriter.Write(new char[8]
 			{
 				'W',
 				'A',
@@ -198,27 +198,27 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 			});
 			// A fmt chunk size of 16, format tag 1 (PCM) and channel count 1 mean the output is
 			// always written as mono PCM.
-			binaryWriter2.Write(16);
-			binaryWriter2.Write((short)1);
-			binaryWriter2.Write((short)1);
-			binaryWriter2.Write(Convert.ToInt32((object)wavefile.SampleRate));
+			waveWriter.Write(16);
+			waveWriter.Write((short)1);
+			waveWriter.Write((short)1);
+			waveWriter.Write(Convert.ToInt32(wavefile.SampleRate));
 			// Byte rate is sample rate times bytes per sample, e.g. 44100 * 2 = 88200 for 16-bit
 			// mono.
-			binaryWriter2.Write((wavefile.SampleRate * (wavefile.BitsPerSample / 8)).Value);
-			binaryWriter2.Write((short)(wavefile.BitsPerSample / 8));
-			binaryWriter2.Write((short)wavefile.BitsPerSample);
-			binaryWriter2.Write(new char[4]
+			waveWriter.Write((wavefile.SampleRate * (wavefile.BitsPerSample / 8)).Value);
+			waveWriter.Write((short)(wavefile.BitsPerSample / 8));
+			waveWriter.Write((short)wavefile.BitsPerSample);
+			waveWriter.Write(new char[4]
 			{
 				'd',
 				'a',
 				't',
 				'a'
 			});
-			binaryWriter2.Write(array.Length);
-			stream3.Write(array, 0, array.Length);
+			waveWriter.Write(scaledBytes.Length);
+			waveStream.Write(scaledBytes, 0, scaledBytes.Length);
 			// Rewound so that the caller reads the new file from its header.
-			stream3.Position = 0L;
-			return stream3;
+			waveStream.Position = 0L;
+			return waveStream;
 		}
 
 		private void btn_addPeriodicCursor_Click(object sender, EventArgs e)
