@@ -116,7 +116,7 @@ CREATE TABLE tbl_trans_wavefiles (
     mes_id integer, node_id integer,
     wave_name varchar(50), sample_rate integer, noof_samples integer, bits_persample integer);
 
--- Survey lists (issue 7): df_id is the database root the list belongs to, para_one the list
+-- Survey lists: df_id is the database root the list belongs to, para_one the list
 -- kind (SurveyListBusinessLogic.SurveyListTypes: 0 SDT270, 1 IXVILIO).
 CREATE TABLE tbl_mast_lists (
     lst_id serial PRIMARY KEY,
@@ -238,7 +238,7 @@ INSERT INTO tbl_mast_sensors (st_id, sen_name, soft_id, hard_id) VALUES
 (10, 'Accelerometer dynamic 0x0E01', '0x0E01', '0E01'),
 (10, 'Accelerometer dynamic 0x0E02', '0x0E02', '0E02');
 
--- Alarms (issue 6), as the handheld's schema (DeviceDataAccess.CreateExportObjects) names them;
+-- Alarms, as the handheld's schema (DeviceDataAccess.CreateExportObjects) names them;
 -- tbl_mast_referencevalues holds the reference value of a relative alarm (refval_id).
 CREATE TABLE tbl_mast_alarmheader (
     ah_id serial PRIMARY KEY,
@@ -282,7 +282,7 @@ CREATE TABLE tbl_mast_alarminnode (
     ah_id integer NOT NULL,
     node_id integer NOT NULL);
 
--- Static trending settings (issue 8): SysConfigTypes StaticTrending_Defaults (1), MainGraph (2),
+-- Static trending settings: SysConfigTypes StaticTrending_Defaults (1), MainGraph (2),
 -- OverlayOne..Three (3..5); keys as SysConfigBusinessLogic.StaticTrending* name them. All
 -- readings are shown, with alarms and events.
 INSERT INTO tbl_mast_sysconfig (cfg_type, cfg_key, cfg_value) VALUES
@@ -294,7 +294,7 @@ INSERT INTO tbl_mast_sysconfig (cfg_type, cfg_key, cfg_value) VALUES
     (4, 1, 'Teal'), (4, 2, 'Maroon'), (4, 3, 'Goldenrod'), (4, 4, 'Indigo'), (4, 5, 'Teal'), (4, 6, 'Maroon'), (4, 7, 'Goldenrod'), (4, 8, 'Indigo'), (4, 9, 'Sienna'),
     (5, 1, 'SteelBlue'), (5, 2, 'Crimson'), (5, 3, 'Olive'), (5, 4, 'MediumOrchid'), (5, 5, 'SteelBlue'), (5, 6, 'Crimson'), (5, 7, 'Olive'), (5, 8, 'MediumOrchid'), (5, 9, 'Peru');
 
--- Cursors saved on a reading's waveform and comments saved on the peaks of its spectrum (issue 9).
+-- Cursors saved on a reading's waveform and comments saved on the peaks of its spectrum.
 CREATE TABLE tbl_trans_cursorpositions (
     cursor_id serial PRIMARY KEY,
     node_id integer NOT NULL,
@@ -312,7 +312,7 @@ CREATE TABLE tbl_trans_peakcomments (
     comment_y float NOT NULL,
     comment_text varchar(255));
 
--- Default settings (issue 10): the FFT points and window functions they offer (wt_code is the
+-- Default settings: the FFT points and window functions they offer (wt_code is the
 -- WindowFuntionType setting, numbered as FrequencyDomainPanel.WindowTypes).
 CREATE TABLE tbl_mast_fftpoints (
     point_id serial PRIMARY KEY,

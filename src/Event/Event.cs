@@ -325,7 +325,7 @@ namespace UltraWave_Suite.Event
             return _DataAccess.GetEvents(NodeIDs);
         }
 
-        #region Ultranalysis_Suite_2_C.1.3
+        #region Last event and event count
         /// <summary>
         /// Determines whether the last event of the node has the specified message.
         /// </summary>
@@ -341,7 +341,7 @@ namespace UltraWave_Suite.Event
         {
             return _DataAccess.GetEventCount(NodeID, message);
         }
-        #endregion Ultranalysis_Suite_2_C.1.3
+        #endregion Last event and event count
         #endregion
 
         /// <summary>

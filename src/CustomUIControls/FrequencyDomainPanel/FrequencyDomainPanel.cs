@@ -571,7 +571,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             }
             #endregion
 
-            // w829 - fixed an exception when opening an invalid wav file. 
+            // Fixed an exception when opening an invalid wav file. 
             // Current flow would not allow an invalid wav to open. 
             // Add a null check to avoid re-factoring all the functions to accomodate an 
             // error condition of a null stream.
@@ -611,7 +611,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     }
                 }
 
-                // w829 - retrieve amplification coefficient.
+                // Retrieve the amplification coefficient.
                 if (handler != null)
                 {
                     this.m_amplification = handler.RetrieveSensitivity(measurementId);
