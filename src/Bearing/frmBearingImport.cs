@@ -40,8 +40,8 @@ namespace UltraWave_Suite.Bearing
             cbSeparator.Items.Add (new CSVSeparator (' ', "Space"));
             cbSeparator.ValueMember = "Value";
             cbSeparator.DisplayMember = "DisplayName";
-            // The default is chosen before the handler is attached at 44, so it does not trigger
-            // Import on an empty list.
+            // The default is chosen before the handler is attached, so it does not trigger Import
+            // on an empty list.
             cbSeparator.SelectedIndex = 0;
             cbSeparator.SelectedIndexChanged += new EventHandler (CbSeparator_SelectedIndexChanged);
             _BearingManager = bearingManager;
@@ -85,7 +85,7 @@ namespace UltraWave_Suite.Bearing
             // A new separator re-parses everything as user data, so the bundled list's first line
             // is no longer skipped unless the header box is ticked.
             _skipFirstLine = false;
-            Import (Convert.ToChar (SelectedSeparator ()));
+            Import (SelectedSeparator ());
         }
 
 
@@ -138,13 +138,13 @@ namespace UltraWave_Suite.Bearing
             {
                 _skipFirstLine = false;
                 // Encoding.Default is the system ANSI code page. A missing file throws here and is
-                // reported at 138.
+                // reported by the catch below.
                 reader = new System.IO.StreamReader (new System.IO.FileStream (fileName, System.IO.FileMode.Open), System.Text.Encoding.Default);
                 while (!reader.EndOfStream)
                 {
                     _List.Add (reader.ReadLine ());
                 }
-                Import (Convert.ToChar ( SelectedSeparator()));
+                Import (SelectedSeparator ());
             }
             catch (Exception e)
             {
@@ -170,7 +170,7 @@ namespace UltraWave_Suite.Bearing
                     {
                         _List.Add (line);
                     }
-                    Import (Convert.ToChar (SelectedSeparator ()));
+                    Import (SelectedSeparator ());
                 }
             }
             catch (Exception e)
@@ -296,9 +296,7 @@ namespace UltraWave_Suite.Bearing
             try
             {
                 double bearingValue_mm = bearingValue;
-                // Value 1 means inch here, so the items added at 47 and 48 must keep the enum's
-                // integer values.
-                if (Convert.ToInt32 (cmbBearingUnits.Value) == 1)//we are using inch
+                if (Convert.ToInt32 (cmbBearingUnits.Value) == (int)UltraWave_Suite.Sensor.SensorBusinessLogic.BearingUnits.inch)//we are using inch
                 {
                     bearingValue_mm = bearingValue_mm / UltraWave_Suite.Measurement.MeasurementBusinessLogic.BearingUnitConvertFactor(Convert.ToInt32 (cmbBearingUnits.Value));
                 }

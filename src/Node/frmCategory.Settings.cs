@@ -766,7 +766,7 @@ namespace UltraWave_Suite.Node
         {
             if (cmbGreaseGunType.SelectedItem != null && cmbGreaseGunType.SelectedItem.DataValue != null)
                 return MeasurementBusinessLogic.ConvertGreaseValue(Convert.ToDouble(GreaseGunBusinessLogic.FindGreaseGun(
-                            Convert.ToInt32(Convert.ToInt32(cmbGreaseGunType.SelectedItem.DataValue))
+                            Convert.ToInt32(cmbGreaseGunType.SelectedItem.DataValue)
                         ).AmountOfGreaseHalfStroke), false);
             return null;
         }
@@ -778,7 +778,7 @@ namespace UltraWave_Suite.Node
         {
             if (cmbGreaseGunType.SelectedItem != null && cmbGreaseGunType.SelectedItem.DataValue != null)
                 return Convert.ToDouble(GreaseGunBusinessLogic.FindGreaseGun(
-                            Convert.ToInt32(Convert.ToInt32(cmbGreaseGunType.SelectedItem.DataValue))
+                            Convert.ToInt32(cmbGreaseGunType.SelectedItem.DataValue)
                         ).AmountOfGreaseHalfStroke);
             return null;
         }
