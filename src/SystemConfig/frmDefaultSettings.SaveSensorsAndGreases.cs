@@ -11,8 +11,6 @@ namespace UltraWave_Suite.SystemConfig
 {
     public partial class frmDefaultSettings : Form
     {
-        // New grease items already written by an earlier save in this form.
-        private HashSet<ListViewItem> listGreaseAdded = new HashSet<ListViewItem>();
         /// <summary>
         /// Saves every default setting in one batch. Pin icon, proxy, settings reload, layout and
         /// Close run only if that batch update succeeds. Sensor ownership and grease changes below
@@ -298,10 +296,12 @@ namespace UltraWave_Suite.SystemConfig
                 ListViewItem lvItem = listViewGrease.Items[i];
 
 
-                if (lvItem.Tag == null && !listGreaseAdded.Contains(lvItem))
+                if (lvItem.Tag == null)
                 {
-                    _GreaseManager.SaveGrease(new Grease.Grease(null, lvItem.Text, lvItem.Index));
-                    listGreaseAdded.Add(lvItem);
+                    // The saved grease becomes the item's Tag, so a later save does not add it again.
+                    Grease.Grease grease = new Grease.Grease(null, lvItem.Text, lvItem.Index);
+                    grease.GreaseID = _GreaseManager.SaveGrease(grease);
+                    lvItem.Tag = grease;
                     saved = true;
                 }
             }
