@@ -20,7 +20,6 @@ namespace UltraWave_Suite.Bearing
         private readonly List<string> _List = new List<string> ();
         private ColumnHeader _clickedColumn = null;
         private bool _skipFirstLine = false;
-        private char _columnSeparator = ';';
         private BearingBusinessLogic _BearingManager;
         #endregion
 
@@ -118,9 +117,9 @@ namespace UltraWave_Suite.Bearing
             return ((CSVSeparator)cbSeparator.SelectedItem).Separator;
         }
 
-        private void BuilColumns (string line)
+        private void BuilColumns (string line, char separator)
         {
-            var values = line.Split (new char[] { _columnSeparator });
+            var values = line.Split (new char[] { separator });
             foreach (var item in values)
             {
                 // The column count comes from the first line only. Tag 0 means the column is not
@@ -210,10 +209,9 @@ namespace UltraWave_Suite.Bearing
                 // each parse.
                 this.listView.Items.Clear ();
                 this.listView.Columns.Clear ();
-                _columnSeparator = separator;
                 if (_List.Count > 0)
                 {
-                    BuilColumns (_List[0]);
+                    BuilColumns (_List[0], separator);
                 }
 
                 foreach (string line in _List)
