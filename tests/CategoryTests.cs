@@ -56,7 +56,7 @@ namespace UltraWave_Suite.Tests
             return dialog => dialog.BeginInvoke((Action)(() =>
             {
                 try { Work(dialog); }
-                catch (Exception ex) { _Failure = _Failure ?? ex; dialog.Dispose(); }
+                catch (Exception ex) { _Failure = _Failure ?? ex; dialog.DialogResult = DialogResult.Cancel; }
             }));
         }
 
@@ -236,8 +236,12 @@ namespace UltraWave_Suite.Tests
                     }),
                     Later(dialog =>
                     {
-                        F<UltraNumericEditor>(dialog, "txtAmount").Value = 0.5;
-                        Call(dialog, "cmdSave_Click", dialog, EventArgs.Empty);
+                        // On a system with a decimal comma too.
+                        StartTests.DecimalComma(() =>
+                        {
+                            F<UltraNumericEditor>(dialog, "txtAmount").Value = 0.5;
+                            Call(dialog, "cmdSave_Click", dialog, EventArgs.Empty);
+                        });
                     }));
                 Assert.Equal(0.5, GreaseGunBusinessLogic.FindGreaseGun(gun).AmountOfGreaseHalfStroke);
                 int point = Convert.ToInt32(TestDatabase.Sql("select node_id from tbl_mast_nodes where node_parentid=@p0;", machine));

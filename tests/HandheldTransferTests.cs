@@ -177,10 +177,15 @@ namespace UltraWave_Suite.Tests
                 Click(form, "tsmiUploadToHandheld", Answer(null, DialogResult.OK));
                 Assert.Equal("HH dynamic", DeviceSql("select node_name from tbl_mast_nodes where node_id=" + dynamic));
 
-                // Uploading again after the downloads writes the handheld's file anew.
+                // On a system with a decimal comma, the gun's amount and the Fahrenheit factors are
+                // written as numbers.
+                TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value='1' where cfg_type=0 and cfg_key=7;");
                 File.Delete(HandheldFile);
-                Click(form, "tsmiUploadToHandheld", Answer(null, DialogResult.OK));
+                StartTests.DecimalComma(() => Click(form, "tsmiUploadToHandheld", Answer(null, DialogResult.OK)));
+                TestDatabase.Sql("update tbl_mast_sysconfig set cfg_value='0' where cfg_type=0 and cfg_key=7;");
                 Assert.Equal("HH dynamic", DeviceSql("select node_name from tbl_mast_nodes where node_id=" + dynamic));
+                Assert.Equal(0.5, DeviceSql("select amount_of_grease_half_stroke from tbl_mast_greasegun where greasegun_id=" + gun.GreaseGunID));
+                Assert.Equal(1.8, DeviceSql("select unit_factor_a from tbl_mast_unit where unit_text='°F'"));
             }
         }
 

@@ -25,6 +25,17 @@ namespace UltraWave_Suite.Tests
             Node.Selected = true;
         }
 
+        /// <summary>
+        /// Runs the step as on a system whose numbers take a decimal comma.
+        /// </summary>
+        internal static void DecimalComma(Action Step)
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try { Step(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         [Fact]
         public void StartCreatesSchemaAndLogsInAdministrator()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Collections;
 using System.IO;
@@ -1840,7 +1841,7 @@ PcInfo.SerialNumber,
                     // it are used.
                     new SysConfigBusinessLogic();
                     int pom = SensorBusinessLogic.GreaseMeasureUnitEnum();
-                    sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
+                    sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.GreaseUnit),
                                                     pom,
@@ -1849,7 +1850,7 @@ PcInfo.SerialNumber,
                     });
                     
                     pom = SensorBusinessLogic.BearingMeasureUnitEnum();
-                    sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
+                    sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.BearingUnit),
                                                     pom,
@@ -1858,7 +1859,7 @@ PcInfo.SerialNumber,
                     });
 
                     pom = SensorBusinessLogic.VelocityMeasureUnitEnum();
-                    sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
+                    sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.VelocityUnit),
                                                     pom,
@@ -1867,7 +1868,7 @@ PcInfo.SerialNumber,
                     });
 
                     pom = SensorBusinessLogic.AccelerationMeasureUnitEnum();
-                    sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
+                    sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.AccelerationUnit),
                                                     pom,
@@ -1876,7 +1877,7 @@ PcInfo.SerialNumber,
                     });
 
                     pom = SensorBusinessLogic.FrequencyUnitEnum();
-                    sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
+                    sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a) values({0}, {1}, '{2}', {3});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.FrequencyUnit),
                                                     pom,
@@ -1890,7 +1891,7 @@ PcInfo.SerialNumber,
                     // values unchanged.
                     if (pom == Convert.ToInt16(SensorBusinessLogic.TemparetureUnits.Fahrenheit))
                     { 
-                        sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a, unit_factor_b) values({0}, {1}, '{2}', {3}, {4});", new Object[] {
+                        sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a, unit_factor_b) values({0}, {1}, '{2}', {3}, {4});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.TemperatureUnit),
                                                     SensorBusinessLogic.TemperatureMeasureUnitEnum(),
@@ -1899,7 +1900,7 @@ PcInfo.SerialNumber,
                     }
                     else
                     {
-                        sSQL += string.Format("INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a, unit_factor_b) values({0}, {1}, '{2}', {3}, {4});", new Object[] {
+                        sSQL += string.Format(CultureInfo.InvariantCulture, "INSERT INTO tbl_mast_unit (unit_type, unit_value, unit_text, unit_factor_a, unit_factor_b) values({0}, {1}, '{2}', {3}, {4});", new Object[] {
                                                     
                                                     Convert.ToInt16(DeviceDefaultSettings.TemperatureUnit),
                                                     SensorBusinessLogic.TemperatureMeasureUnitEnum(),

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Text;
 
 using UltraWave_Suite.Base_Classes;
@@ -472,13 +473,13 @@ namespace UltraWave_Suite.GreaseGun
             if (preserveId)
             {
                 // Values are formatted into the SQL text. Only the name has its single quotes
-                // doubled. The numbers and the status value are written as they format.
-                this._sSQL = string.Format("Insert into tbl_mast_greasegun (greasegun_id, greasegun_name, greasegun_order, amount_of_grease_half_stroke, greasegun_status) values ({0},'{1}', {2}, {3}, {4});"
+                // doubled. The numbers and the status value are written in the invariant culture.
+                this._sSQL = string.Format(CultureInfo.InvariantCulture, "Insert into tbl_mast_greasegun (greasegun_id, greasegun_name, greasegun_order, amount_of_grease_half_stroke, greasegun_status) values ({0},'{1}', {2}, {3}, {4});"
                     , greaseGun.GreaseGunID, greaseGun.GreaseGunName.Replace("'", "''"), greaseGun.GreaseGunOrder, greaseGun.AmountOfGreaseHalfStroke, greaseGun.GreaseGunStatus.GetHashCode());
             }
             else
             {
-                this._sSQL = string.Format("Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke, greasegun_status) values ('{0}', {1}, {2}, {3});"
+                this._sSQL = string.Format(CultureInfo.InvariantCulture, "Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke, greasegun_status) values ('{0}', {1}, {2}, {3});"
                     , greaseGun.GreaseGunName.Replace("'","''"), greaseGun.GreaseGunOrder, greaseGun.AmountOfGreaseHalfStroke, greaseGun.GreaseGunStatus.GetHashCode());
             }
             try
@@ -698,7 +699,7 @@ namespace UltraWave_Suite.GreaseGun
             // with no match changes nothing, and the method still returns true.
             sSQL.Append("update tbl_mast_greasegun set greasegun_name = '" + greaseGunName.Replace("'", "''") + "', " +
                     "greasegun_order = " + greaseGunOrder + ", " +
-                    "amount_of_grease_half_stroke = " + amountOfGreaseHalfStroke + " " +
+                    "amount_of_grease_half_stroke = " + amountOfGreaseHalfStroke.ToString(CultureInfo.InvariantCulture) + " " +
                     "where greasegun_id = " + greaseGunId + ";");
             try
             {

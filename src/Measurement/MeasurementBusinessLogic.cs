@@ -47,7 +47,7 @@ namespace UltraWave_Suite.Measurement
                     foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == MeasureNodeID).OrderByDescending(mb => mb.MeasuredDateTime))
                         SelectedMeasurements.Add(Meas);
                 }
-                // if it's 0, then return the last record 
+                // if it's 0, then return the first record, the starting value that relative alarms measure from
                 else if (RecordCount == 0)
                 {
                     foreach (MeasurementBase Meas in InputMeasurements.Where(mb => mb.CategoryID == MeasureNodeID).OrderBy(mb => mb.MeasuredDateTime).Take(1))

@@ -146,7 +146,7 @@ namespace UltraWave_Suite.Node
             {
                 // An empty text value is normalised to null, so later null checks treat the field
                 // as unset.
-                if ((txtIntervel.Value).ToString() == System.String.Empty)
+                if (txtIntervel.Value != null && (txtIntervel.Value).ToString() == System.String.Empty)
                 {
                     txtIntervel.Value = null;
                 }
